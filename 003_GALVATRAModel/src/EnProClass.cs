@@ -1,0 +1,401 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Xml.Serialization;
+using System.Reflection;
+
+using MySoft;
+using MySoft.Data;
+using MySoft.Data.SqlClient;
+
+namespace GALVATRA.Model
+{
+	/// <summary>
+	/// EnProClass数据实体类
+	/// </summary>
+	[Serializable]
+	public class EnProClass : Entity
+	{
+        #region 静态方法
+
+        /// <summary>
+		/// 实例化静态操作类
+		/// </summary>
+		public class _
+		{
+			/// <summary>
+			/// Every descriptor is static, so code uses EnProClass._.Name without ever creating an
+			/// instance.
+			/// </summary>
+			public _() { }
+			
+			/// <summary>
+			/// 操作所有字段
+			/// </summary>
+			public static AllField All = new AllField<EnProClass>();
+
+			/// <summary>
+			/// ID(ID)
+			/// </summary>
+			public static MySoft.Data.Field ID = new MySoft.Data.Field<EnProClass>("ID");
+
+			/// <summary>
+			/// EnClassName(EnClassName)
+			/// </summary>
+			public static MySoft.Data.Field EnClassName = new MySoft.Data.Field<EnProClass>("EnClassName");
+
+			/// <summary>
+			/// EnClassParentId(EnClassParentId)
+			/// </summary>
+			public static MySoft.Data.Field EnClassParentId = new MySoft.Data.Field<EnProClass>("EnClassParentId");
+
+			/// <summary>
+			/// EnClassOrder(EnClassOrder)
+			/// </summary>
+			public static MySoft.Data.Field EnClassOrder = new MySoft.Data.Field<EnProClass>("EnClassOrder");
+
+			/// <summary>
+			/// EnClassChildCount(EnClassChildCount)
+			/// </summary>
+			public static MySoft.Data.Field EnClassChildCount = new MySoft.Data.Field<EnProClass>("EnClassChildCount");
+
+			/// <summary>
+			/// EnClassLeaf(EnClassLeaf)
+			/// </summary>
+			public static MySoft.Data.Field EnClassLeaf = new MySoft.Data.Field<EnProClass>("EnClassLeaf");
+
+			/// <summary>
+			/// EnClassKey(EnClassKey)
+			/// </summary>
+			public static MySoft.Data.Field EnClassKey = new MySoft.Data.Field<EnProClass>("EnClassKey");
+
+			/// <summary>
+			/// EnClassDescp(EnClassDescp)
+			/// </summary>
+			public static MySoft.Data.Field EnClassDescp = new MySoft.Data.Field<EnProClass>("EnClassDescp");
+
+			/// <summary>
+			/// EnClassTpath(EnClassTpath)
+			/// </summary>
+			public static MySoft.Data.Field EnClassTpath = new MySoft.Data.Field<EnProClass>("EnClassTpath");
+
+			/// <summary>
+			/// EnClassPath(EnClassPath)
+			/// </summary>
+			public static MySoft.Data.Field EnClassPath = new MySoft.Data.Field<EnProClass>("EnClassPath");
+
+			/// <summary>
+			/// EnPhotoUrl(EnPhotoUrl)
+			/// </summary>
+			public static MySoft.Data.Field EnPhotoUrl = new MySoft.Data.Field<EnProClass>("EnPhotoUrl");
+
+		}
+		#endregion
+
+		#region 构造函数
+
+		/// <summary>
+		/// 默认构造函数
+		/// </summary>
+		public EnProClass() { }
+		#endregion
+       
+		#region 静态字段
+		#endregion
+
+		#region 私有变量
+
+		protected Int32 _ID;
+		protected String _EnClassName;
+		/// <summary>
+		/// The nullable ints keep a DBNull column distinct from zero. A missing parent id reads
+		/// back as null, not 0.
+		/// </summary>
+		protected Nullable<Int32> _EnClassParentId;
+		protected Nullable<Int32> _EnClassOrder;
+		protected Nullable<Int32> _EnClassChildCount;
+		protected Nullable<Int32> _EnClassLeaf;
+		protected String _EnClassKey;
+		protected String _EnClassDescp;
+		protected String _EnClassTpath;
+		protected String _EnClassPath;
+		protected String _EnPhotoUrl;
+		#endregion
+
+		#region 属性访问器
+		
+		/// <summary>
+		/// ID
+		/// </summary>
+		public Int32 ID
+		{
+			get
+			{
+				return _ID;
+			}
+			set
+			{
+				// The old and new values are passed before the field is overwritten. Swapping
+				// these two lines would report the new value as the old one.
+				OnPropertyValueChange(_.ID, this._ID, value);
+				this._ID = value;
+			}
+		}
+		
+		/// <summary>
+		/// EnClassName
+		/// </summary>
+		public String EnClassName
+		{
+			get
+			{
+				return _EnClassName;
+			}
+			set
+			{
+				OnPropertyValueChange(_.EnClassName, this._EnClassName, value);
+				this._EnClassName = value;
+			}
+		}
+		
+		/// <summary>
+		/// EnClassParentId
+		/// </summary>
+		public Nullable<Int32> EnClassParentId
+		{
+			get
+			{
+				return _EnClassParentId;
+			}
+			set
+			{
+				// A null value passes through unchanged here; nothing converts it to zero.
+				OnPropertyValueChange(_.EnClassParentId, this._EnClassParentId, value);
+				this._EnClassParentId = value;
+			}
+		}
+		
+		/// <summary>
+		/// EnClassOrder
+		/// </summary>
+		public Nullable<Int32> EnClassOrder
+		{
+			get
+			{
+				return _EnClassOrder;
+			}
+			set
+			{
+				OnPropertyValueChange(_.EnClassOrder, this._EnClassOrder, value);
+				this._EnClassOrder = value;
+			}
+		}
+		
+		/// <summary>
+		/// EnClassChildCount
+		/// </summary>
+		public Nullable<Int32> EnClassChildCount
+		{
+			get
+			{
+				return _EnClassChildCount;
+			}
+			set
+			{
+				OnPropertyValueChange(_.EnClassChildCount, this._EnClassChildCount, value);
+				this._EnClassChildCount = value;
+			}
+		}
+		
+		/// <summary>
+		/// EnClassLeaf
+		/// </summary>
+		public Nullable<Int32> EnClassLeaf
+		{
+			get
+			{
+				return _EnClassLeaf;
+			}
+			set
+			{
+				OnPropertyValueChange(_.EnClassLeaf, this._EnClassLeaf, value);
+				this._EnClassLeaf = value;
+			}
+		}
+		
+		/// <summary>
+		/// EnClassKey
+		/// </summary>
+		public String EnClassKey
+		{
+			get
+			{
+				return _EnClassKey;
+			}
+			set
+			{
+				OnPropertyValueChange(_.EnClassKey, this._EnClassKey, value);
+				this._EnClassKey = value;
+			}
+		}
+		
+		/// <summary>
+		/// EnClassDescp
+		/// </summary>
+		public String EnClassDescp
+		{
+			get
+			{
+				return _EnClassDescp;
+			}
+			set
+			{
+				OnPropertyValueChange(_.EnClassDescp, this._EnClassDescp, value);
+				this._EnClassDescp = value;
+			}
+		}
+		
+		/// <summary>
+		/// EnClassTpath
+		/// </summary>
+		public String EnClassTpath
+		{
+			get
+			{
+				return _EnClassTpath;
+			}
+			set
+			{
+				OnPropertyValueChange(_.EnClassTpath, this._EnClassTpath, value);
+				this._EnClassTpath = value;
+			}
+		}
+		
+		/// <summary>
+		/// EnClassPath
+		/// </summary>
+		public String EnClassPath
+		{
+			get
+			{
+				return _EnClassPath;
+			}
+			set
+			{
+				OnPropertyValueChange(_.EnClassPath, this._EnClassPath, value);
+				this._EnClassPath = value;
+			}
+		}
+		
+		/// <summary>
+		/// EnPhotoUrl
+		/// </summary>
+		public String EnPhotoUrl
+		{
+			get
+			{
+				return _EnPhotoUrl;
+			}
+			set
+			{
+				OnPropertyValueChange(_.EnPhotoUrl, this._EnPhotoUrl, value);
+				this._EnPhotoUrl = value;
+			}
+		}
+		#endregion
+
+		#region 父类方法重载
+
+		/// <summary>
+		/// 获取表名
+		/// </summary>
+		protected override Table GetTable()
+		{
+			return new Table<EnProClass>("EnProClass");
+		}
+
+		/// <summary>
+		/// 获取自动增长键
+		/// </summary>
+		protected override Field GetIdentityField()
+		{
+			return _.ID;
+		}
+
+		/// <summary>
+		/// 获取主键
+		/// </summary>
+		/// <returns>主键数组</returns>
+		protected override Field[] GetPrimaryKeyFields()
+		{
+			return new Field[] {_.ID};
+		}
+		
+		/// <summary>
+		/// 获取属性名
+		/// </summary>
+		/// <returns>属性名数组</returns>
+		protected override Field[] GetFields()
+		{
+			// The order here must match GetValues position for position. For example, index 2 is
+			// EnClassParentId in both arrays, and index 10 is EnPhotoUrl in both. Adding a column
+			// means adding it to both arrays at the same index.
+			return new Field[] {_.ID, _.EnClassName, _.EnClassParentId, _.EnClassOrder, _.EnClassChildCount, _.EnClassLeaf, _.EnClassKey, _.EnClassDescp, _.EnClassTpath, _.EnClassPath, _.EnPhotoUrl};
+		}
+		
+		/// <summary>
+		/// 获取属性值
+		/// </summary>
+		/// <returns>属性值数组</returns>
+		protected override object[] GetValues()
+		{
+			// Nullable values are boxed here. A null Nullable<Int32> becomes a null reference.
+			return new object[] { _ID, _EnClassName, _EnClassParentId, _EnClassOrder, _EnClassChildCount, _EnClassLeaf, _EnClassKey, _EnClassDescp, _EnClassTpath, _EnClassPath, _EnPhotoUrl};
+		}
+		
+		/// <summary>
+		/// 设置属性值
+		/// </summary>
+		protected override void SetValues(IRowReader reader)
+		{
+			// A DBNull column leaves the field untouched. Reusing an instance across rows can
+			// therefore keep a value from the previous row.
+			if (!reader.IsDBNull(_.ID)) _ID = reader.GetInt32(_.ID);
+			if (!reader.IsDBNull(_.EnClassName)) _EnClassName = reader.GetString(_.EnClassName);
+			// The column is read as Int32, so the stored type must convert to int.
+			if (!reader.IsDBNull(_.EnClassParentId)) _EnClassParentId = reader.GetInt32(_.EnClassParentId);
+			if (!reader.IsDBNull(_.EnClassOrder)) _EnClassOrder = reader.GetInt32(_.EnClassOrder);
+			if (!reader.IsDBNull(_.EnClassChildCount)) _EnClassChildCount = reader.GetInt32(_.EnClassChildCount);
+			if (!reader.IsDBNull(_.EnClassLeaf)) _EnClassLeaf = reader.GetInt32(_.EnClassLeaf);
+			if (!reader.IsDBNull(_.EnClassKey)) _EnClassKey = reader.GetString(_.EnClassKey);
+			if (!reader.IsDBNull(_.EnClassDescp)) _EnClassDescp = reader.GetString(_.EnClassDescp);
+			if (!reader.IsDBNull(_.EnClassTpath)) _EnClassTpath = reader.GetString(_.EnClassTpath);
+			if (!reader.IsDBNull(_.EnClassPath)) _EnClassPath = reader.GetString(_.EnClassPath);
+			if (!reader.IsDBNull(_.EnPhotoUrl)) _EnPhotoUrl = reader.GetString(_.EnPhotoUrl);
+		}
+
+		/// <summary>
+		/// 获取哈希值
+		/// </summary>
+		public override int GetHashCode()
+		{
+			// This defers to the base hash, which keeps it consistent with the reference-based
+			// Equals below.
+			return base.GetHashCode();
+		}
+		
+		/// <summary>
+		/// 判断两个对象是否相等
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			if (obj == null) return false;
+			if (!typeof(EnProClass).IsAssignableFrom(obj.GetType())) return false;
+			// obj is typed as object, so == here is reference equality. Two copies of the same row
+			// compare unequal.
+			if (this == obj) return true;
+			return false;
+		}
+		#endregion
+	}
+}

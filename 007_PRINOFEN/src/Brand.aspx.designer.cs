@@ -1,0 +1,12 @@
+public partial class Admin_zh_Brand_Brand
+{
+    protected DataLayer.WebControls.HeadMenuWebControls HeadMenuWebControls1;
+    protected System.Web.UI.WebControls.GridView GridView1;
+    protected DataLayer.WebControls.AspNetPager AspNetPager1;
+    protected System.Web.UI.WebControls.Button Button2;
+    protected DataLayer.WebControls.TabOptionItem TabOptionItem1;
+    protected System.Web.UI.WebControls.TextBox query_input;
+    protected System.Web.UI.WebControls.Button Button1;
+    protected DataLayer.WebControls.TabOptionItem TabOptionItem2;
+    protected DataLayer.WebControls.TabOptionWebControls TabOptionWebControls1;
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using GALVATRA.TemplateAction;
+using PRINOFEN.Web;
+
+public partial class FeedBack: BasicPage
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        
+        string viewHTML = string.Empty;
+        if (!Page.IsPostBack)
+        {
+            Common.GALVATRA_PageContent(ref viewHTML, "zh/FeedBack.html");
+            Response.Write(viewHTML);
+            Response.End();
+        }        
+    }
+}

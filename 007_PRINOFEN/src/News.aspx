@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="News.aspx.cs" Inherits="En_News" %>
