@@ -13,7 +13,7 @@ namespace GALVATRA.Common
         private bool _IsHtml = false;
         private string _Result = null;
 
-        private SmtpClient _Smtp = new SmtpClient();
+        private System.Net.Mail.SmtpClient _Smtp = new System.Net.Mail.SmtpClient();
 
         public CMail(string Server, string Username, string Password)
         {

@@ -9,7 +9,6 @@ using System.Web.UI;
 using System.DirectoryServices;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
-using dotnetCHARTING;
 using System.Data.SqlClient;
 using System.Net.Sockets;
 using System.IO.Compression;
@@ -115,6 +114,15 @@ namespace GALVATRA.Common
             Page currentpage = new Page();
             currentpage.ClientScript.RegisterStartupScript(currentpage.GetType(), name, "<script language='javascript'>alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');</script>");
         }
+
+        /// <summary>弹出提示后回退（同 Alert(msg, 1)）</summary>
+        public static void Alert(string msg) { Alert(msg, 1); }
+
+        /// <summary>Alert 的提示方式：网页提示为弹出后回退</summary>
+        public static class MessageTitle { public const int 网页提示 = 1; }
+
+        /// <summary>弹出提示后转到 cmd 地址（同 JsExe(name, cmd, 2)）</summary>
+        public static void JsExe(string name, string cmd) { JsExe(name, cmd, 2); }
 
         /// <summary>
         /// 弹出异常提示信息

@@ -102,6 +102,9 @@ namespace GALVATRA.Model
             }
         }
 
+        /// <summary>菜单类别，即所属分组 Group</summary>
+        public string MenuType { get { return Group.ToString(); } }
+
         public int? Group
         {
             get { return _Group; }

@@ -4,9 +4,7 @@ using System.Text;
 using System.Xml.Serialization;
 using System.Reflection;
 
-using MySoft;
 using MySoft.Data;
-using MySoft.Data.SqlClient;
 
 namespace GALVATRA.Model
 {

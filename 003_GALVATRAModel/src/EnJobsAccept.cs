@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using System.Data;
 
 using MySoft.Data;
-using MySoft.Data.Linq;
 
 namespace GALVATRA.Model
 {

@@ -42,6 +42,9 @@ namespace GALVATRA.Model
 			set { OnPropertyValueChange(_.EnClassName, _EnClassName, value); _EnClassName = value; }
 		}
 
+		/// <summary>父栏目ID，即 EnClassParentId</summary>
+		public int? ParentID { get { return EnClassParentId; } }
+
 		public int? EnClassParentId
 		{
 			get { return _EnClassParentId; }

@@ -47,6 +47,9 @@ namespace GALVATRA.Model
 
         #region Public members
 
+        /// <summary>同 _ 的字段（模板标签代码用此名）</summary>
+        public class EnNewsFields : _ { }
+
         #region _
         /// <summary>
         /// Holds one Field per column so queries can name columns without string literals. The name

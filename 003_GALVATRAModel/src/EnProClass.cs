@@ -4,9 +4,7 @@ using System.Text;
 using System.Xml.Serialization;
 using System.Reflection;
 
-using MySoft;
 using MySoft.Data;
-using MySoft.Data.SqlClient;
 
 namespace GALVATRA.Model
 {
@@ -158,6 +156,9 @@ namespace GALVATRA.Model
 			}
 		}
 		
+		/// <summary>父栏目ID，即 EnClassParentId</summary>
+		public int? ParentID { get { return EnClassParentId; } }
+
 		/// <summary>
 		/// EnClassParentId
 		/// </summary>

@@ -51,6 +51,9 @@ namespace GALVATRA.Model
 			}
 		}
 
+		/// <summary>父栏目ID，即 ClassParentId</summary>
+		public int? ParentID { get { return ClassParentId; } }
+
 		/// <summary>
 		/// ClassParentId
 		/// </summary>

@@ -48,6 +48,9 @@ namespace GALVATRA.Model
 			get{return _ClassName;}
 		}
 
+		/// <summary>父栏目ID，即 ClassParentId</summary>
+		public int? ParentID { get { return ClassParentId; } }
+
 		public int? ClassParentId
 		{
 			set

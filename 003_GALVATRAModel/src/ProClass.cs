@@ -52,6 +52,9 @@ namespace GALVATRA.Model
             }
         }
 
+        /// <summary>父栏目ID，即 ClassParentId</summary>
+        public int? ParentID { get { return ClassParentId; } }
+
         public int? ClassParentId
         {
             get { return _ClassParentId; }

@@ -11,6 +11,9 @@ namespace GALVATRA.Model
     [Serializable]
     public class Products : Entity
     {
+        /// <summary>同 _ 的字段（模板标签代码用此名）</summary>
+        public class ProductFields : _ { }
+
         /// <summary>
         /// The nested class holds one static Field per column for building queries. Each string
         /// must equal the database column name exactly, because a mismatch only shows up when a

@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using System.Data;
 
 using MySoft.Data;
-using MySoft.Data.Linq;
 
 namespace GALVATRA.Model
 {
@@ -504,6 +503,9 @@ namespace GALVATRA.Model
 		#endregion
 
         #region by lambda property
+
+        /// <summary>同 _ 的字段（模板标签代码用此名）</summary>
+        public class VideoColumns : _ { }
 
         /// <summary>
         /// Field property for Videos

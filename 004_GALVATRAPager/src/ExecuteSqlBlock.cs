@@ -229,7 +229,7 @@ namespace GALVATRA.Pager
 
         public static string RestoreDatabase(string serverName, string userName, string password, string strDbName, string strFileName)
         {
-            string rPath = GALVATRA.Config.BUtils.GetMapPath(GALVATRA.Config.BaseConfigs.BackUpSQL);
+            string rPath = GALVATRA.Caches.BUtils.GetMapPath(GALVATRA.Config.BaseConfigs.BackUpSQL);
             SqlServerBackupRestore sqlR = new SqlServerBackupRestore(serverName, userName, password);
 
             // strFileName is joined to the mapped backup folder with no separator, so that folder
@@ -259,7 +259,7 @@ namespace GALVATRA.Pager
             string filePath = GALVATRA.Config.BaseConfigs.BackUpSQL;
             // The relative path is mapped before the restore because SQL Server reads the file
             // from its own disk.
-            string FilePath = GALVATRA.Config.BUtils.GetMapPath(filePath+fileName);
+            string FilePath = GALVATRA.Caches.BUtils.GetMapPath(filePath+fileName);
             string connectionString = "Server=" + Ip + ";Database=Master;User ID=" + UserId + ";Password=" + Password + ";";
 
             SqlConnection conn = new SqlConnection(connectionString);

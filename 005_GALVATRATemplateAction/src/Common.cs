@@ -183,7 +183,7 @@ namespace GALVATRA.TemplateAction
         /// Builds site directory plus Path plus filename plus ".aspx", adding "?" and the
         /// parameters only when any exist.
         /// </summary>
-        public static string UrlStr(string filename, string urlparameter, string Path)
+        public static string UrlStr(string filename, string urlparameter = "", string Path = "")
         {
             SystemData _model = new GALVATRA_SystemData().GetAllIlist()[0];
 

@@ -125,11 +125,11 @@ namespace GALVATRA.TemplateAction
                 {
                     if (ProId == 0)
                     {
-                        HttpContext.Current.Response.Redirect(global::Common.UrlStr(urlName, "pages=" + page, ""));
+                        HttpContext.Current.Response.Redirect(Common.UrlStr(urlName, "pages=" + page, ""));
                     }
                     else
                     {
-                        HttpContext.Current.Response.Redirect(global::Common.UrlStr(urlName, "Id=" + ProId + ";pages=" + page, ""));
+                        HttpContext.Current.Response.Redirect(Common.UrlStr(urlName, "Id=" + ProId + ";pages=" + page, ""));
                     }
                 }
             }
@@ -359,12 +359,12 @@ namespace GALVATRA.TemplateAction
                     {
                         // The pager URL carries Action=Page, which is what triggers the redirect
                         // above when the visitor submits it.
-                        ff = StringHelper.GetReplace(ff, "[#PageUrl]", global::Common.UrlStr(urlName, "Action=Page;Id=" + ProId + ";pages=" + pages, ""));
+                        ff = StringHelper.GetReplace(ff, "[#PageUrl]", Common.UrlStr(urlName, "Action=Page;Id=" + ProId + ";pages=" + pages, ""));
                         ff = StringHelper.GetReplace(ff, "[#NextPage]", SetLink1(showpage, pages, pagecount, str_PageUnit, "", 0, "Id=" + ProId));
                     }
                     else
                     {
-                        ff = StringHelper.GetReplace(ff, "[#PageUrl]", global::Common.UrlStr(urlName, "Action=Page;pages=" + pages, ""));
+                        ff = StringHelper.GetReplace(ff, "[#PageUrl]", Common.UrlStr(urlName, "Action=Page;pages=" + pages, ""));
                         ff = StringHelper.GetReplace(ff, "[#NextPage]", SetLink1(showpage, pages, pagecount, str_PageUnit, "", 0, ""));
                     }
                     parseStr1.Append(ff);

@@ -54,6 +54,10 @@ namespace PRINOFEN.Web
         }
         #region 后台跳转Js
         /// <summary>
+        /// AdminMsg 的 flag：成功 / 失败
+        /// </summary>
+        public const int MsgIcon_Succeed = 1, MsgIcon_Error = 0;
+        /// <summary>
         /// 操作提示
         /// </summary>
         /// <param name="flag">0 为失败 1 为成功 2 表示警示</param>

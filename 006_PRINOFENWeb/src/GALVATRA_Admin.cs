@@ -11,6 +11,7 @@ using GALVATRA.Config;
 using GALVATRA.Common;
 using GALVATRA.Pager;
 using MySoft.Data;
+using GALVATRA.Caches;
 
 
 namespace PRINOFEN.Web

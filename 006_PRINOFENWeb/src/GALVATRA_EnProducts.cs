@@ -32,6 +32,22 @@ namespace PRINOFEN.Web
             return DbSession.Default.From<EnProducts>().Where(EnProducts._.EnProClassId == ClassId).OrderBy(EnProducts._.EnProSortOrder.Asc).ToList();
         }
 
+        /// <summary>
+        /// 添加商品，保存后 model.ID 为新记录的编号
+        /// </summary>
+        public int InsertMice(EnProducts model)
+        {
+            return Save(model);
+        }
+
+        /// <summary>
+        /// 保存商品：新实体插入，已附加（Attach）的实体更新
+        /// </summary>
+        public int Save(EnProducts model)
+        {
+            return DbSession.Default.Save(model);
+        }
+
         protected GALVATRA_ProComment bllProComment = new GALVATRA_ProComment();
         protected ProComment modelProComment = new ProComment();
 

@@ -35,6 +35,14 @@ namespace PRINOFEN.Web
             return DbSession.Default.From<RolesPrice>().Where(RolesPrice._.ProId == ProId && RolesPrice._.Language == Language && RolesPrice._.RoleId == RoleId).ToSingle();
         }
 
+        /// <summary>
+        /// 添加一条会员价格
+        /// </summary>
+        public int Insert(RolesPrice model)
+        {
+            return DbSession.Default.Save(model);
+        }
+
 
     }
 }
