@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using GALVATRA.Common;
 using GALVATRA.Model;
 using MySoft.Data;
-using MySoft.Data.Model;
 using GALVATRA.Pager;
 using GALVATRA.Caches;
 namespace PRINOFEN.Web

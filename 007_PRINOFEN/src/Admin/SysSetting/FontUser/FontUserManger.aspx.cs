@@ -4,7 +4,6 @@ using DataLayer.WebControls;
 using System;
 using System.Data;
 using System.Web;
-using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;

@@ -41,7 +41,7 @@ public class Admin_en_Down_EnAdminDownClass : AdminPage
     protected void Page_Load(object sender, System.EventArgs e)
 	{
         Admin_CSSOrJS();
-        bllAdmin.CheckIsLogin("LJ0007",PopedomType.DownLook);
+        bllAdmin.CheckIsLogin("LJ0007",(int)PopedomType.DownLook);
 
         if (!Page.IsPostBack)
 		{

@@ -69,7 +69,7 @@ public class Admin_en_Down_EnAdminEditDownClass : AdminPage
 				case "Delete":
                     // Delete needs the delete right, while the default branch and the save button
                     // need only the update right.
-                    bllAdmin.CheckIsLogin("LJ0007", PopedomType.Deletee);
+                    bllAdmin.CheckIsLogin("LJ0007", (int)PopedomType.Deletee);
 					int deli = 0;
                     modelEnDownClass = bllEnDownClass.GetModel(EnDownClassID);
 					if (modelEnDownClass != null)
@@ -109,7 +109,7 @@ public class Admin_en_Down_EnAdminEditDownClass : AdminPage
                     BasicPage.AdminMsg(Result.Succeed, "删除成功！@en/Down/EnAdminDownClass.aspx|返回下载分类列表", PageType.Redirect);
 					break;
 				default:
-                    bllAdmin.CheckIsLogin("LJ0007", PopedomType.Update);
+                    bllAdmin.CheckIsLogin("LJ0007", (int)PopedomType.Update);
 					header1.ButtonPopedom=PopedomType.Deletee;
                     // The delete button calls back to this page with CMD=Delete, which runs the
                     // branch above on a non-postback load.

@@ -47,7 +47,7 @@ public class Admin_en_Down_EnAdminOrderByDownClass : AdminPage
     protected void Page_Load(object sender, System.EventArgs e)
 	{
         Admin_CSSOrJS();
-        bllAdmin.CheckIsLogin("LJ0009", PopedomType.DownLook);
+        bllAdmin.CheckIsLogin("LJ0009", (int)PopedomType.DownLook);
         // selectAll selects every list box option before submit, so the posted value carries all
         // ids in their new order.
         Button2.OnClientClick = string.Format("selectAll({0})", this.OrderByListItems.ClientID);

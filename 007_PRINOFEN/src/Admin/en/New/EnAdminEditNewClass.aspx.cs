@@ -7,6 +7,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using GALVATRA.Common;
+using DataLayer.Components;
 using GALVATRA.Model;
 using System.Web.SessionState;
 using PRINOFEN.Web;

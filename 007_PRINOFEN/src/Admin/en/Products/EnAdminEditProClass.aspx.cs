@@ -3,6 +3,7 @@ using System.Data.SqlClient;
 using System.Web;
 using System.Web.UI.WebControls;
 using GALVATRA.Common;
+using PRINOFEN.Web;
 using GALVATRA.Pager;
 using GALVATRA.Model;
 using System.Text;

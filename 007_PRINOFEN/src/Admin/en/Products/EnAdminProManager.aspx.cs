@@ -83,7 +83,7 @@ public partial class Admin_en_Products_EnAdminProManager : AdminPage, System.Web
                     break;
                 case "Edit":       //修改
                     bllAdmin.CheckIsLogin("LJ0014", GALVATRA.Common.PopedomCon.Modify);
-                    this.header1.ButtonPopedom = GALVATRA.Common.PopedomCon.Delete;
+                    this.header1.ButtonPopedom = (DataLayer.Components.PopedomType)GALVATRA.Common.PopedomCon.Delete;
                     this.header1.ButtonUrl = "DelData('?CMD=Delete&EnProId=" + EnProId + "')";
                     this.header1.ButtonUrlType = DataLayer.Components.UrlType.JavaScript;
                     this.header1.ButtonVisible = true;
@@ -195,7 +195,7 @@ public partial class Admin_en_Products_EnAdminProManager : AdminPage, System.Web
 
                     bllAdmin.CheckIsLogin("LJ0014", GALVATRA.Common.PopedomCon.Query);
                     PostButton.Visible = false;
-                    header2.ButtonPopedom = GALVATRA.Common.PopedomCon.Modify;
+                    header2.ButtonPopedom = (DataLayer.Components.PopedomType)GALVATRA.Common.PopedomCon.Modify;
                     header2.ButtonUrl = "?CMD=Edit&EnProId=" + EnProId;
                     header2.ButtonUrlType = DataLayer.Components.UrlType.Source;
                     header2.ButtonVisible = true;

@@ -13,7 +13,7 @@ public partial class Admin_en_Video_EnAddVideoClass : AdminPage
     protected void Page_Load(object sender, EventArgs e)
     {
         this.Admin_CSSOrJS();
-        bllAdmin.CheckIsLogin("LJ0040", GALVATRA.Common.PopedomType.Add);
+        bllAdmin.CheckIsLogin("LJ0040", (int)DataLayer.Components.PopedomType.Add);
         if (!Page.IsPostBack)
         {
             header2.ButtonUrl = "EnAdminVideoClass.aspx";

@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using GALVATRA.Common;
+using MySoft.Data;
 using PRINOFEN.Web;
 using GALVATRA.Model;
 using GALVATRA.Pager;
@@ -74,7 +75,7 @@ public partial class Admin_en_Video_EnAdminEditVideoClass : PRINOFEN.Web.AdminPa
                     break;
                 default:
                     bllAdmin.CheckIsLogin("LJ0039", 8);
-                    header1.ButtonPopedom = Popedom.EnableDel;
+                    header1.ButtonPopedom = (PopedomType)Popedom.EnableDel;
                     // The delete button posts back to this page with CMD=Delete and the current
                     // ID.
                     header1.ButtonUrl = "DelData('?CMD=Delete&VideoClassID=" + VideoClassID + "')";

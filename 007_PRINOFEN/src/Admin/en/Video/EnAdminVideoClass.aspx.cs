@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using GALVATRA.Common;
+using MySoft.Data;
 using PRINOFEN.Web;
 using GALVATRA.Model;
 using DataLayer.Components;

@@ -31,7 +31,7 @@ public partial class Admin_en_Video_EnAdminVideoManager : AdminPage
            switch ((CMD))
             {
                 case "Delete":
-                    bllAdmin.CheckIsLogin("LJ0042", GALVATRA.Common.PopedomType.Delete);
+                    bllAdmin.CheckIsLogin("LJ0042", (int)DataLayer.Components.PopedomType.Delete);
                     if (bllEnVideos.Delete(Convert.ToString(videoid))> 0)
                     {
                         PRINOFEN.Web.BasicPage.AdminMsg(1, "删除成功！@en/Video/EnVideo.aspx|返回视频列表", 1);
@@ -42,14 +42,14 @@ public partial class Admin_en_Video_EnAdminVideoManager : AdminPage
                     }
                     break;
                 case "New":
-                    bllAdmin.CheckIsLogin("LJ0042", GALVATRA.Common.PopedomType.Add);
+                    bllAdmin.CheckIsLogin("LJ0042", (int)DataLayer.Components.PopedomType.Add);
                     Hits_Input.Text = "0";
                     AddDate_Input.Text = DTime.FormatDate(GALVATRA.Pager.GALVATRAPage.Now(), 0);
                     PlayTime_Input.Text = "0";
                     FileSize_Input.Text = "0";
                     break;
                 case "Edit":
-                    bllAdmin.CheckIsLogin("LJ0042", GALVATRA.Common.PopedomType.Modify);
+                    bllAdmin.CheckIsLogin("LJ0042", (int)DataLayer.Components.PopedomType.Modify);
                     header1.ButtonPopedom = DataLayer.Components.PopedomType.Delete;
                     header1.ButtonUrl = "DelData('?CMD=Delete&videoid=" + (videoid) + "')";
                     header1.ButtonUrlType = UrlType.Javascript;
@@ -83,7 +83,7 @@ public partial class Admin_en_Video_EnAdminVideoManager : AdminPage
                     }                      
                     break;
                 case "List":
-                    bllAdmin.CheckIsLogin("LJ0042", GALVATRA.Common.PopedomType.View);
+                    bllAdmin.CheckIsLogin("LJ0042", (int)DataLayer.Components.PopedomType.View);
                     PostButton.Visible = false;
                     header2.ButtonPopedom = DataLayer.Components.PopedomType.Modify;
                     header2.ButtonUrl = "?CMD=Edit&videoid=" + (videoid);

@@ -43,14 +43,14 @@ public partial class Admin_zh_Jobs_AdminJobManager : AdminPage
                     }
                     break;
                 case "New":
-                    bllAdmin.CheckIsLogin("LJ0044", (int)GALVATRA.Common.PopedomType.Write);
+                    bllAdmin.CheckIsLogin("LJ0044", (int)DataLayer.Components.PopedomType.Write);
 
                     AddDate_Input.Text = GALVATRA.Common.DTime.FormatDate(DateTime.Now, 0);
                      break;
                 case "Edit":
-                     bllAdmin.CheckIsLogin("LJ0044", (int)GALVATRA.Common.PopedomType.Modify);
+                     bllAdmin.CheckIsLogin("LJ0044", (int)DataLayer.Components.PopedomType.Modify);
                     #region 修改
-                    header1.ButtonPopedom = (DataLayer.Components.PopedomType)GALVATRA.Common.PopedomType.Delete;
+                    header1.ButtonPopedom = DataLayer.Components.PopedomType.Delete;
                     header1.ButtonUrl = "DelData('?CMD=Delete&JobId=" + JobId + "')";
                     header1.ButtonUrlType = DataLayer.Components.UrlType.JsUrl;
                     header1.ButtonVisible = true;
@@ -78,10 +78,10 @@ public partial class Admin_zh_Jobs_AdminJobManager : AdminPage
                     #endregion
                     break;
                 case "List":
-                    bllAdmin.CheckIsLogin("LJ0044", (int)GALVATRA.Common.PopedomType.Reading);
+                    bllAdmin.CheckIsLogin("LJ0044", (int)DataLayer.Components.PopedomType.Reading);
                     PostButton.Visible = false;
 
-                    header2.ButtonPopedom = (DataLayer.Components.PopedomType)GALVATRA.Common.PopedomType.Modify;
+                    header2.ButtonPopedom = DataLayer.Components.PopedomType.Modify;
                     header2.ButtonUrl = "?CMD=Edit&JobId=" + JobId;
                     header2.ButtonUrlType = DataLayer.Components.UrlType.Relative;
                     header2.ButtonVisible = true;

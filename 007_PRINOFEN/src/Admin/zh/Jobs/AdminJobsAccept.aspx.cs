@@ -48,7 +48,7 @@ public partial class Admin_zh_Jobs_InJobManger : AdminPage
                     bllAdmin.CheckIsLogin("LJ0046", 2);
                     PostButton.Visible = false;
                     
-                    header1.ButtonPopedom = (DataLayer.Components.PopedomType)GALVATRA.Common.PopedomType.Delete;
+                    header1.ButtonPopedom = DataLayer.Components.PopedomType.Delete;
                     header1.ButtonUrl = "DelData('?CMD=Delete&JobsId=" + JobsId + "')";
                     header1.ButtonUrlType = DataLayer.Components.UrlType.JsUrl;
                     header1.ButtonVisible = true;

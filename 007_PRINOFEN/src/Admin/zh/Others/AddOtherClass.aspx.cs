@@ -26,7 +26,7 @@ public partial class Admin_zh_Others_AddOtherClass : PRINOFEN.Web.AdminPage
     protected void Page_Load(object sender, EventArgs e)
     {
         Admin_CSSOrJS();
-        bllAdmin.CheckIsLogin("LJ0016", PopedomType.New);
+        bllAdmin.CheckIsLogin("LJ0016", (int)PopedomType.New);
         if (!Page.IsPostBack)
         {
             header2.ButtonUrl = "AdminOtherClass.aspx";

@@ -35,7 +35,7 @@ public partial class Admin_zh_Others_AdminEditOtherClass : AdminPage
             switch (CMD)
             {
                 case "Delete":
-                    bllAdmin.CheckIsLogin("LJ0016", PopedomType.Del);
+                    bllAdmin.CheckIsLogin("LJ0016", (int)PopedomType.Del);
                     int OtherInfoCount = 0;
                     modelOtherClass = bllOtherClass.GetModel(OtherClassID);
                     if (!(modelOtherClass == null))
@@ -63,7 +63,7 @@ public partial class Admin_zh_Others_AdminEditOtherClass : AdminPage
                     break;
 
                 default:
-                    bllAdmin.CheckIsLogin("LJ0016", PopedomType.Browse);
+                    bllAdmin.CheckIsLogin("LJ0016", (int)PopedomType.Browse);
                     header1.ButtonPopedom = PopedomType.Del;
                     header1.ButtonUrl = "DelData('?CMD=Delete&OtherClassID=" + OtherClassID + "')";
                     header1.ButtonUrlType = UrlType.JS;

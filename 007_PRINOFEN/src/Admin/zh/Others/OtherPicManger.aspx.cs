@@ -35,7 +35,7 @@ public partial class Admin_zh_Others_OtherPicManger : AdminPage
             switch (CMD)
             {
                 case "Delete":
-                    bllAdmin.CheckIsLogin("LJ0018", PopedomType.Del);
+                    bllAdmin.CheckIsLogin("LJ0018", (int)PopedomType.Del);
                     if (bllOtherInfo.Delete(OtherId.ToString()) > 0)
                     {
                         AdminMsg(1, "删除成功！@zh/Others/OtherPicList.aspx|返回其他信息列表", 1);
@@ -51,7 +51,7 @@ public partial class Admin_zh_Others_OtherPicManger : AdminPage
                     break;
                 case "Edit":
 
-                    bllAdmin.CheckIsLogin("LJ0018", PopedomType.Browse);
+                    bllAdmin.CheckIsLogin("LJ0018", (int)PopedomType.Browse);
                     header1.ButtonPopedom = PopedomType.Del;
                     header1.ButtonUrl = "DelData('?CMD=Delete&OtherId=" + OtherId + "')";
                     header1.ButtonUrlType = UrlType.JS;
@@ -79,7 +79,7 @@ public partial class Admin_zh_Others_OtherPicManger : AdminPage
                     }
                     break;
                 case "List":
-                    bllAdmin.CheckIsLogin("LJ0018", PopedomType.List);
+                    bllAdmin.CheckIsLogin("LJ0018", (int)PopedomType.List);
                     PostButton.Visible = false;
                     header2.ButtonPopedom = PopedomType.Edit;
                     header2.ButtonUrl = "?CMD=Edit&OtherId=" + OtherId;
