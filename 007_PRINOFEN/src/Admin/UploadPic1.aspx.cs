@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
-using GALVATRA.WebControls;
 using PRINOFEN.Web;
 
 public partial class Admin_UploadPic1 : PRINOFEN.Web.AdminPage

@@ -4,7 +4,6 @@ using GALVATRA.Common;
 using GALVATRA.Pager;
 using GALVATRA.Caches;
 using PRINOFEN.Web;
-using PRINOFEN.WebSite;
 using MySoft.Data;
 using GALVATRA.Model;
 

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using GALVATRA.Common;
-using GALVATRA.WebControls;
 using GALVATRA.Pager;
 
 public partial class Admin_SysSetting_UploadPic_Default : GALVATRAPage

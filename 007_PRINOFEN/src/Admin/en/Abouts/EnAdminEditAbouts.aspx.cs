@@ -14,7 +14,6 @@ using MySoft.Data;
 using GALVATRA.Common;
 using GALVATRA.Pager;
 using GALVATRA.TemplateAction;
-using GALVATRA.WebControls;
 using PRINOFEN.Web;
 
 public partial class Admin_en_Abouts_EnAdminEditAbouts : AdminPage

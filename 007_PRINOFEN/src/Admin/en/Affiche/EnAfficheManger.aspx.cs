@@ -11,7 +11,6 @@ using PRINOFEN.Web;
 using GALVATRA.Model;
 using GALVATRA.TemplateAction;
 
-using MySoft.Data.Linq;
 using MySoft.Data;
 using DataLayer.Components;
 

@@ -4,7 +4,6 @@ using GALVATRA.Common;
 using System;
 using MySoft.Data;
 using DataLayer.Components;
-using GALVATRA.Common.Validator;
 
 public partial class Admin_en_Down_EnAddDownClass : AdminPage
 {

@@ -5,7 +5,6 @@ using GALVATRA.Pager;
 using GALVATRA.Common;
 using PRINOFEN.Web;
 using GALVATRA.Model;
-using GALVATRA.Common.Validator;
 using DataLayer.Components;
 using MySoft.Data;
 

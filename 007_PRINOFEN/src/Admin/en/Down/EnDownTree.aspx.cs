@@ -1,5 +1,4 @@
 using System;
-using System.Web.Services;
 using PRINOFEN.Web;
 using MySoft.Data;
 using System.Text;

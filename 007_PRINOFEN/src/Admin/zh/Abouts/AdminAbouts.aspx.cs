@@ -14,7 +14,6 @@ using GALVATRA.Model;
 using GALVATRA.TemplateAction;
 using System.Collections.Generic;
 using System.Threading;
-using MySoft.Data.Linq;
 using MySoft.Data;
 using DataLayer.Components;
 

@@ -13,7 +13,6 @@ using GALVATRA.Model;
 using System.IO;
 using System.Collections.Generic;
 using GALVATRA.TemplateAction;
-using MySoft.Data.Linq;
 using MySoft.Data;
 using DataLayer.Components;
 using DataLayer.WebControls;

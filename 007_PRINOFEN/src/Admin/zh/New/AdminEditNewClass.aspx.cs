@@ -6,7 +6,6 @@ using MySoft.Data;
 using GALVATRA.Model;
 using GALVATRA.Pager;
 using GALVATRA.Common;
-using GALVATRA.WebControls;
 using DataLayer.Components;
 using DataLayer.WebControls;
 using System.Collections.Generic;

@@ -11,7 +11,6 @@ using GALVATRA.Common;
 using GALVATRA.Caches;
 using GALVATRA.Pager;
 using MySoft.Data;
-using MySoft.Data.SQL;
 using System.Data.SqlClient;
 using PRINOFEN.Web;
 

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text;
 using MySoft.Data;
-using MySoft.Data.SQL;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using GALVATRA.Common;

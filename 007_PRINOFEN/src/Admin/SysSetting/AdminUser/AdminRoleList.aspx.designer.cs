@@ -1,0 +1,9 @@
+//------------------------------------------------------------------------------
+// Controls of the page, declared as the markup holds them.
+//------------------------------------------------------------------------------
+
+public partial class Admin_SysSetting_AdminUser_AdminRoleList
+{
+    protected global::DataLayer.WebControls.AspNetPager AspNetPager1;
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+}

@@ -1,0 +1,12 @@
+//------------------------------------------------------------------------------
+// Controls of the page, declared as the markup holds them.
+//------------------------------------------------------------------------------
+
+public partial class Admin_SysSetting_Menu_MenuList
+{
+    protected global::DataLayer.WebControls.AspNetPager AspNetPager1;
+    protected global::System.Web.UI.WebControls.Button Button1;
+    protected global::System.Web.UI.WebControls.Button Button2;
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+    protected global::System.Web.UI.WebControls.ListBox OrderByListItems;
+}

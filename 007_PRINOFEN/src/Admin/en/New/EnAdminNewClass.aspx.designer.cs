@@ -1,0 +1,10 @@
+//------------------------------------------------------------------------------
+// Controls of the page, declared as the markup holds them.
+//------------------------------------------------------------------------------
+
+public partial class Admin_en_New_EnAdminNewClass
+{
+    protected global::DataLayer.WebControls.AspNetPager AspNetPager1;
+    protected global::System.Web.UI.WebControls.Button Button2;
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+}

@@ -1,0 +1,15 @@
+//------------------------------------------------------------------------------
+// Controls of the page, declared as the markup holds them.
+//------------------------------------------------------------------------------
+
+namespace PRINOFEN.Web
+{
+    public partial class Admin_en_Products_EnAdminOrderManger
+    {
+        protected global::DataLayer.WebControls.AspNetPager AspNetPager1;
+        protected global::System.Web.UI.WebControls.GridView GridView1;
+        protected global::System.Web.UI.WebControls.CheckBox rd1;
+        protected global::System.Web.UI.WebControls.CheckBox rd2;
+        protected global::System.Web.UI.WebControls.CheckBox rd3;
+    }
+}

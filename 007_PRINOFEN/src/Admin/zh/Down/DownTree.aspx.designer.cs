@@ -1,0 +1,8 @@
+//------------------------------------------------------------------------------
+// Controls of the page, declared as the markup holds them.
+//------------------------------------------------------------------------------
+
+public partial class Admin_zh_Down_DownTree
+{
+    protected global::System.Web.UI.WebControls.Literal ShowScript;
+}

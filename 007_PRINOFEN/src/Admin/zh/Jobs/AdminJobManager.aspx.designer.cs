@@ -1,0 +1,16 @@
+//------------------------------------------------------------------------------
+// Controls of the page, declared as the markup holds them.
+//------------------------------------------------------------------------------
+
+public partial class Admin_zh_Jobs_AdminJobManager
+{
+    protected global::System.Web.UI.WebControls.TextBox AddDate_Input;
+    protected global::DataLayer.WebControls.HeadMenuWebControls HeadMenuWebControls1;
+    protected global::System.Web.UI.WebControls.TextBox JobAddress_Input;
+    protected global::System.Web.UI.WebControls.HiddenField JobContent_Input;
+    protected global::System.Web.UI.WebControls.TextBox JobExpirationDate_Input;
+    protected global::System.Web.UI.WebControls.TextBox JobNumber_Input;
+    protected global::System.Web.UI.WebControls.TextBox JobPosition_Input;
+    protected global::System.Web.UI.WebControls.TextBox JobSalary_Input;
+    protected global::System.Web.UI.HtmlControls.HtmlTable PostButton;
+}

@@ -1,0 +1,11 @@
+//------------------------------------------------------------------------------
+// Controls of the page, declared as the markup holds them.
+//------------------------------------------------------------------------------
+
+public partial class Admin_zh_Products_AdminProColor
+{
+    protected global::DataLayer.WebControls.AspNetPager AspNetPager1;
+    protected global::System.Web.UI.WebControls.Button Button2;
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+    protected global::DataLayer.WebControls.HeadMenuWebControls HeadMenuWebControls1;
+}

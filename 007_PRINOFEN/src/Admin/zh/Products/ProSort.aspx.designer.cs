@@ -1,0 +1,9 @@
+//------------------------------------------------------------------------------
+// Controls of the page, declared as the markup holds them.
+//------------------------------------------------------------------------------
+
+public partial class Admin_zh_Products_ProSort
+{
+    protected global::System.Web.UI.WebControls.Button Button2;
+    protected global::System.Web.UI.WebControls.ListBox OrderByListItems;
+}
