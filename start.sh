@@ -20,7 +20,7 @@ RUN="$HERE/.run/$PORT"
 mkdir -p "$RUN/tmp"
 [ -f "$ROOT/bin/PRINOFEN.Admin.dll" ] || dotnet build "$HERE/PRINOFEN.slnx" >/dev/null
 bash "$ROOT/App_Data/createdb.sh" "$ROOT/App_Data/ybbqycms.mdb"
-export MONO_IOMAP=all
+export MONO_IOMAP=all TMPDIR="$RUN/tmp"
 nohup fastcgi-mono-server4 /applications=/:"$ROOT" /socket=tcp:127.0.0.1:$FCGI >"$RUN/fastcgi.log" 2>&1 &
 echo $! >"$RUN/fastcgi.pid"
 sed -e "s#@ROOT@#$ROOT#g; s#@RUN@#$RUN#g; s#@PORT@#$PORT#g; s#@FCGI@#$FCGI#g" "$HERE/nginx.conf" >"$RUN/nginx.conf"
