@@ -54,6 +54,14 @@ namespace GALVATRA.Common
         }
 
         /// <summary>
+        /// 对象（如数据绑定的 Eval 值）转整数，失败返回 0
+        /// </summary>
+        public static int StrToInt(object obj)
+        {
+            return StrToInt(ToString(obj), 0);
+        }
+
+        /// <summary>
         /// 字符串转布尔值："true"（不区分大小写）或 "1" 为 true，其余为 false
         /// </summary>
         public static bool StrToBool(string str)

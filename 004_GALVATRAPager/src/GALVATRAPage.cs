@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Text.RegularExpressions;
-using Microsoft.JScript;
 using System.Text;
 using GALVATRA.Config;
 using GALVATRA.Caches;
@@ -236,12 +235,12 @@ namespace GALVATRA.Pager
         //escape加密函数
         public static string escape(object Str)
         {
-            return GlobalObject.escape(Str);
+            return Regex.Replace(System.Convert.ToString(Str), "[^A-Za-z0-9@*_+\\-./]", m => m.Value[0] < 256 ? "%" + ((int)m.Value[0]).ToString("X2") : "%u" + ((int)m.Value[0]).ToString("X4"));
         }
         //escape解密函数
         public static string unescape(object Str)
         {
-            return GlobalObject.unescape(Str);
+            return Regex.Replace(System.Convert.ToString(Str), "%u([0-9A-Fa-f]{4})|%([0-9A-Fa-f]{2})", m => ((char)System.Convert.ToInt32(m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value, 16)).ToString());
         }
 
         /// <summary>

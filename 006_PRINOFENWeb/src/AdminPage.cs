@@ -35,7 +35,7 @@ namespace PRINOFEN.Web
         {
             if (CookieHelper.GetCookies("Admin") != null)
             {
-                AdminId = TypeCon.StrToInt(CookieHelper.GetCookie("Admin", "Id").ToString());
+                AdminId = TypeCon.StrToInt(CookieHelper.GetCookie("Admin", "Id"));
                 AdminUser = DataSecurity.UrlDecodes(Decrypt(CookieHelper.GetCookie("Admin", "Admin")));
                 AdminPass = DataSecurity.UrlDecodes(Decrypt(CookieHelper.GetCookie("Admin", "AdminPass")));
             }

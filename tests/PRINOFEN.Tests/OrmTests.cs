@@ -120,12 +120,12 @@ namespace PRINOFEN.Tests
             Assert.Equal(0, DbSession.Default.Min<NewClass, int>(NewClass._.ClassOrder, WhereClip.All));
 
             QQContact qq = new QQContact();
-            qq.CType = 2;
+            qq.CType = 9;
             DbSession.Default.Save(qq);
             Field[] fields = { QQContact._.Num, QQContact._.AsName };
             object[] values = { "12345", "Sales" };
-            Assert.Equal(1, DbSession.Default.Update<QQContact>(fields, values, QQContact._.CType == 2));
-            QQContact read = DbSession.Default.From<QQContact>().ToList()[0];
+            Assert.Equal(1, DbSession.Default.Update<QQContact>(fields, values, QQContact._.CType == 9));
+            QQContact read = DbSession.Default.From<QQContact>().Where(QQContact._.CType == 9).ToSingle();
             Assert.Equal("12345", read.Num);
             Assert.Equal("Sales", read.AsName);
 

@@ -41,7 +41,7 @@ namespace PRINOFEN.Tests
             Run(Path.Combine(repo, "start.sh"), Port + " \"" + Root + "\"");
             for (int i = 0; i < 120; i++)
             {
-                try { if (Get("/Login/Login.aspx").Status != 0) return; } catch (Exception) { }
+                try { if (Get("/Login/Login.aspx").Status == 200) return; } catch (Exception) { }
                 System.Threading.Thread.Sleep(500);
             }
         }
@@ -200,4 +200,14 @@ namespace PRINOFEN.Tests
 
     [CollectionDefinition("Site")]
     public class SiteCollection : ICollectionFixture<Site> { }
+
+    /// <summary>
+    /// The front-end tests restart their site to see rows they put in the database: each class
+    /// has a site of its own.
+    /// </summary>
+    [CollectionDefinition("FrontCatalog")]
+    public class FrontCatalogCollection : ICollectionFixture<Site> { }
+
+    [CollectionDefinition("FrontGuestbook")]
+    public class FrontGuestbookCollection : ICollectionFixture<Site> { }
 }

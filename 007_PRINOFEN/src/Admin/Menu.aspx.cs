@@ -4,7 +4,7 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 
-public partial class Admin_Menu : System.Web.UI.Page
+public partial class Admin_Menu : PRINOFEN.Web.AdminPage
 {
     protected void Page_Load(object sender, EventArgs e)
     {

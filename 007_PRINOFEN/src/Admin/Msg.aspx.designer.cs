@@ -6,6 +6,6 @@ namespace PRINOFEN.Web
 {
     public partial class Admin_Msg
     {
-        protected global::System.Web.UI.WebControls.TextBox lbMsg;
+        protected global::System.Web.UI.WebControls.Label lbMsg;
     }
 }

@@ -58,12 +58,12 @@ namespace PRINOFEN.Web
                     }
                     break;
             }
-            // Cuts the image to the chosen width and height. The result may carry extra data after
-            // "@@@", and only the part before it is the URL.
+            // Cuts the image to the chosen width and height. The result is "url||thumbnail url", and
+            // only the part before "||" is the URL.
             string PicUrl = GALVATRA_UpLoadFile.UploadFile(UpPic, "", 0, "", 1, 0, 0, "Cut", Width, Height, "");
             // Hands the URL to the parent window's popup and closes the popup. The URL is written
             // into the script without escaping.
-            Response.Write("<script>window.returnVal='" + GALVATRA.Common.StringHelper.SplitString(PicUrl, "@@@")[0] + "';window.parent.hidePopWin(true);</script>");
+            Response.Write("<script>window.returnVal='" + GALVATRA.Common.StringHelper.SplitString(PicUrl, "||")[0] + "';window.parent.hidePopWin(true);</script>");
         }
     }
 }

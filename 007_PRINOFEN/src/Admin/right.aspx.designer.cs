@@ -6,6 +6,6 @@ namespace PRINOFEN.Web
 {
     public partial class Admin_right
     {
-        protected global::System.Web.UI.WebControls.TextBox liInfo;
+        protected global::System.Web.UI.WebControls.Literal liInfo;
     }
 }

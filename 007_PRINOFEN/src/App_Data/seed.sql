@@ -54,3 +54,11 @@ INSERT INTO "AdminPremission" ("PageCode", "PValue", "RoleID") VALUES ('lj0047',
 INSERT INTO "AdminPremission" ("PageCode", "PValue", "RoleID") VALUES ('lj0048', 30, 1);
 INSERT INTO "AdminPremission" ("PageCode", "PValue", "RoleID") VALUES ('lj0050', 30, 1);
 INSERT INTO "AdminPremission" ("PageCode", "PValue", "RoleID") VALUES ('lj0053', 30, 1);
+
+-- The site announcement, one row per language, which the announcement pages load and update as ID 1.
+INSERT INTO "Affiche" ("ID") VALUES (1);
+INSERT INTO "EnAffiche" ("ID") VALUES (1);
+
+-- The single QQ (CType 2) and WangWang (CType 3) contacts that the inline forms of the QQ list update.
+INSERT INTO "QQContact" ("CType") VALUES (2);
+INSERT INTO "QQContact" ("CType") VALUES (3);

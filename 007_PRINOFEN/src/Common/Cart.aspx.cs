@@ -239,7 +239,7 @@ public partial class Common_Cart : BasicPage
                             }
                             if (OLanguage == "zh")
                             {
-                                AdminMsg(1, "订单提交成功!" + "@" + Cms.Dir + "Product.aspx|返回产品页", 1);
+                                AdminMsg(1, "订单提交成功!" + "@" + Cms.Dir + "Pruduct.aspx|返回产品页", 1);
                             }
                             else
                             {
@@ -301,6 +301,7 @@ public partial class Common_Cart : BasicPage
                         else
                         {
                             string[] pro = StringHelper.SplitString(strProducts, "|");
+                            bool found = false;
                             for (int i = 0; i < pro.Length; i++)
                             {
                                 string[] f = StringHelper.SplitString(pro[i], " ");
@@ -313,6 +314,7 @@ public partial class Common_Cart : BasicPage
                                 {
                                     GNum = GNum + OProduct_Num;
                                     mystr = mystr + ProId + " " + Language + " " + Color + " " + Size + " " + GNum + "|";
+                                    found = true;
                                 }
                                 else
                                 {
@@ -320,6 +322,7 @@ public partial class Common_Cart : BasicPage
 
                                 }
                             }
+                            if (!found) mystr = mystr + ProId + " " + Language + " " + Color + " " + Size + " " + GNum;
                             mystr = mystr.TrimEnd('|');
                         }
                     }

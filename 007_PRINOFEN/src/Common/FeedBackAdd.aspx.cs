@@ -46,7 +46,7 @@ public partial class Common_FeedBackAdd : PRINOFEN.Web.BasicPage
                 {
                     if (GALVATRA.Common.Utils.StrIsNullOrEmpty(CommUrl))
                     {
-                        GALVATRA.Common.MessageBox.JsExe("留言成功！", "/feedbacklist.aspx", 1);
+                        GALVATRA.Common.MessageBox.JsExe("留言成功！", "/FeedBackList.aspx", 1);
                     }
                     else
                     {
@@ -64,7 +64,7 @@ public partial class Common_FeedBackAdd : PRINOFEN.Web.BasicPage
                 {
                     if (GALVATRA.Common.Utils.StrIsNullOrEmpty(CommUrl))
                     {
-                        GALVATRA.Common.MessageBox.JsExe("Shout success!", "/En/feedbacklist.aspx", 1);
+                        GALVATRA.Common.MessageBox.JsExe("Shout success!", "/En/FeedBackList.aspx", 1);
                     }
                     else
                     {

@@ -45,15 +45,14 @@ protected void Page_Load(object sender, EventArgs e)
             // The date comes from the label that ShowInfo filled from the stored last-backup time,
             // so the file deleted here is the one for that day.
             DateTime dt = TypeCon.CDate(lblDate.InnerText);
-            string path = UrlOper.GetMapPath(BackUpFile + dt.ToShortDateString());
+            string path = UrlOper.GetMapPath(BackUpFile + dt.ToString("yyyy-MM-dd"));
             if (FileSystemObject.IsExist(path, FsoMethod.File))
             {
                 FileSystemObject.Delete(path, FsoMethod.File);
             }
             DateTime dt2 = System.DateTime.Now;
-            // The new copy is named by today's short date, so the date format of the server
-            // culture decides the file name.
-            GALVATRA.Common.FileSystemObject.CopyFile(UrlOper.GetMapPath("~/App_Data/ybbqycms.mdb"), UrlOper.GetMapPath(BackUpFile + dt2.ToShortDateString()));
+            // The new copy is named by today's date as yyyy-MM-dd (a short date may hold '/').
+            GALVATRA.Common.FileSystemObject.CopyFile(UrlOper.GetMapPath("~/App_Data/ybbqycms.mdb"), UrlOper.GetMapPath(BackUpFile + dt2.ToString("yyyy-MM-dd")));
 
             lblmessage.InnerText = "备份成功!";
             ShowInfo();
@@ -74,9 +73,8 @@ protected void Page_Load(object sender, EventArgs e)
     {
         try
         {
-            // Restore copies the file named by lblDate over the live database, so the label has to
-            // hold a file name that exists in App_Data.
-            GALVATRA.Common.FileSystemObject.CopyFile(UrlOper.GetMapPath("~/App_Data/" + lblDate.InnerText), UrlOper.GetMapPath("~/App_Data/ybbqycms.mdb"));
+            // Restore copies the backup of the day lblDate shows over the live database.
+            GALVATRA.Common.FileSystemObject.CopyFile(UrlOper.GetMapPath("~/App_Data/" + TypeCon.CDate(lblDate.InnerText).ToString("yyyy-MM-dd")), UrlOper.GetMapPath("~/App_Data/ybbqycms.mdb"));
 
             lblmes.InnerText = "恢复成功!";
             // Keeps the restore tab selected after the postback.

@@ -27,7 +27,7 @@ public partial class Admin_SysSetting_FontUser_FontUserList : PRINOFEN.Web.Admin
         bllAdmin.CheckIsLogin("lj0027", 2);
         if (!IsPostBack)
         {
-            AspNetPager1.RecordCount = bllAdmin.GetList().Count;
+            AspNetPager1.RecordCount = bllUsers.GetAllList().Count;
             // Direction and column come from ViewState. On first load they default to Descending
             // and "Id".
             if (GridViewSortDirection == System.Web.UI.WebControls.SortDirection.Descending)

@@ -9,7 +9,7 @@ public partial class Admin_SysSetting_QQ_QQManger
     protected global::System.Web.UI.WebControls.TextBox Num_Input;
     protected global::System.Web.UI.WebControls.TextBox OnLine_Input;
     protected global::System.Web.UI.HtmlControls.HtmlTable PostButton;
-    protected global::System.Web.UI.WebControls.CheckBox State1;
-    protected global::System.Web.UI.WebControls.CheckBox State2;
+    protected global::System.Web.UI.WebControls.RadioButton State1;
+    protected global::System.Web.UI.WebControls.RadioButton State2;
     protected global::System.Web.UI.WebControls.TextBox UnLine_Input;
 }

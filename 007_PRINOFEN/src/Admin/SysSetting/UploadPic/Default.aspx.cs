@@ -70,12 +70,12 @@ public partial class Admin_SysSetting_UploadPic_Default : GALVATRAPage
             if (e.Row.RowState == DataControlRowState.Normal || e.Row.RowState == DataControlRowState.Alternate)
             {
                 DataView v = (DataView)GridView1.DataSource;
-                string Type = v.Table.Rows[e.Row.RowIndex]["Type"].ToString();
+                string Type = v[e.Row.RowIndex]["Type"].ToString();
                 string FileName = string.Empty;
                 if (Type == "1")
                 {
                     FileName = ((LinkButton)e.Row.Cells[1].FindControl("LinkButton1")).Text;
-                    FileName = "<a href=\"?Fold=" + v.Table.Rows[e.Row.RowIndex]["FullName"].ToString() + "\"><img src=\"images/file/folder.gif\" style=\"border:none; vertical-align:middle;\" />" + FileName + "</a>";
+                    FileName = "<a href=\"?Fold=" + v[e.Row.RowIndex]["FullName"].ToString() + "\"><img src=\"images/file/folder.gif\" style=\"border:none; vertical-align:middle;\" />" + FileName + "</a>";
                     ((LinkButton)e.Row.Cells[1].FindControl("LinkButton1")).Text = FileName;
                 }
                 else

@@ -5,6 +5,6 @@
 public partial class Admin_SysSetting_UploadPic_Default
 {
     protected global::System.Web.UI.WebControls.GridView GridView1;
-    protected global::System.Web.UI.WebControls.TextBox lblCurrentPath;
-    protected global::System.Web.UI.WebControls.TextBox upLink;
+    protected global::System.Web.UI.WebControls.Label lblCurrentPath;
+    protected global::System.Web.UI.WebControls.Label upLink;
 }

@@ -4,7 +4,7 @@
 
 public partial class Admin_en_Abouts_EnAdminEditAbouts
 {
-    protected global::System.Web.UI.WebControls.HiddenField AContent_Iput;
+    protected global::FredCK.FCKeditorV2.FCKeditor AContent_Iput;
     protected global::System.Web.UI.WebControls.TextBox AboutBigPic_Value;
     protected global::System.Web.UI.WebControls.TextBox AddDate_Input;
     protected global::System.Web.UI.WebControls.TextBox FileName_Input;

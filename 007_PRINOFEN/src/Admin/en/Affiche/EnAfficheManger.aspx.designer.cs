@@ -5,7 +5,7 @@
 public partial class Admin_en_Affiche_EnAfficheManger
 {
     protected global::System.Web.UI.WebControls.TextBox AContent_Input;
-    protected global::System.Web.UI.WebControls.HiddenField AboutUs_Input;
+    protected global::FredCK.FCKeditorV2.FCKeditor AboutUs_Input;
     protected global::System.Web.UI.WebControls.TextBox AddDate_Input;
     protected global::System.Web.UI.WebControls.TextBox Title_Input;
 }

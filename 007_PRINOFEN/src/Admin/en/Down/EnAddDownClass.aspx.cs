@@ -98,9 +98,9 @@ public partial class Admin_en_Down_EnAddDownClass : AdminPage
                 // digits of the millisecond. Two classes saved in the same millisecond get the
                 // same segment.
                 modelEnDownClass.EnClassPath =  "," + DateTime.Now.Year + GALVATRA.Common.IntParser.Add0(DateTime.Now.Month.ToString()) + GALVATRA.Common.IntParser.Add0(DateTime.Now.Day.ToString()) + GALVATRA.Common.IntParser.Add0(DateTime.Now.Hour.ToString()) + GALVATRA.Common.IntParser.Add0(DateTime.Now.Minute.ToString()) + GALVATRA.Common.IntParser.Add0(DateTime.Now.Second.ToString()) + GALVATRA.Pager.GALVATRAPage.Left(DateTime.Now.Second.ToString(), 1) + GALVATRA.Pager.GALVATRAPage.Left(DateTime.Now.Millisecond.ToString(), 5) + ",";
-                // Top-level order is the highest EnClassOrder among classes with parent 0, plus
-                // one. So the first top-level class gets 1 if Max returns 0 on an empty set.
-                modelEnDownClass.EnClassOrder = DbSession.Default.Max<GALVATRA.Model.EnDownClass,int>(GALVATRA.Model.EnDownClass._.EnClassOrder, GALVATRA.Model.EnDownClass._.EnClassParentId ==0)+1;
+                // Top-level order is the highest EnClassOrder of all classes, plus one. So the
+                // first top-level class gets 1 if Max returns 0 on an empty set.
+                modelEnDownClass.EnClassOrder = DbSession.Default.Max<GALVATRA.Model.EnDownClass,int>(GALVATRA.Model.EnDownClass._.EnClassOrder, WhereClip.All)+1;
             }
             else
             {

@@ -101,9 +101,9 @@ public class Admin_en_Down_EnAdminDownClass : AdminPage
     {
         int pageindex = AspNetPager1.CurrentPageIndex;
         int pagesize = AspNetPager1.PageSize;
-        // GetRange throws when the last page holds fewer than pagesize items, because the count
-        // past the end is not clipped.
-        GridView1.DataSource = bllEnDownClass.GetAllIlist().GetRange((pageindex - 1) * pagesize, pagesize);
+        SourceList<EnDownClass> allList = bllEnDownClass.GetAllIlist();
+        // The last page takes only the rows left: 25 items, page size 10, page 3 gives 5.
+        GridView1.DataSource = allList.GetRange((pageindex - 1) * pagesize, Math.Max(0, Math.Min(pagesize, allList.Count - (pageindex - 1) * pagesize)));
         GridView1.DataBind();
     }
 

@@ -70,13 +70,13 @@ public class Admin_en_Down_EnAdminOrderByDownClass : AdminPage
                             EnDownClass catm = bllEnDownClass.GetModel(CatListUrl);
                             if (catm != null)
                             {
-                                CatListStr = CatListStr + "<a href='AdminOderByEnDownClass.aspx?EnDownClassId=" + catm.ID + "'>" + catm.EnClassName + "</a>>";
+                                CatListStr = CatListStr + "<a href='EnAdminOrderByDownClass.aspx?EnDownClassId=" + catm.ID + "'>" + catm.EnClassName + "</a>>";
                             }
                         }
                     }
                 }
 
-                CatListTitle.Text = CatListStr.Remove(CatListStr.Length - 1);
+                CatListTitle.Text = CatListStr.Length > 0 ? CatListStr.Remove(CatListStr.Length - 1) : CatListStr;
                 SourceList<EnDownClass> list = bllEnDownClass.GetAllIlist();
                 // Only direct children are listed; with id 0, the top-level categories are listed.
                 SourceList<EnDownClass> enlist = list.FindAll(p => p.EnClassParentId == EnDownClassID);
@@ -112,8 +112,12 @@ public class Admin_en_Down_EnAdminOrderByDownClass : AdminPage
         int minorder = DbSession.Default.Min<EnDownClass, int>(EnDownClass._.EnClassOrder, EnDownClass._.ID.In(aryList));
         for (int i = 0; i < aryList.Length; i++)
         {
-            DbSession.Default.Update<EnDownClass>(EnDownClass._.EnClassOrder, minorder, EnDownClass._.ID == aryList[i]);
-            minorder++;
+            // 子栏目跟随父栏目一起移动
+            foreach (EnDownClass tmp in bllEnDownClass.GetLikeList(bllEnDownClass.GetModel(TypeCon.StrToInt(aryList[i])).EnClassPath))
+            {
+                DbSession.Default.Update<EnDownClass>(EnDownClass._.EnClassOrder, minorder, EnDownClass._.ID == tmp.ID);
+                minorder++;
+            }
         }
 
         bllEnDownClass.ClearCache();

@@ -112,9 +112,9 @@ public partial class Admin_en_New_EnAddNewClass : PRINOFEN.Web.AdminPage
                 // "20240305090742" + "4" + "123". Two classes added in the same millisecond would
                 // get the same key.
                 modelNewClass.EnClassPath = "," + DateTime.Now.Year.ToString() + IntParser.Add0(DateTime.Now.Month.ToString()) + IntParser.Add0(DateTime.Now.Day.ToString()) + IntParser.Add0(DateTime.Now.Hour.ToString()) + IntParser.Add0(DateTime.Now.Minute.ToString()) + IntParser.Add0(DateTime.Now.Second.ToString()) + GALVATRA.Pager.GALVATRAPage.Left(DateTime.Now.Second.ToString(), 1) + GALVATRA.Pager.GALVATRAPage.Left(DateTime.Now.Millisecond.ToString(), 5) + ",";
-                // Top-level classes go after every existing top-level class in the ordering. With
-                // a maximum of 7, the new order is 8.
-                modelNewClass.EnClassOrder = MySoft.Data.DbSession.Default.Max<global::GALVATRA.Model.EnNewClass, int>(GALVATRA.Model.EnNewClass._.EnClassOrder, GALVATRA.Model.EnNewClass._.EnClassParentId == 0) + 1;
+                // Top-level classes go after every existing class, subclasses included, in the
+                // ordering. With a maximum of 7, the new order is 8.
+                modelNewClass.EnClassOrder = MySoft.Data.DbSession.Default.Max<global::GALVATRA.Model.EnNewClass, int>(GALVATRA.Model.EnNewClass._.EnClassOrder, MySoft.Data.WhereClip.All) + 1;
             }
             else
             {

@@ -121,7 +121,7 @@ public partial class Admin_en_New_EnAdminEditNewClass : AdminPage, IRequiresSess
                                 {
                                     string tmpTitle = HttpUtility.HtmlEncode(modelNewClassParent.EnClassName);
 
-                                    tmpHeaderCustom = tmpHeaderCustom + "<a href='EnAddNewClass.aspx?NewClassId="
+                                    tmpHeaderCustom = tmpHeaderCustom + "<a href='EnAddNewClass.aspx?EnNewClassId="
                                         + modelNewClassParent.ID + "'>" + tmpTitle + "</a>" + ">";
                                     //装载表栏目
                                     if (i == GALVATRAPage.UBound(tmpPath) - 2)

@@ -62,7 +62,7 @@ public partial class Admin_en_New_EnAdminOrderByNewClass : AdminPage, IRequiresS
                         {
                             string tmpTitle = HttpUtility.HtmlEncode(modelNewClassParent.EnClassName);
 
-                            tmpHeaderCustom = tmpHeaderCustom + "<a href='EnAdminOderByNewClass.aspx?NewClassId=" + modelNewClassParent.ID + "'>" + tmpTitle + "</a>" + ">";
+                            tmpHeaderCustom = tmpHeaderCustom + "<a href='EnAdminOrderByNewClass.aspx?EnNewClassId=" + modelNewClassParent.ID + "'>" + tmpTitle + "</a>" + ">";
                         }
                     }
                 }
@@ -101,15 +101,18 @@ public partial class Admin_en_New_EnAdminOrderByNewClass : AdminPage, IRequiresS
             if (NumParent == 0)
                 BasicPage.AdminMsg((int)NoticeType.几秒后自动返回上一页, "没有子栏目!");
         }
-        // The chosen IDs are renumbered consecutively from their current smallest order, so their
-        // block keeps its place among other categories. For example, orders 5, 9 and 7 become 5, 6
-        // and 7 in the posted sequence.
+        // The chosen IDs are renumbered consecutively from their current smallest order, each
+        // followed by its subcategories, so their block keeps its place among other categories.
+        // For example, leaf orders 5, 9 and 7 become 5, 6 and 7 in the posted sequence.
         int ClassOrder = Int32.Parse(DbSession.Default.Min<EnNewClass, int>(EnNewClass._.EnClassOrder, EnNewClass._.ID.In(NewClassIDGroup)).ToString());
 
         for (int i = 0; i < NewClassIDGroup.Length; i++)
         {
-            DbSession.Default.Update<EnNewClass>(EnNewClass._.EnClassOrder, ClassOrder, EnNewClass._.ID == NewClassIDGroup[i]);
-            ClassOrder = ClassOrder + 1;
+            foreach (EnNewClass info in bllNewClass.GetLikeList(bllNewClass.GetModel(TypeCon.StrToInt(NewClassIDGroup[i])).EnClassPath))
+            {
+                DbSession.Default.Update<EnNewClass>(EnNewClass._.EnClassOrder, ClassOrder, EnNewClass._.ID == info.ID);
+                ClassOrder = ClassOrder + 1;
+            }
         }
         bllNewClass.ClearCache();
         BasicPage.AdminMsg((int)NoticeType.几秒后自动转走, "更新成功！@en/New/EnAdminNewClass.aspx|返回新闻分类列表", 1);

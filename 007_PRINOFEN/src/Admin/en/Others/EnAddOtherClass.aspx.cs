@@ -55,7 +55,7 @@ public partial class Admin_en_Others_EnAddOtherClass : PRINOFEN.Web.AdminPage
                         EnOtherClass listmodel = bllEnOtherClass.GetModel(loc); 
                         if (listmodel != null) 
                         {
-                            temptop = temptop + "<a href='AddEnOtherClass.aspx?EnOtherClassID=" + listmodel.ID + "'>" + listmodel.EnClassName + "</a>>"; 
+                            temptop = temptop + "<a href='EnAddOtherClass.aspx?EnOtherClassID=" + listmodel.ID + "'>" + listmodel.EnClassName + "</a>>"; 
                         }
                     }
                 }
@@ -84,7 +84,7 @@ public partial class Admin_en_Others_EnAddOtherClass : PRINOFEN.Web.AdminPage
                 modelEnOtherClass.EnClassPath = "," + DateTime.Now.Year.ToString() + IntParser.Add0(DateTime.Now.Month.ToString()) +
                 IntParser.Add0(DateTime.Now.Day.ToString()) + IntParser.Add0(DateTime.Now.Hour.ToString()) + IntParser.Add0(DateTime.Now.Minute.ToString()) +
                 IntParser.Add0(DateTime.Now.Second.ToString()) + GALVATRAPage.Left(DateTime.Now.Second.ToString(), 1) + GALVATRAPage.Left(DateTime.Now.Millisecond.ToString(), 5) + ",";
-                modelEnOtherClass.EnClassOrder = DbSession.Default.Max<EnOtherClass, int>(EnOtherClass._.EnClassOrder, EnOtherClass._.EnClassParentId == 0) + 1;
+                modelEnOtherClass.EnClassOrder = DbSession.Default.Max<EnOtherClass, int>(EnOtherClass._.EnClassOrder, WhereClip.All) + 1;
             }
             else//添加一般小类
             {

@@ -96,7 +96,7 @@ public partial class Admin_en_Others_EnAdminEditOtherClass :PRINOFEN.Web.AdminPa
                                     if (listmodel != null) 
                                     {
 
-                                        temptop = temptop + "<a href='AddEnOtherClass.aspx?EnOtherClassID=" + listmodel.ID + "'>" + listmodel.EnClassName + "</a>>";
+                                        temptop = temptop + "<a href='EnAddOtherClass.aspx?EnOtherClassID=" + listmodel.ID + "'>" + listmodel.EnClassName + "</a>>";
                                         if (i == GALVATRAPage.UBound(pathname) - 2) ClassParentName.Text = listmodel.EnClassName; 
                                     }
                                 }

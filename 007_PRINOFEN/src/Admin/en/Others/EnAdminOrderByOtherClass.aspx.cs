@@ -88,10 +88,13 @@ public partial class Admin_en_Others_EnAdminOrderByOtherClass : PRINOFEN.Web.Adm
 
         for (int i = 0; i < next.Length; i++)
         {
-            // Consecutive values are given in posted order: with minimum 5 and IDs [9,4,7], 9 gets
-            // 5, 4 gets 6, 7 gets 7.
-            DbSession.Default.Update<EnOtherClass>(EnOtherClass._.EnClassOrder, Class_Order, EnOtherClass._.ID == next[i]);
-            Class_Order++;
+            // Consecutive values are given in posted order, each class followed by its subclasses:
+            // with minimum 5 and leaf IDs [9,4,7], 9 gets 5, 4 gets 6, 7 gets 7.
+            foreach (EnOtherClass tmp in bllEnOtherClass.GetLikeList(bllEnOtherClass.GetModel(GALVATRA.Common.TypeCon.StrToInt(next[i])).EnClassPath))
+            {
+                DbSession.Default.Update<EnOtherClass>(EnOtherClass._.EnClassOrder, Class_Order, EnOtherClass._.ID == tmp.ID);
+                Class_Order++;
+            }
         }
 
         bllEnOtherClass.ClearCache();

@@ -111,9 +111,9 @@ namespace PRINOFEN.Web
                     // the same instant can get the same key.
                     modelEnProClass.EnClassPath = "," + DateTime.Now.Year + IntParser.Add0(DateTime.Now.Month.ToString()) + IntParser.Add0(DateTime.Now.Day.ToString()) + IntParser.Add0(DateTime.Now.Hour.ToString()) + IntParser.Add0(DateTime.Now.Minute.ToString()) + IntParser.Add0(DateTime.Now.Second.ToString()) + GALVATRAPage.Left(DateTime.Now.Second.ToString(), 1) + GALVATRAPage.Left(DateTime.Now.Millisecond.ToString(), 5) + ",";
 
-                    // A new root goes after every existing root: its order is the largest root
-                    // EnClassOrder plus 1.
-                    modelEnProClass.EnClassOrder = DbSession.Default.Max<GALVATRA.Model.EnProClass, int>(GALVATRA.Model.EnProClass._.EnClassOrder, (GALVATRA.Model.EnProClass._.EnClassParentId == 0)) + 1;
+                    // A new root goes after every existing class, subclasses included: its order
+                    // is the largest EnClassOrder plus 1.
+                    modelEnProClass.EnClassOrder = DbSession.Default.Max<GALVATRA.Model.EnProClass, int>(GALVATRA.Model.EnProClass._.EnClassOrder, WhereClip.All) + 1;
                 }
                 else
                 {

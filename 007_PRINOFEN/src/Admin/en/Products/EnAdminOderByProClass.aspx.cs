@@ -93,16 +93,20 @@ namespace PRINOFEN.Web
                 if (TreeLeaf == 0) BasicPage.AdminMsg(0, "没有子栏目!");
             }
 
-            // The children reuse their existing lowest order value as a base. For example, orders
-            // 5, 8 and 6 posted in a new sequence become 5, 6 and 7.
+            // The children reuse their existing lowest order value as a base, each followed by its
+            // subcategories. For example, leaf orders 5, 8 and 6 posted in a new sequence become
+            // 5, 6 and 7.
             int columnOrder = DbSession.Default.Min<GALVATRA.Model.EnProClass, int>(GALVATRA.Model.EnProClass._.EnClassOrder, GALVATRA.Model.EnProClass._.ID.In(Ids));
 
 
             for (int i = 0; i < Ids.Length; i++)
             {
 
-                DbSession.Default.Update<GALVATRA.Model.EnProClass>(GALVATRA.Model.EnProClass._.EnClassOrder, columnOrder, GALVATRA.Model.EnProClass._.ID == Ids[i]);
-                columnOrder++;
+                foreach (GALVATRA.Model.EnProClass tmp in bllEnProClass.GetLikeList(bllEnProClass.GetModel(TypeCon.StrToInt(Ids[i])).EnClassPath))
+                {
+                    DbSession.Default.Update<GALVATRA.Model.EnProClass>(GALVATRA.Model.EnProClass._.EnClassOrder, columnOrder, GALVATRA.Model.EnProClass._.ID == tmp.ID);
+                    columnOrder++;
+                }
             }
             // The category cache is cleared so lists pick up the new order.
             bllEnProClass.ClearCache();

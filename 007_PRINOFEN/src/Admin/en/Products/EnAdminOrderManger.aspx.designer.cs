@@ -8,8 +8,8 @@ namespace PRINOFEN.Web
     {
         protected global::DataLayer.WebControls.AspNetPager AspNetPager1;
         protected global::System.Web.UI.WebControls.GridView GridView1;
-        protected global::System.Web.UI.WebControls.CheckBox rd1;
-        protected global::System.Web.UI.WebControls.CheckBox rd2;
-        protected global::System.Web.UI.WebControls.CheckBox rd3;
+        protected global::System.Web.UI.WebControls.RadioButton rd1;
+        protected global::System.Web.UI.WebControls.RadioButton rd2;
+        protected global::System.Web.UI.WebControls.RadioButton rd3;
     }
 }

@@ -124,7 +124,8 @@ public partial class Admin_en_Products_EnAdminProClass : AdminPage
         int PageIndex = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
         // PageIndex is 1-based, so page 3 with size 10 starts at row 20.
-        GridView1.DataSource = bllEnProClass.GetAllIlist().GetRange((PageIndex - 1) * PageSize, PageSize);
+        SourceList<EnProClass> list = bllEnProClass.GetAllIlist();
+        GridView1.DataSource = list.GetRange((PageIndex - 1) * PageSize, Math.Min(PageSize, list.Count - (PageIndex - 1) * PageSize));
         GridView1.DataBind();
     }
 }

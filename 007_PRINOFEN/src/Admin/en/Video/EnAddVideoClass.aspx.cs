@@ -72,7 +72,7 @@ public partial class Admin_en_Video_EnAddVideoClass : AdminPage
                 modelEnVideoClass.ClassParentId = 0;
                 modelEnVideoClass.ClassLeaf=1;
                 modelEnVideoClass.ClassPath = "," + DateTime.Now.Year.ToString() + IntParser.Add0(DateTime.Now.Month.ToString()) + IntParser.Add0(DateTime.Now.Day.ToString()) + IntParser.Add0(DateTime.Now.Hour.ToString()) + IntParser.Add0(DateTime.Now.Minute.ToString()) + IntParser.Add0(DateTime.Now.Second.ToString()) + GALVATRA.Pager.GALVATRAPage.Left(DateTime.Now.Second.ToString(), 1) + GALVATRA.Pager.GALVATRAPage.Left(DateTime.Now.Millisecond.ToString(), 5) + ",";
-                modelEnVideoClass.ClassOrder = MySoft.Data.DbSession.Default.Max<GALVATRA.Model.EnVideoClass, int>(GALVATRA.Model.EnVideoClass.@_.ClassOrder, GALVATRA.Model.EnVideoClass.@_.ClassParentId == 0) + 1;
+                modelEnVideoClass.ClassOrder = MySoft.Data.DbSession.Default.Max<GALVATRA.Model.EnVideoClass, int>(GALVATRA.Model.EnVideoClass.@_.ClassOrder, MySoft.Data.WhereClip.All) + 1;
             }
             else
             {

@@ -64,7 +64,7 @@ public partial class Admin_en_Video_EnAdminOderByVideoClass : AdminPage
                     }
                 }
             }
-            CatListTitle.Text = CatPath.Remove(CatPath.Length - 1);
+            CatListTitle.Text = CatPath.Length > 0 ? CatPath.Remove(CatPath.Length - 1) : CatPath;
 
             //显示所有子分类
             SourceList<EnVideoClass> EnVideoClassList = bllEnVideoClass.GetAllIlist().FindAll(p => p.ClassParentId == VideoClassID);
@@ -94,8 +94,12 @@ public partial class Admin_en_Video_EnAdminOderByVideoClass : AdminPage
         int num = DbSession.Default.Min<EnVideoClass, int>(EnVideoClass._.ClassOrder, EnVideoClass._.ID.In(IDArry));
         for (int i = 0; i < IDArry.Length; i++)
         {
-            DbSession.Default.Update<EnVideoClass>(EnVideoClass._.ClassOrder, num, EnVideoClass._.ID==IDArry[i]);
-            num++;
+            // 子栏目跟随父栏目一起移动
+            foreach (EnVideoClass tmp in bllEnVideoClass.GetLikeList(bllEnVideoClass.GetModel(TypeCon.StrToInt(IDArry[i])).ClassPath))
+            {
+                DbSession.Default.Update<EnVideoClass>(EnVideoClass._.ClassOrder, num, EnVideoClass._.ID==tmp.ID);
+                num++;
+            }
         }
 
         bllEnVideoClass.ClearCache();

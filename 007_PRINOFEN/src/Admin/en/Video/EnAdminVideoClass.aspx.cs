@@ -126,9 +126,9 @@ public partial class Admin_en_Video_EnAdminVideoClass : PRINOFEN.Web.AdminPage
         int CurrentPageIndex = AspNetPager1.CurrentPageIndex;//当前页
         int PageSize = AspNetPager1.PageSize;//每页显示条数
 
-        // GetRange throws if the page reaches past the end of the list, so RecordCount must match
-        // the list that is sliced here.
-        GridView1.DataSource = this.bllEnVideoClass.GetAllIlist().GetRange((CurrentPageIndex - 1) * PageSize, PageSize);
+        SourceList<EnVideoClass> allList = this.bllEnVideoClass.GetAllIlist();
+        // The last page takes only the rows left: 25 items, page size 10, page 3 gives 5.
+        GridView1.DataSource = allList.GetRange((CurrentPageIndex - 1) * PageSize, Math.Max(0, Math.Min(PageSize, allList.Count - (CurrentPageIndex - 1) * PageSize)));
         GridView1.DataBind();
     }
 }

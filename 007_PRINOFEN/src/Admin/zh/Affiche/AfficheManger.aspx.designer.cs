@@ -7,7 +7,7 @@ namespace PRINOFEN.Web
     public partial class Admin_zh_Affiche_AfficheManger
     {
         protected global::System.Web.UI.WebControls.TextBox AContent_Input;
-        protected global::System.Web.UI.WebControls.HiddenField AboutUs_Input;
+        protected global::FredCK.FCKeditorV2.FCKeditor AboutUs_Input;
         protected global::System.Web.UI.WebControls.TextBox AddDate_Input;
         protected global::System.Web.UI.WebControls.TextBox Title_Input;
     }

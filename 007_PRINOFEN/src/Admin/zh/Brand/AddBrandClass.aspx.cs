@@ -117,9 +117,9 @@ public partial class Admin_zh_Brand_AddBrandClass : PRINOFEN.Web.AdminPage
                 + IntParser.Add0((DateTime.Now.Second.ToString()))
                 + GALVATRAPage.Left((DateTime.Now.Second.ToString()), 1)
                 + GALVATRAPage.Left((DateTime.Now.Millisecond.ToString()), 5) + ",";
-                // A new root is ordered after every existing root: its ClassOrder is the largest
-                // root ClassOrder plus 1.
-                modelBrandClass.ClassOrder = DbSession.Default.Max<BrandClass, int>(BrandClass._.ClassOrder, BrandClass._.ClassParentId == 0) + 1;
+                // A new root is ordered after every existing class, subclasses included: its
+                // ClassOrder is the largest ClassOrder plus 1.
+                modelBrandClass.ClassOrder = DbSession.Default.Max<BrandClass, int>(BrandClass._.ClassOrder, WhereClip.All) + 1;
             }
             else
             {

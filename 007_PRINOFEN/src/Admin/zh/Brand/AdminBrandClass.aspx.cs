@@ -135,7 +135,8 @@ public partial class Admin_zh_Brand_AdminBrandClass : PRINOFEN.Web.AdminPage
         int pageSize = AspNetPager1.PageSize;
         // Each page is a slice of the full ordered list, starting at (page-1)*size. Page 2 of size
         // 10 starts at item 10.
-        GridView1.DataSource = bllBrandClass.GetAllIlist().GetRange((pageIndex - 1) * pageSize, pageSize);
+        SourceList<BrandClass> list = bllBrandClass.GetAllIlist();
+        GridView1.DataSource = list.GetRange((pageIndex - 1) * pageSize, Math.Min(pageSize, list.Count - (pageIndex - 1) * pageSize));
         GridView1.DataBind();
     }
 }

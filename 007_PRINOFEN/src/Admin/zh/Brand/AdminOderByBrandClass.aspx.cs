@@ -81,8 +81,12 @@ public partial class Admin_zh_Brand_AdminOderByBrandClass : AdminPage
         int iPosition = DbSession.Default.Min<GALVATRA.Model.BrandClass, int>(GALVATRA.Model.BrandClass._.ClassOrder, GALVATRA.Model.BrandClass._.ID.In(strIDs));
         for (int i = 0; i < strIDs.Length; i++)
         {
-            DbSession.Default.Update<GALVATRA.Model.BrandClass>(GALVATRA.Model.BrandClass._.ClassOrder , iPosition, GALVATRA.Model.BrandClass._.ID == strIDs[i]);
-            iPosition++;
+            // 子栏目跟随父栏目一起移动
+            foreach (GALVATRA.Model.BrandClass tmp in this.bllBrandClass.GetLikeList(this.bllBrandClass.GetModel(TypeCon.StrToInt(strIDs[i])).ClassPath))
+            {
+                DbSession.Default.Update<GALVATRA.Model.BrandClass>(GALVATRA.Model.BrandClass._.ClassOrder , iPosition, GALVATRA.Model.BrandClass._.ID == tmp.ID);
+                iPosition++;
+            }
         }
 
         #endregion

@@ -102,9 +102,9 @@ public partial class Admin_zh_Down_AddDownClass : PRINOFEN.Web.AdminPage, System
                 // added within the same instant would get the same key and collide in path-based
                 // lookups and deletes.
                 modelDownClass.ClassPath = "," + DateTime.Now.Year.ToString() + GALVATRA.Common.IntParser.Add0(DateTime.Now.Month.ToString()) + GALVATRA.Common.IntParser.Add0(DateTime.Now.Day.ToString()) + GALVATRA.Common.IntParser.Add0(DateTime.Now.Hour.ToString()) + GALVATRA.Common.IntParser.Add0(DateTime.Now.Minute.ToString()) + GALVATRA.Common.IntParser.Add0(DateTime.Now.Second.ToString()) + GALVATRAPage.Left(DateTime.Now.Second.ToString(), 1) + GALVATRAPage.Left(DateTime.Now.Millisecond.ToString(), 5) + ",";
-                // Top-level categories are appended after the highest existing top-level order;
+                // Top-level categories are appended after the highest order of all categories;
                 // Max over an empty table decides what the first category receives.
-                modelDownClass.ClassOrder = DbSession.Default.Max<DownClass, int>(DownClass._.ClassOrder, DownClass._.ClassParentId == 0) + 1;
+                modelDownClass.ClassOrder = DbSession.Default.Max<DownClass, int>(DownClass._.ClassOrder, WhereClip.All) + 1;
             }
             else
             {

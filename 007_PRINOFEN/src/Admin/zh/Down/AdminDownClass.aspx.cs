@@ -139,9 +139,9 @@ public partial class Admin_zh_Down_AdminDownClass : PRINOFEN.Web.AdminPage, Syst
         int i = AspNetPager1.CurrentPageIndex;
         int pagesize = AspNetPager1.PageSize;
 
-        // GetRange throws if the page extends past the end of the list, so this relies on
-        // RecordCount set in Page_Load matching the list length.
-        GridView1.DataSource = bllDownClass.GetAllIlist().GetRange((i - 1) * pagesize, pagesize);
+        SourceList<DownClass> allList = bllDownClass.GetAllIlist();
+        // The last page takes only the rows left: 25 items, page size 10, page 3 gives 5.
+        GridView1.DataSource = allList.GetRange((i - 1) * pagesize, Math.Max(0, Math.Min(pagesize, allList.Count - (i - 1) * pagesize)));
 
         GridView1.DataBind();
     }

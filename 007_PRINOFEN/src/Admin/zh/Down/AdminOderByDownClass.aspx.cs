@@ -105,13 +105,16 @@ public partial class Admin_zh_Down_AdminOderByDownClass : PRINOFEN.Web.AdminPage
         }
 
         // Reassigns consecutive orders starting from the smallest current order among these
-        // siblings, e.g. orders 7,3,9 become 3,4,5 in the new sequence, so the group keeps its
-        // position relative to other categories.
+        // siblings, each followed by its subcategories, e.g. leaf orders 7,3,9 become 3,4,5 in
+        // the new sequence, so the group keeps its position relative to other categories.
         int minorder = DbSession.Default.Min<DownClass, int>(DownClass._.ClassOrder, DownClass._.ID.In(theids));
         for (int i = 0; i < theids.Length; i++)
         {
-            DbSession.Default.Update<DownClass>(DownClass._.ClassOrder, minorder, DownClass._.ID == theids[i]);
-            minorder = minorder + 1;
+            foreach (DownClass tmp in bllDownClass.GetLikeList(bllDownClass.GetModel(TypeCon.StrToInt(theids[i])).ClassPath))
+            {
+                DbSession.Default.Update<DownClass>(DownClass._.ClassOrder, minorder, DownClass._.ID == tmp.ID);
+                minorder = minorder + 1;
+            }
         }
         //清除缓存
         bllDownClass.ClearCache();

@@ -2,10 +2,8 @@
 ="true" Inherits="Admin_zh_Jobs_InJobManger"
     ValidateRequest="false" debug="true" Title="无标题页" %>
 
-<%@ Register Src="~/Admin/ascx/header.ascx" TagName="header" TagPrefix="uc3" %>
 <%@ Register Assembly="DataLayer" Namespace="DataLayer.WebControls" TagPrefix="cc1" %>
 
-<%@ Register Src="~/Admin/ascx/footer.ascx" TagName="footer" TagPrefix="uc4" %>
 
 
 <%@ Register Assembly="FredCK.FCKeditorV2" Namespace="FredCK.FCKeditorV2" TagPrefix="FCKeditorV2" %>

@@ -2,6 +2,7 @@
 ="true" Inherits="Admin_zh_Jobs_Injob" debug="true" Title="无标题页" %>
 
 <%@ Register Assembly="DataLayer" Namespace="DataLayer.WebControls" TagPrefix="cc1" %>
+<%@ Import Namespace="GALVATRA.Common" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
     <cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server">
@@ -24,8 +25,7 @@
                         <Columns>
                             <asp:TemplateField HeaderText="删除">
                                 <ItemTemplate>
-                                    <asp:CheckBox ID="CheckBox1" runat="server" />
-<CheckBoxField></CheckBoxField>
+                                    <input type="checkbox" name="CheckBox" value="<%#Eval("id")%>" />
                                 </ItemTemplate>
                                 <ItemStyle Width="6%" />
                             </asp:TemplateField>
@@ -54,7 +54,7 @@
                             <asp:TemplateField HeaderText="编辑">
                                 <HeaderStyle Height="16px" />
                                 <ItemTemplate>
-                                    <a href="?cmd=list&JobsId=<%#Eval("id")%>">查看</a>
+                                    <a href="AdminJobsAccept.aspx?CMD=List&JobsId=<%#Eval("id")%>">查看</a>
                                 </ItemTemplate>
                                 <ItemStyle CssClass="td_bg" Width="7%" />
                             </asp:TemplateField>

@@ -24,8 +24,7 @@
                         <Columns>
                             <asp:TemplateField HeaderText="删除">
                                 <ItemTemplate>
-                                    <asp:CheckBox ID="CheckBox1" runat="server" />
-<CheckBoxField></CheckBoxField>
+                                    <input type="checkbox" name="CheckBox" value="<%#Eval("id")%>" />
                                 </ItemTemplate>
                                 <ItemStyle Width="6%" />
                             </asp:TemplateField>
@@ -44,7 +43,7 @@
                             <asp:TemplateField HeaderText="编辑">
                                 <HeaderStyle Height="16px" />
                                 <ItemTemplate>
-                                    <a href="?cmd=edit&JobId=<%#Eval("id")%>">编辑</a>
+                                    <a href="AdminJobManager.aspx?CMD=Edit&JobId=<%#Eval("id")%>">编辑</a>
                                 </ItemTemplate>
                                 <ItemStyle CssClass="td_bg" Width="7%" />
                             </asp:TemplateField>

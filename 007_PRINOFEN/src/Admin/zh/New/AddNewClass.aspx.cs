@@ -90,7 +90,7 @@ public partial class Admin_zh_New_AddNewClass : AdminPage
 
                 modelNewClass.ClassPath = classPath;
                 //当前栏目排序
-                modelNewClass.ClassOrder = DbSession.Default.Max<NewClass, int>(NewClass._.ClassOrder, NewClass._.ClassParentId == 0) + 1;
+                modelNewClass.ClassOrder = DbSession.Default.Max<NewClass, int>(NewClass._.ClassOrder, WhereClip.All) + 1;
             }
             else
             {

@@ -12,8 +12,8 @@ public partial class Admin_zh_New_AdminNewManger
     protected global::System.Web.UI.WebControls.CheckBox IsPic_Input;
     protected global::System.Web.UI.WebControls.CheckBox IsRec_Input;
     protected global::System.Web.UI.WebControls.CheckBox IsShowFont_Input;
-    protected global::System.Web.UI.WebControls.TextBox LiNewRole;
-    protected global::System.Web.UI.WebControls.HiddenField NewContent_Input;
+    protected global::System.Web.UI.WebControls.Literal LiNewRole;
+    protected global::FredCK.FCKeditorV2.FCKeditor NewContent_Input;
     protected global::System.Web.UI.WebControls.TextBox NewDesp_Input;
     protected global::System.Web.UI.WebControls.TextBox NewIndexPic_Value;
     protected global::System.Web.UI.WebControls.TextBox NewKey_Input;

@@ -50,7 +50,8 @@ public partial class Admin_zh_New_AdminOderByNewClass : AdminPage
                     }
                 }
             }
-            CatListTitle.Text = ClassList.Remove(ClassList.Length - 1);
+            if (ClassList.Length > 0)
+                CatListTitle.Text = ClassList.Remove(ClassList.Length - 1);
             SourceList<NewClass> childClasses = bllNewClass.GetAllIlist().FindAll(p => p.ClassParentId == NewClassID);
             OrderByListItems.DataSource = childClasses;
             OrderByListItems.DataTextField = "ClassName";
@@ -78,8 +79,12 @@ public partial class Admin_zh_New_AdminOderByNewClass : AdminPage
         int OrderBy = DbSession.Default.Min<NewClass, int>(NewClass._.ClassOrder, NewClass._.ID.In(ClassOrderArr));
         for (int i = 0; i < ClassOrderArr.Length; i++)
         {
-            DbSession.Default.Update<NewClass>(NewClass._.ClassOrder, OrderBy, NewClass._.ID == ClassOrderArr[i]);
-            OrderBy += 1;
+            // 子栏目跟随父栏目一起移动
+            foreach (NewClass tmp in bllNewClass.GetLikeList(bllNewClass.GetModel(TypeCon.StrToInt(ClassOrderArr[i])).ClassPath))
+            {
+                DbSession.Default.Update<NewClass>(NewClass._.ClassOrder, OrderBy, NewClass._.ID == tmp.ID);
+                OrderBy += 1;
+            }
         }
         bllNewClass.ClearCache();
         BasicPage.AdminMsg(MsgType.Succeed, "更新成功！@zh/New/AdminNewClass.aspx|返回新闻分类列表", 1);

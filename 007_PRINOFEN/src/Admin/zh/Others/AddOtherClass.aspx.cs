@@ -95,7 +95,7 @@ public partial class Admin_zh_Others_AddOtherClass : PRINOFEN.Web.AdminPage
                     IntParser.Add0(DateTime.Now.Second.ToString()) +
                     GALVATRAPage.Left(DateTime.Now.Second.ToString(), 1) +
                     GALVATRAPage.Left(DateTime.Now.Millisecond.ToString(), 5) + ",";
-                modelOtherClass.ClassOrder = DbSession.Default.Max<OtherClass, int>(OtherClass._.ClassOrder, OtherClass._.ClassParentId == 0) + 1;
+                modelOtherClass.ClassOrder = DbSession.Default.Max<OtherClass, int>(OtherClass._.ClassOrder, WhereClip.All) + 1;
             }
             else
             {

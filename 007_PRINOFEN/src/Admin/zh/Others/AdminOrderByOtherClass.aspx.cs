@@ -99,8 +99,12 @@ public partial class Admin_zh_Others_AdminOrderByOtherClass : PRINOFEN.Web.Admin
         ClassOrder = DbSession.Default.Min<OtherClass, Int32>(OtherClass._.ClassOrder, OtherClass._.ID.In(str));
         for (int i = 0; i < str.Length; i++)
         {
-            DbSession.Default.Update<OtherClass>(OtherClass._.ClassOrder, ClassOrder, OtherClass._.ID == str[i]);
-            ClassOrder++;
+            // 子栏目跟随父栏目一起移动
+            foreach (OtherClass tmp in bllOtherClass.GetLikeList(bllOtherClass.GetModel(TypeCon.StrToInt(str[i])).ClassPath))
+            {
+                DbSession.Default.Update<OtherClass>(OtherClass._.ClassOrder, ClassOrder, OtherClass._.ID == tmp.ID);
+                ClassOrder++;
+            }
         }
 
         bllOtherClass.ClearCache();

@@ -106,7 +106,7 @@ public partial class Admin_zh_Products_AddProClass : AdminPage
                 // The new path segment is built from the current time down to milliseconds, so two
                 // classes added in the same instant would get the same segment.
                 modelProClass.ClassPath = "," + DateTime.Now.Year.ToString() + IntParser.Add0(DateTime.Now.Month.ToString()) + IntParser.Add0(DateTime.Now.Day.ToString()) + IntParser.Add0(DateTime.Now.Hour.ToString()) + IntParser.Add0(DateTime.Now.Minute.ToString()) + IntParser.Add0(DateTime.Now.Second.ToString()) + GALVATRAPage.Left(DateTime.Now.Second.ToString(), 1) + GALVATRAPage.Left(DateTime.Now.Millisecond.ToString(), 5) + ",";
-                modelProClass.ClassOrder = DbSession.Default.Max<GALVATRA.Model.ProClass, int>(GALVATRA.Model.ProClass._.ClassOrder, GALVATRA.Model.ProClass._.ClassParentId == 0) + 1;
+                modelProClass.ClassOrder = DbSession.Default.Max<GALVATRA.Model.ProClass, int>(GALVATRA.Model.ProClass._.ClassOrder, WhereClip.All) + 1;
             }
             else
             {

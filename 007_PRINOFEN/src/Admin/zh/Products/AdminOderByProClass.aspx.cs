@@ -104,10 +104,13 @@ public partial class Admin_zh_Products_AdminOderByProClass : PRINOFEN.Web.AdminP
 
         for (int i = 0; i < IdList.Length; i++)
         {
-            // Assigns consecutive orders, e.g. minimum 5 with three IDs gives 5, 6, 7 in the
-            // posted order.
-            DbSession.Default.Update<ProClass>(ProClass._.ClassOrder, minoder, ProClass._.ID == IdList[i]);
-            minoder = minoder + 1; //类别排序加1              
+            // Assigns consecutive orders, each class followed by its subclasses, e.g. minimum 5
+            // with three leaf IDs gives 5, 6, 7 in the posted order.
+            foreach (ProClass tmp in bllProClass.GetLikeList(bllProClass.GetModel(TypeCon.StrToInt(IdList[i])).ClassPath))
+            {
+                DbSession.Default.Update<ProClass>(ProClass._.ClassOrder, minoder, ProClass._.ID == tmp.ID);
+                minoder = minoder + 1; //类别排序加1              
+            }
         }
         this.bllProClass.ClearCache();
         BasicPage.AdminMsg(1, "更新成功！@zh/Products/AdminProClass.aspx|返回产品分类列表", 1);

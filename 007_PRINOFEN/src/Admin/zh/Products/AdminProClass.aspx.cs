@@ -145,9 +145,10 @@ public partial class Admin_zh_Products_AdminProClass : AdminPage
         int pageIndex = AspNetPager1.CurrentPageIndex;
         int pageSize = AspNetPager1.PageSize;
 
-        // GetRange throws if the page runs past the end of the list, so RecordCount and PageSize
-        // must keep the range inside it.
-        GridView1.DataSource = bllProClass.GetAllIlist().GetRange((pageIndex - 1) * pageSize, pageSize);
+        // GetRange throws if the page runs past the end of the list, so the last page takes only
+        // the rows left.
+        SourceList<GALVATRA.Model.ProClass> list = bllProClass.GetAllIlist();
+        GridView1.DataSource = list.GetRange((pageIndex - 1) * pageSize, Math.Min(pageSize, list.Count - (pageIndex - 1) * pageSize));
         GridView1.DataBind();
     }
 

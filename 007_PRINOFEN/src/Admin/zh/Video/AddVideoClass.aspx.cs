@@ -99,9 +99,9 @@ public partial class Admin_zh_Video_AddVideoClass : AdminPage
                 // and the millisecond), so a top-level path has the form ",key," and a child's
                 // path is its parent's path with its own key and a comma added.
                 modelVideoClass.ClassPath = "," + System.DateTime.Now.Year.ToString() + IntParser.Add0(System.DateTime.Now.Month.ToString()) + IntParser.Add0(System.DateTime.Now.Day.ToString()) + IntParser.Add0(System.DateTime.Now.Hour.ToString()) + IntParser.Add0(System.DateTime.Now.Minute.ToString()) + IntParser.Add0(System.DateTime.Now.Second.ToString()) + GALVATRAPage.Left(System.DateTime.Now.Second.ToString(), 1) + GALVATRAPage.Left(System.DateTime.Now.Millisecond.ToString(), 5) + ",";
-                // A new top-level class goes after every existing top-level class: with a highest
+                // A new top-level class goes after every class and subclass: with a highest
                 // order of 12 it gets 13.
-                modelVideoClass.ClassOrder = DbSession.Default.Max<GALVATRA.Model.VideoClass, int>(GALVATRA.Model.VideoClass._.ClassOrder, GALVATRA.Model.VideoClass._.ClassParentId ==0) + 1;
+                modelVideoClass.ClassOrder = DbSession.Default.Max<GALVATRA.Model.VideoClass, int>(GALVATRA.Model.VideoClass._.ClassOrder, WhereClip.All) + 1;
             }
             else
             {

@@ -100,9 +100,12 @@ public partial class Admin_zh_Video_AdminOderByVideoClass : AdminPage
         int min = DbSession.Default.Min<GALVATRA.Model.VideoClass,int>(GALVATRA.Model.VideoClass._.ClassOrder, GALVATRA.Model.VideoClass._.ID.In((object[])strArray));
         for (var i = 0; i < strArray.Length; i++)
         {
-            //从第一个位置开始插入
-            DbSession.Default.Update<GALVATRA.Model.VideoClass>(GALVATRA.Model.VideoClass._.ClassOrder, min, GALVATRA.Model.VideoClass._.ID == strArray[i]);
-            min += 1;
+            //从第一个位置开始插入，子栏目跟随父栏目一起移动
+            foreach (GALVATRA.Model.VideoClass tmp in bllVideoClass.GetLikeList(bllVideoClass.GetModel(TypeCon.StrToInt(strArray[i])).ClassPath))
+            {
+                DbSession.Default.Update<GALVATRA.Model.VideoClass>(GALVATRA.Model.VideoClass._.ClassOrder, min, GALVATRA.Model.VideoClass._.ID == tmp.ID);
+                min += 1;
+            }
         }
         // The class list is cached, so it is cleared after the rewrite or the tree and lists keep
         // the old order.

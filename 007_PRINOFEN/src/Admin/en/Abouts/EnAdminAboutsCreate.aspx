@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_en_Abouts_EnAdminAboutsCreate" %>

@@ -1,0 +1,64 @@
+<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_en_New_EnAdminNewManger" ValidateRequest="false" Title="英文新闻管理" %>
+
+<asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
+<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server" />
+<table width="98%" border="0" align="center" cellpadding="0" cellspacing="0" class="tableBorder">
+    <tr>
+        <th class="tableHeaderText" width="20%" height="26">新闻分类</th>
+        <td>&nbsp;<asp:TextBox ID="ClassId_Input" runat="server" CssClass="form" ReadOnly="true" /><asp:HiddenField ID="HFClassId" runat="server" />
+            <input type="button" class="button" value="选择分类" onclick="showPopWin('EnNewTree.aspx', 300, 400, function (v) { if (v && v[0] != '0') { document.getElementById('<%= HFClassId.ClientID %>').value = v[0]; document.getElementById('<%= ClassId_Input.ClientID %>').value = v[1]; } })" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">标　　题</th>
+        <td>&nbsp;<asp:TextBox ID="Title_Input" runat="server" CssClass="form" Width="500px" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">作　　者</th>
+        <td>&nbsp;<asp:TextBox ID="Plusher_Input" runat="server" CssClass="form" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">来　　源</th>
+        <td>&nbsp;<asp:TextBox ID="NewSource_Input" runat="server" CssClass="form" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">属　　性</th>
+        <td>&nbsp;<asp:CheckBox ID="IsFirst_Input" runat="server" Text="首页" /> <asp:CheckBox ID="IsShowFont_Input" runat="server" Text="醒目" /> <asp:CheckBox ID="IsPic_Input" runat="server" Text="图片" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">浏览权限</th>
+        <td>&nbsp;<asp:Literal ID="LiNewRole" runat="server" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">发布时间</th>
+        <td>&nbsp;<asp:TextBox ID="AddDate_Input" runat="server" CssClass="form" onclick="setday(this)" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">内　　容</th>
+        <td>&nbsp;<FCKeditorV2:FCKeditor ID="NewContent_Input" runat="server" Width="600px" Height="350px" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">新闻图片</th>
+        <td>&nbsp;<asp:TextBox ID="PhotoUrl_Input" runat="server" CssClass="form" Width="300px" />
+            <input type="button" class="button" value="上传图片" onclick="showPopWin('../../UploadPic.aspx', 400, 120, function (v) { if (v) document.getElementById('<%= PhotoUrl_Input.ClientID %>').value = v; })" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">首页图片</th>
+        <td>&nbsp;<asp:TextBox ID="NewIndexPic_Value" runat="server" CssClass="form" Width="300px" />
+            <input type="button" class="button" value="上传图片" onclick="showPopWin('../../UploadPic.aspx', 400, 120, function (v) { if (v) document.getElementById('<%= NewIndexPic_Value.ClientID %>').value = v; })" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">关 键 字</th>
+        <td>&nbsp;<asp:TextBox ID="NewKey_Input" runat="server" CssClass="form" Width="500px" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">描　　述</th>
+        <td>&nbsp;<asp:TextBox ID="NewDesp_Input" runat="server" CssClass="form" Width="500px" TextMode="MultiLine" Rows="4" /></td>
+    </tr>
+</table>
+<table id="PostButton" runat="server" width="98%" border="0" align="center" cellpadding="0" cellspacing="0">
+    <tr>
+        <td width="20%" height="30"></td>
+        <td>&nbsp;<asp:Button ID="Button1" runat="server" CssClass="button" OnClick="Button1_Click" Text="提交" /></td>
+    </tr>
+</table>
+</asp:Content>

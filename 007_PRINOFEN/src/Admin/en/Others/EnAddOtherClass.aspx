@@ -1,0 +1,32 @@
+<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_en_Others_EnAddOtherClass" Title="添加其他信息分类" %>
+
+<asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
+<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server">
+</cc1:HeadMenuWebControls>
+<table width="98%" border="0" align="center" cellpadding="0" cellspacing="0" class="tableBorder">
+    <tr>
+        <th class="tableHeaderText" colspan="2" height="26" align="left"><asp:Label ID="CatListTitle" runat="server"></asp:Label></th>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" width="20%" height="26">所属分类</th>
+        <td>&nbsp;<asp:TextBox ID="ClassParentName" runat="server" CssClass="form" ReadOnly="true"></asp:TextBox>
+            <asp:HiddenField ID="HFClassID" runat="server" /></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">分类名称</th>
+        <td>&nbsp;<asp:TextBox ID="ClassName_Input" runat="server" CssClass="form" Width="400px"></asp:TextBox></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">关 键 字</th>
+        <td>&nbsp;<asp:TextBox ID="ClassKey_Input" runat="server" CssClass="form" Width="400px"></asp:TextBox></td>
+    </tr>
+    <tr>
+        <th class="tableHeaderText" height="26">分类描述</th>
+        <td>&nbsp;<asp:TextBox ID="ClassDescp_Input" runat="server" CssClass="form" Width="400px" TextMode="MultiLine" Rows="4"></asp:TextBox></td>
+    </tr>
+    <tr>
+        <td height="30"></td>
+        <td>&nbsp;<asp:Button ID="Button1" runat="server" CssClass="button" OnClick="Button1_Click" Text="提交" /></td>
+    </tr>
+</table>
+</asp:Content>

@@ -1,0 +1,13 @@
+<%@ Page Language="C#" Inherits="PRINOFEN.Web.Admin_right" %>
+<html>
+<head>
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title>系统信息</title>
+    <link rel="Stylesheet" type="text/css" href="/Admin/Style/Css.css" />
+</head>
+<body>
+    <form id="form1" runat="server">
+    <div class="tableBorder"><asp:Literal ID="liInfo" runat="server"></asp:Literal></div>
+    </form>
+</body>
+</html>

@@ -1,0 +1,56 @@
+<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_zh_Others_OtherList" Title="其他信息列表" %>
+
+<asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
+<a href="OtherManger.aspx?CMD=New">添加其他信息</a>
+<cc1:TabOptionWebControls ID="TabOptionWebControls1" runat="server">
+<cc1:TabOptionItem ID="TabOptionItem1" runat="server" ContentName="List" HeadText="其他信息列表" Selected="True">
+<Content>
+<table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
+    <tr>
+        <td class="tableBody1">
+            <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowSorting="True"
+                OnSorting="GridView1_Sorting" Width="98%">
+                <Columns>
+                    <asp:TemplateField HeaderText="删除">
+                        <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
+                    </asp:TemplateField>
+                    <asp:BoundField DataField="ID" HeaderText="ID" SortExpression="Id" />
+                    <asp:BoundField DataField="OtherTitle" HeaderText="标题" SortExpression="OtherTitle" />
+                    <asp:TemplateField HeaderText="分类">
+                        <ItemTemplate><%# ReturnClassName(Convert.ToString(Eval("OtherClassId"))) %></ItemTemplate>
+                    </asp:TemplateField>
+                    <asp:BoundField DataField="AddDate" HeaderText="发布时间" SortExpression="AddDate" />
+                    <asp:TemplateField HeaderText="操作">
+                        <ItemTemplate>
+                            <a href="OtherManger.aspx?CMD=List&OtherId=<%#Eval("ID")%>">查看</a>
+                            <a href="OtherManger.aspx?CMD=Edit&OtherId=<%#Eval("ID")%>">编辑</a>
+                        </ItemTemplate>
+                    </asp:TemplateField>
+                </Columns>
+            </asp:GridView>
+        </td>
+    </tr>
+    <tr>
+        <td align="center">
+            <cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged"
+                CssClass="pager" CurrentPageButtonClass="cpb" PrevPageText=" 上页 " NextPageText=" 下页 "
+                FirstPageText=" 首页 " LastPageText=" 尾页 " HorizontalAlign="Center">
+            </cc1:AspNetPager>
+        </td>
+    </tr>
+    <tr>
+        <td>
+            <asp:Button ID="Button2" runat="server" CssClass="button" OnClick="Button2_Click" Text="删除" />
+        </td>
+    </tr>
+</table>
+</Content>
+</cc1:TabOptionItem>
+<cc1:TabOptionItem ID="TabOptionItem2" runat="server" ContentName="Query" HeadText="查询">
+<Content>
+    标题：<asp:TextBox ID="query_input" runat="server" CssClass="form"></asp:TextBox>
+    <asp:Button ID="Button1" runat="server" CssClass="button" OnClick="Button1_Click" Text="查询" />
+</Content>
+</cc1:TabOptionItem>
+</cc1:TabOptionWebControls>
+</asp:Content>

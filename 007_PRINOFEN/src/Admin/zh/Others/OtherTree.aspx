@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_zh_Others_OtherTree" %>
+<!DOCTYPE html PUBLIC "-//W3C//DTD XHTML 1.0 Transitional//EN" "http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd">
+<html xmlns="http://www.w3.org/1999/xhtml">
+<head>
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title>其他信息分类</title>
+    <link type="text/css" rel="stylesheet" href="/Admin/Style/Css.css" />
+    <script type="text/javascript" src="/Admin/js/checkform.js"></script>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:Literal ID="ShowScript" runat="server"></asp:Literal>
+</form>
+</body>
+</html>

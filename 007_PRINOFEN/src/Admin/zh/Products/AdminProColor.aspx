@@ -1,0 +1,34 @@
+<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_zh_Products_AdminProColor" Title="产品颜色" %>
+
+<asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
+<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server" />
+<table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
+    <tr>
+        <td>
+            <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="100%">
+                <Columns>
+                    <asp:TemplateField HeaderText="选择">
+                        <ItemTemplate><input type="checkbox" name="CheckBox" value="<%# Eval("ID") %>" /></ItemTemplate>
+                        <ItemStyle Width="6%" />
+                    </asp:TemplateField>
+                    <asp:TemplateField HeaderText="颜色名称">
+                        <ItemTemplate><a href="AdminProColorManager.aspx?CMD=Edit&ColId=<%# Eval("ID") %>&ProId=<%# ProId %>"><%# Eval("ColorName") %></a></ItemTemplate>
+                    </asp:TemplateField>
+                    <asp:TemplateField HeaderText="颜色图片">
+                        <ItemTemplate><img src="<%# ReturnImgSrc(Eval("ColorPhotoUrl") + "") %>" class="preview" alt="" /></ItemTemplate>
+                    </asp:TemplateField>
+                    <asp:TemplateField HeaderText="默认">
+                        <ItemTemplate><%# ReturnIsDefault(Eval("IsDefault").ToString()) %></ItemTemplate>
+                    </asp:TemplateField>
+                </Columns>
+            </asp:GridView>
+        </td>
+    </tr>
+    <tr>
+        <td><cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged" CssClass="pager" CurrentPageButtonClass="cpb" /></td>
+    </tr>
+    <tr>
+        <td><asp:Button ID="Button2" runat="server" CssClass="button" Text="删除" OnClick="Button2_Click" OnClientClick="return confirm('确定要删除选中的颜色吗？')" /></td>
+    </tr>
+</table>
+</asp:Content>

@@ -1,0 +1,51 @@
+<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_zh_Products_Pro" Title="产品列表" %>
+
+<asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
+<div class="headmenu"><a href="AdminProManager.aspx?CMD=New">添加产品</a> <a href="ProSort.aspx">产品排序</a> <a href="AdminProClass.aspx">产品分类</a></div>
+<cc1:TabOptionWebControls ID="TabOptionWebControls1" runat="server">
+<cc1:TabOptionItem ID="TabOptionItem1" runat="server" ContentName="List" HeadText="产品列表" Selected="True">
+<Content>
+<table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
+    <tr>
+        <td>
+            <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="100%" AllowSorting="True" OnSorting="GridView1_Sorting">
+                <Columns>
+                    <asp:TemplateField HeaderText="选择">
+                        <ItemTemplate><input type="checkbox" name="CheckBox" value="<%# Eval("ID") %>" /></ItemTemplate>
+                        <ItemStyle Width="6%" />
+                    </asp:TemplateField>
+                    <asp:BoundField DataField="ID" HeaderText="ID" SortExpression="ID" />
+                    <asp:TemplateField HeaderText="产品名称" SortExpression="ProShortName">
+                        <ItemTemplate><a href="AdminProManager.aspx?CMD=List&ProId=<%# Eval("ID") %>"><%# Eval("ProShortName") %></a></ItemTemplate>
+                    </asp:TemplateField>
+                    <asp:BoundField DataField="ProNum" HeaderText="编号" SortExpression="ProNum" />
+                    <asp:TemplateField HeaderText="分类">
+                        <ItemTemplate><%# ReturnClassName(Convert.ToInt32(Eval("ProClassId"))) %></ItemTemplate>
+                    </asp:TemplateField>
+                    <asp:BoundField DataField="ProSortOrder" HeaderText="排序" SortExpression="ProSortOrder" />
+                    <asp:BoundField DataField="ProAddDate" HeaderText="添加时间" SortExpression="ProAddDate" DataFormatString="{0:yyyy-MM-dd}" />
+                    <asp:TemplateField HeaderText="操作">
+                        <ItemTemplate><a href="AdminProManager.aspx?CMD=Edit&ProId=<%# Eval("ID") %>">编辑</a> | <a href="AdminProColor.aspx?ProId=<%# Eval("ID") %>">颜色</a></ItemTemplate>
+                    </asp:TemplateField>
+                </Columns>
+            </asp:GridView>
+        </td>
+    </tr>
+    <tr>
+        <td><cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged" CssClass="pager" CurrentPageButtonClass="cpb" /></td>
+    </tr>
+    <tr>
+        <td><asp:Button ID="Button2" runat="server" CssClass="button" Text="删除" OnClick="Button2_Click" OnClientClick="return confirm('确定要删除选中的产品吗？')" />
+            <asp:Button ID="Button3" runat="server" CssClass="button" Text="复制为英文产品" OnClick="Button3_Click" /></td>
+    </tr>
+</table>
+</Content>
+</cc1:TabOptionItem>
+<cc1:TabOptionItem ID="TabOptionItem2" runat="server" ContentName="Query" HeadText="查询">
+<Content>
+    产品名称：<asp:TextBox ID="query_input" runat="server" CssClass="form" />
+    <asp:Button ID="Button1" runat="server" CssClass="button" Text="查询" OnClick="Button1_Click" />
+</Content>
+</cc1:TabOptionItem>
+</cc1:TabOptionWebControls>
+</asp:Content>

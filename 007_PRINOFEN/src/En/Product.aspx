@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="PRINOFEN.Web.En_Product" %>

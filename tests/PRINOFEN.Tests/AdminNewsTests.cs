@@ -1,0 +1,108 @@
+using Xunit;
+
+namespace PRINOFEN.Tests
+{
+    /// <summary>Issue 8: news categories, news articles and news comments (zh and en).</summary>
+    [Collection("Site")]
+    public class AdminNewsTests
+    {
+        private const string P = "ctl00$ContentPlaceHolder1$";
+        private readonly Site site;
+        private readonly Browser admin;
+
+        public AdminNewsTests(Site site)
+        {
+            this.site = site;
+            admin = site.Browser(admin: true);
+        }
+
+        private string AddClass(string page, string table, string en, string name)
+        {
+            Assert.Contains("Flag=1", admin.PostBack(page, P + "ClassName_Input", name, P + "Button1", "x").Location);
+            return site.Scalar("SELECT ID FROM " + table + " WHERE " + en + "ClassName=@p0", name);
+        }
+
+        private int Order(string table, string en, string id)
+        {
+            return int.Parse(site.Scalar("SELECT " + en + "ClassOrder FROM " + table + " WHERE ID=@p0", id));
+        }
+
+        [Theory]
+        [InlineData("/Admin/zh/New/", "AdminNewClass", "AddNewClass", "AdminEditNewClass", "AdminOderByNewClass", "NewTree", "NewClassID", "NewClass", "")]
+        [InlineData("/Admin/en/New/", "EnAdminNewClass", "EnAddNewClass", "EnAdminEditNewClass", "EnAdminOrderByNewClass", "EnNewTree", "EnNewClassID", "EnNewClass", "En")]
+        public void ClassesKeepTheirTreeOrderWhenAddedReorderedEditedAndDeleted(string dir, string list, string add, string edit, string order, string tree, string param, string table, string en)
+        {
+            string tag = "N8" + table;
+            string root = AddClass(dir + add + ".aspx", table, en, tag + "Root");
+            string a = AddClass(dir + add + ".aspx?" + param + "=" + root, table, en, tag + "A");
+            string b = AddClass(dir + add + ".aspx?" + param + "=" + root, table, en, tag + "B");
+            string a1 = AddClass(dir + add + ".aspx?" + param + "=" + a, table, en, tag + "A1");
+            string top = AddClass(dir + add + ".aspx", table, en, tag + "Top");
+            int o = Order(table, en, root);
+            Assert.Equal(new[] { o + 1, o + 2, o + 3, o + 4 }, new[] { Order(table, en, a), Order(table, en, a1), Order(table, en, b), Order(table, en, top) });
+            Assert.Equal("3", site.Scalar("SELECT " + en + "ClassLeaf FROM " + table + " WHERE ID=@p0", a1));
+            Assert.StartsWith(site.Scalar("SELECT " + en + "ClassPath FROM " + table + " WHERE ID=@p0", a), site.Scalar("SELECT " + en + "ClassPath FROM " + table + " WHERE ID=@p0", a1));
+            Assert.Contains(edit + ".aspx?" + param + "=" + a1, admin.Get(dir + list + ".aspx").Body);
+            Assert.Contains("insDoc(N" + a + ",gLnk(\"mainbody\",\"" + tag + "A1\"", admin.Get(dir + tree + ".aspx").Body);
+
+            // B moves before A, and A's child moves with it
+            Assert.Contains("Flag=1", admin.PostBack(dir + order + ".aspx?" + param + "=" + root, P + "OrderByListItems", b + "," + a, P + "Button2", "x").Location);
+            Assert.Equal(new[] { o + 1, o + 2, o + 3 }, new[] { Order(table, en, b), Order(table, en, a), Order(table, en, a1) });
+
+            Assert.Contains("Flag=1", admin.PostBack(dir + edit + ".aspx?" + param + "=" + a, P + "ClassName_Input", tag + "A2", P + "Button1", "x").Location);
+            Assert.Equal(tag + "A2", site.Scalar("SELECT " + en + "ClassName FROM " + table + " WHERE ID=@p0", a));
+
+            Assert.Contains("Flag=1", admin.Get(dir + edit + ".aspx?CMD=Delete&" + param + "=" + root).Location);
+            Assert.Equal("0", site.Scalar("SELECT COUNT(*) FROM " + table + " WHERE ID IN (@p0, @p1, @p2, @p3)", root, a, b, a1));
+            Assert.Equal(o, Order(table, en, top));
+            Assert.Contains("Flag=1", admin.PostBack(dir + list + ".aspx", "CheckBox", top, P + "Button2", "x").Location);
+            Assert.Null(site.Scalar("SELECT ID FROM " + table + " WHERE ID=@p0", top));
+        }
+
+        [Theory]
+        [InlineData("/Admin/zh/New/", "News", "AdminNewManger", "AddNewClass", "NewClass", "", "News", "Title", "RoleId")]
+        [InlineData("/Admin/en/New/", "EnNews", "EnAdminNewManger", "EnAddNewClass", "EnNewClass", "En", "EnNews", "EnTitle", "EnRoleId")]
+        public void NewsAreAddedToAClassListedSearchedEditedAndDeleted(string dir, string list, string form, string addClass, string classTable, string en, string table, string title, string role)
+        {
+            string cls = AddClass(dir + addClass + ".aspx", classTable, en, "N8" + table + "Class");
+            string page = dir + form + ".aspx?CMD=New";
+            Assert.Contains("checkbox1", admin.Get(page).Body);
+            Assert.Contains("Flag=0", admin.PostBack(page, P + "Title_Input", "N8" + table, P + "Button1", "x").Location);
+            Assert.Contains("Flag=1", admin.PostBack(page, P + "HFClassId", cls, P + "Title_Input", "N8" + table, "checkbox1", "0", P + "NewContent_Input", "<p>body</p>", P + "Button1", "x").Location);
+            string id = site.Scalar("SELECT ID FROM " + table + " WHERE " + title + "=@p0", "N8" + table);
+            Assert.Equal(",0,", site.Scalar("SELECT " + role + " FROM " + table + " WHERE ID=@p0", id));
+            Assert.Equal(site.Scalar("SELECT " + en + "ClassPath FROM " + classTable + " WHERE ID=@p0", cls), site.Scalar("SELECT " + en + "ClassPath FROM " + table + " WHERE ID=@p0", id));
+
+            string rows = admin.Get(dir + list + ".aspx").Body;
+            Assert.Contains(form + ".aspx?CMD=Edit&NewId=" + id, rows);
+            Assert.Contains("N8" + table + "Class", rows);
+            Assert.Contains(">N8" + table + "</a>", admin.PostBack(dir + list + ".aspx", P + "query_input", "N8" + table, P + "Button1", "x").Body);
+            Assert.DoesNotContain(">N8" + table + "</a>", admin.PostBack(dir + list + ".aspx", P + "query_input", "N8Nothing", P + "Button1", "x").Body);
+            Assert.DoesNotContain("Button1", admin.Get(dir + form + ".aspx?CMD=List&NewId=" + id).Body);
+
+            string edit = dir + form + ".aspx?CMD=Edit&NewId=" + id;
+            Assert.Contains("&lt;p&gt;body&lt;/p&gt;", admin.Get(edit).Body);
+            Assert.Contains("Flag=1", admin.PostBack(edit, P + "Title_Input", "N8" + table + "2", P + "Button1", "x").Location);
+            Assert.Equal("N8" + table + "2", site.Scalar("SELECT " + title + " FROM " + table + " WHERE ID=@p0", id));
+            Assert.Contains("Flag=1", admin.PostBack(dir + list + ".aspx", "CheckBox", id, P + "Button2", "x").Location);
+            Assert.Null(site.Scalar("SELECT ID FROM " + table + " WHERE ID=@p0", id));
+        }
+
+        [Fact]
+        public void NewsCommentsAreListedRepliedToAndDeleted()
+        {
+            string cls = AddClass("/Admin/zh/New/AddNewClass.aspx", "NewClass", "", "N8CommentClass");
+            admin.PostBack("/Admin/zh/New/AdminNewManger.aspx?CMD=New", P + "HFClassId", cls, P + "Title_Input", "N8被评新闻", P + "Button1", "x");
+            string news = site.Scalar("SELECT ID FROM News WHERE Title='N8被评新闻'");
+            string id = site.Scalar("INSERT INTO NewComment (NTitle, NContent, NUserName, NNewId, NLanguang, NAddDate) VALUES ('N8评论', '好', 'u', @p0, 1, datetime('now')); SELECT last_insert_rowid()", news);
+
+            string rows = admin.Get("/Admin/zh/New/AdminNewComment.aspx").Body;
+            Assert.Contains("N8被评新闻", rows);
+            Assert.Contains("NewReply.aspx?CMD=Edit&CommId=" + id, rows);
+            Assert.Contains("Flag=1", admin.PostBack("/Admin/zh/New/NewReply.aspx?CMD=Edit&CommId=" + id, P + "NReContent_Input", "N8回复", P + "Button1", "x").Location);
+            Assert.Equal("N8回复", site.Scalar("SELECT NReContent FROM NewComment WHERE ID=@p0", id));
+            Assert.Contains("Flag=1", admin.Get("/Admin/zh/New/NewReply.aspx?CMD=Delete&CommId=" + id).Location);
+            Assert.Null(site.Scalar("SELECT ID FROM NewComment WHERE ID=@p0", id));
+        }
+    }
+}

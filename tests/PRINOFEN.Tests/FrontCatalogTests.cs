@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+namespace PRINOFEN.Tests
+{
+    /// <summary>
+    /// The zh and en front pages of issue 6 (news, products, cart and order) as a visitor uses
+    /// them. The front end only reads the catalogue, so the tests seed its rows straight into the
+    /// database and then read the rendered templates.
+    /// </summary>
+    [Collection("FrontCatalog")]
+    public class FrontCatalogTests
+    {
+        private readonly Site site;
+
+        public FrontCatalogTests(Site site)
+        {
+            this.site = site;
+        }
+
+        private string Insert(string sql, params object[] args)
+        {
+            return site.Scalar(sql + "; SELECT last_insert_rowid()", args);
+        }
+
+        /// <summary>
+        /// The class tables are cached without expiry, so seeded classes are seen only after the
+        /// application restarts (a Web.config change): waits until the page shows the text.
+        /// </summary>
+        private string AfterRestart(string path, string text)
+        {
+            File.SetLastWriteTimeUtc(Path.Combine(site.Root, "Web.config"), DateTime.UtcNow);
+            string body = "";
+            for (int i = 0; i < 60 && !body.Contains(text); i++)
+            {
+                Thread.Sleep(1000);
+                body = site.Get(path).Body;
+            }
+            return body;
+        }
+
+        private string NewsClass(string name)
+        {
+            return Insert("INSERT INTO NewClass (ClassName, ClassParentId, ClassOrder, ClassChildCount, ClassPath) VALUES (@p0, 0, 1, 0, ',' || @p0 || ',')", name);
+        }
+
+        private string News(string title, string classId, string body)
+        {
+            return Insert("INSERT INTO News (Title, AddDate, NewSource, NewContent, ClassId, ClassPath, NewRcount, NewPic) SELECT @p0, datetime('now'), 'site', @p1, ID, ClassPath, 0, '' FROM NewClass WHERE ID=@p2", title, body, classId);
+        }
+
+        private string ProClass(string name)
+        {
+            return Insert("INSERT INTO ProClass (ClassName, ClassParentId, ClassOrder, ClassChildCount, ClassPath, PhotoUrl) VALUES (@p0, 0, 1, 0, ',' || @p0 || ',', '')", name);
+        }
+
+        private string Product(string name, string classId, decimal price, string content)
+        {
+            return Insert("INSERT INTO Products (ProShortName, ProNum, ProPPice, ProPrice, ProClassId, ProClassPath, ProAddDate, ProLookCount, ProSortOrder, ProContent, ProKey, ProBigPic, ProSmallPic, ProIndexPic, ProZoomSPic) SELECT @p0, 'N-' || @p0, @p1, @p1, ID, ClassPath, datetime('now'), 0, 0, @p2, '', '', '', '', '' FROM ProClass WHERE ID=@p3", name, price, content, classId);
+        }
+
+        [Fact]
+        public void NewsListShowsTheNewestTitlesOfAClassAndPages()
+        {
+            string a = NewsClass("FC-NewsA"), b = NewsClass("FC-NewsB");
+            for (int i = 1; i <= 21; i++)
+                News("FC-A" + i.ToString("00"), a, "x");
+            News("FC-B01", b, "x");
+            string page1 = AfterRestart("/NewsList.aspx?ClassId=" + a, "FC-A21");
+            Assert.Contains("FC-NewsA", page1);
+            Assert.Contains("FC-A02", page1);
+            Assert.DoesNotContain("FC-A01", page1);
+            Assert.DoesNotContain("FC-B01", page1);
+            string page2 = site.Get("/NewsList.aspx?ClassId=" + a + "&pages=2").Body;
+            Assert.Contains("FC-A01", page2);
+            Assert.DoesNotContain("FC-A21", page2);
+        }
+
+        [Fact]
+        public void ArticleShowsItsBodyAndCountsTheHit()
+        {
+            string id = News("FC-Article", NewsClass("FC-NewsC"), "<p>FC article body</p>");
+            string page = AfterRestart("/NewsInfo.aspx?Id=" + id, "FC-NewsC");
+            Assert.Contains("<p>FC article body</p>", page);
+            Assert.Contains("FC-Article", page);
+            Assert.Equal("1", site.Scalar("SELECT NewRcount FROM News WHERE ID=@p0", id));
+        }
+
+        [Fact]
+        public void ProductListFiltersByClassAndSearchByKeyword()
+        {
+            string a = ProClass("FC-ProA"), b = ProClass("FC-ProB");
+            Product("FC-Lathe", a, 1, "heavy");
+            Product("FC-Drill", b, 1, "FC-keyword inside");
+            string list = AfterRestart("/ProductList.aspx?ClassId=" + a, "FC-ProA_");
+            Assert.Contains("FC-Lathe", list);
+            Assert.DoesNotContain("FC-Drill", list);
+            string found = site.Get("/ProductList.aspx?q_prokey=FC-keyword").Body;
+            Assert.Contains("FC-Drill", found);
+            Assert.DoesNotContain("FC-Lathe", found);
+        }
+
+        [Fact]
+        public void ProductPageShowsTheProductAndItsColours()
+        {
+            string id = Product("FC-Press", ProClass("FC-ProC"), 99.5m, "<p>FC press text</p>");
+            site.Query("INSERT INTO ProColor (ProId, ColorName, ColorPhotoUrl, ColorProPhotoUrl, ColorProBPhotoUrl, IsDefault) VALUES (@p0, 'FC-Green', '', '', '', 1)", id);
+            string page = AfterRestart("/ProInfo.aspx?Id=" + id, "FC-Press_FC-ProC");
+            Assert.Contains("FC press text", page);
+            Assert.Contains("99.50", page);
+            Assert.Contains("value=\"FC-Green\"", page);
+            Assert.Contains("name=\"ProId\" value=\"" + id + "\"", page);
+        }
+
+        [Fact]
+        public void CartOrderWritesTheOrderWithItsLinesAndEmptiesTheCart()
+        {
+            string c = ProClass("FC-ProCart");
+            string p1 = Product("FC-Cart1", c, 12.5m, ""), p2 = Product("FC-Cart2", c, 10, ""), p3 = Product("FC-Cart3", c, 2, "");
+            Browser b = site.Browser();
+            Response r = b.Get("/Common/Cart.aspx?ProId=" + p1 + "&Color=Red&Size=L&GNum=2&ShopCarUrl=/ShopCar.aspx");
+            Assert.Equal("/ShopCar.aspx", r.Location);
+            b.Get("/Common/Cart.aspx?ProId=" + p2 + "&ShopCarUrl=/ShopCar.aspx");
+            b.Get("/Common/Cart.aspx?ProId=" + p3 + "&GNum=3&ShopCarUrl=/ShopCar.aspx");
+            string cart = b.Get("/ShopCar.aspx").Body;
+            Assert.Contains("FC-Cart1", cart);
+            Assert.Contains("FC-Cart3", cart);
+            r = b.Post("/Common/Cart.aspx", new Dictionary<string, string> { { "Action", "order" }, { "Language", "zh" }, { "UserName", "FC-Buyer" }, { "UserAdd", "FC street" } });
+            Assert.Contains("Pruduct.aspx", Uri.UnescapeDataString(r.Location));
+            string order = site.Scalar("SELECT OrderNum FROM OrderList WHERE OrderUserName='FC-Buyer'");
+            Assert.Equal("41", site.Scalar("SELECT OPriceCount FROM OrderList WHERE OrderNum=@p0", order));
+            Assert.Equal("3", site.Scalar("SELECT COUNT(*) FROM OrderDetail WHERE OrderNum=@p0", order));
+            Assert.Equal("2|Red|L", site.Scalar("SELECT Product_Num || '|' || Color || '|' || Size FROM OrderDetail WHERE OrderNum=@p0 AND Product_Id=@p1", order, p1));
+            Assert.DoesNotContain("FC-Cart1", b.Get("/ShopCar.aspx").Body);
+        }
+
+        [Fact]
+        public void CartWithoutShopCarUrlShowsTheSiteMessage()
+        {
+            Response r = site.Get("/Common/Cart.aspx?ProId=1");
+            Assert.Contains("/admin/Msg.aspx?Flag=0", r.Location);
+            Assert.Contains("ShopCarUrl", r.Location);
+        }
+
+        [Fact]
+        public void EnglishPagesRenderTheEnglishTables()
+        {
+            string c = Insert("INSERT INTO EnNewClass (EnClassName, EnClassParentId, EnClassOrder, EnClassChildCount, EnClassPath) VALUES ('FC-EnClass', 0, 1, 0, ',fc-en,')");
+            Insert("INSERT INTO EnNews (EnTitle, EnAddDate, EnNewContent, EnClassId, EnClassPath, EnNewRcount, EnNewPic) VALUES ('FC-EnNews', datetime('now'), 'x', @p0, ',fc-en,', 0, '')", c);
+            string pc = Insert("INSERT INTO EnProClass (EnClassName, EnClassParentId, EnClassOrder, EnClassChildCount, EnClassPath) VALUES ('FC-EnPro', 0, 1, 0, ',fc-enp,')");
+            string p = Insert("INSERT INTO EnProducts (EnProShortName, EnProNum, EnProPPice, EnProClassId, EnProClassPath, EnProAddDate, EnProLookCount, EnProContent, EnProBigPic, EnProSmallPic, EnProZoomSPic) VALUES ('FC-EnLathe', 'E-1', 7.25, @p0, ',fc-enp,', datetime('now'), 0, 'FC english text', '', '', '')", pc);
+            string list = AfterRestart("/En/NewsList.aspx?ClassId=" + c, "FC-EnClass");
+            Assert.Contains("/En/NewsInfo.aspx?Id=", list);
+            Assert.Contains("FC-EnNews", list);
+            string product = site.Get("/En/ProInfo.aspx?Id=" + p).Body;
+            Assert.Contains("FC english text", product);
+            Assert.Contains("7.25", product);
+            Assert.Contains("name=\"ShopCarUrl\" value=\"/En/ShopCar.aspx\"", product);
+        }
+    }
+}
