@@ -146,10 +146,13 @@ namespace PRINOFEN.Tests
             return new Uri("http://127.0.0.1:" + site.Port + path);
         }
 
-        /// <summary>Sets the admin cookie as GALVATRA_Admin.SetLoginState writes it.</summary>
-        public void AdminLogin(int id, string user, string passHash, int role)
+        /// <summary>
+        /// Sets the admin cookie as GALVATRA_Admin.SetLoginState writes it, sealed for the given
+        /// User-Agent (this browser's by default).
+        /// </summary>
+        public void AdminLogin(int id, string user, string passHash, int role, string agent = Site.UserAgent)
         {
-            string key = BUtils.MD5(site.Passwordkey + Site.UserAgent);
+            string key = BUtils.MD5(site.Passwordkey + agent);
             string value = "Id=" + id + "&Admin=" + BUtils.Encrypt(DataSecurity.UrlEncodes(user), key) + "&AdminFlag=" + role + "&AdminPass=" + BUtils.Encrypt(DataSecurity.UrlEncodes(passHash), key);
             cookies.Add(Url("/"), new Cookie("GALVATRA_Admin", value, "/"));
         }

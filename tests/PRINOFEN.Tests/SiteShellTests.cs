@@ -48,6 +48,9 @@ namespace PRINOFEN.Tests
             Browser forged = site.Browser();
             forged.AdminLogin(1, "admin", "not-the-hash", 1);
             Assert.Contains("Login/Login.aspx", forged.Get("/Admin/Default.aspx").Body);
+            Browser otherAgent = site.Browser(); // the right values, sealed for another browser
+            otherAgent.AdminLogin(1, "admin", "21232f297a57a5a743894a0e4a801fc3", 1, "Another-Browser/2.0");
+            Assert.Contains("Login/Login.aspx", otherAgent.Get("/Admin/Default.aspx").Body);
             Assert.Contains("Login/Login.aspx", site.Get("/Admin/Default.aspx").Body);
             using (HttpClient raw = new HttpClient())
             {

@@ -1,7 +1,3 @@
-using System.IO;
-using System.Web;
-using System.Web.Hosting;
-using GALVATRA.Pager;
 using GALVATRA.TemplateAction;
 using Xunit;
 
@@ -18,14 +14,6 @@ namespace PRINOFEN.Tests
             public bool Valid { get { return FormatValid; } }
             public string Cyc { get { return Label_ChildInserted; } }
             public string Page { get { return Label_ChildPageInserted; } }
-        }
-
-        /// <summary>A request carrying only a User-Agent.</summary>
-        class Request : SimpleWorkerRequest
-        {
-            readonly string agent;
-            public Request(string agent) : base("/", Path.GetTempPath(), "Index.aspx", "", new StringWriter()) { this.agent = agent; }
-            public override string GetKnownRequestHeader(int index) { return index == HeaderUserAgent ? agent : base.GetKnownRequestHeader(index); }
         }
 
         [Fact]
@@ -66,20 +54,6 @@ namespace PRINOFEN.Tests
             Label noComma = new Label("[GALVATRA:Loop]x[/GALVATRA:Loop]");
             Assert.True(noComma.Valid);
             Assert.Null(noComma.GetParamValue("GALVATRA:ShowRows"));
-        }
-
-        [Fact]
-        public void CookieEncryptionNeedsSameKeyAndAgent()
-        {
-            HttpContext.Current = new HttpContext(new Request("Agent-A"));
-            string sealedText = GALVATRAPage.Encrypt("admin", "key1");
-            Assert.NotEqual("admin", sealedText);
-            Assert.Equal("admin", GALVATRAPage.Decrypt(sealedText, "key1"));
-            Assert.NotEqual("admin", GALVATRAPage.Decrypt(sealedText, "key2"));
-
-            HttpContext.Current = new HttpContext(new Request("Agent-B"));
-            Assert.NotEqual("admin", GALVATRAPage.Decrypt(sealedText, "key1"));
-            HttpContext.Current = null;
         }
     }
 }
