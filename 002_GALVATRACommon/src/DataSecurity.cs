@@ -1,6 +1,3 @@
-using System;
-using System.Web;
-
 namespace GALVATRA.Common
 {
     /// <summary>
@@ -37,7 +34,7 @@ namespace GALVATRA.Common
         /// </summary>
         public static string InputTexts(string str)
         {
-            return HttpUtility.HtmlEncode(StringHelper.DelHtml(str).Trim());
+            return HtmlEncode(StringHelper.DelHtml(str).Trim());
         }
     }
 }

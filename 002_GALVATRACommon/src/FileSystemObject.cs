@@ -95,8 +95,8 @@ namespace GALVATRA.Common
         /// 列出虚拟目录下的文件夹和文件
         /// </summary>
         /// <param name="path">要列出的虚拟目录，如 /UploadFiles/ProImage/2010-01</param>
-        /// <param name="basePath">FullName 相对的虚拟目录</param>
-        /// <returns>列 Name、FullName（相对 basePath 的路径）、Type（"1" 文件夹，"0" 文件）、Size（字节）、CreationDate</returns>
+        /// <param name="basePath">FullName 相对的虚拟目录（调用处都与 path 相同，FullName 即 Name）</param>
+        /// <returns>列 Name、FullName、Type（"1" 文件夹，"0" 文件）、Size（字节）、CreationDate</returns>
         public static DataTable ListFolder(string path, string basePath)
         {
             DataTable table = new DataTable();
@@ -108,13 +108,10 @@ namespace GALVATRA.Common
             DirectoryInfo dir = new DirectoryInfo(UrlOper.GetMapPath(path));
             if (!dir.Exists)
                 return table;
-            string prefix = path.Substring(Math.Min(basePath.Length, path.Length)).Trim('/');
-            if (prefix.Length > 0)
-                prefix += "/";
             foreach (FileSystemInfo item in dir.GetFileSystemInfos())
             {
                 bool isFolder = item is DirectoryInfo;
-                table.Rows.Add(item.Name, prefix + item.Name, isFolder ? "1" : "0", isFolder ? 0 : ((FileInfo)item).Length, item.CreationTime);
+                table.Rows.Add(item.Name, item.Name, isFolder ? "1" : "0", isFolder ? 0 : ((FileInfo)item).Length, item.CreationTime);
             }
             return table;
         }

@@ -1,4 +1,3 @@
-using ADOX;
 using System.Data.OleDb;
 using System.IO;
 using System.Security.Principal;

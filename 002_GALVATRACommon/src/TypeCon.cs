@@ -16,14 +16,6 @@ namespace GALVATRA.Common
         }
 
         /// <summary>
-        /// 转为字符串，null 返回空串
-        /// </summary>
-        public static string ToString(string str)
-        {
-            return str ?? "";
-        }
-
-        /// <summary>
         /// 转为字符串，为空时返回默认值
         /// </summary>
         /// <param name="str">字符串</param>
@@ -91,14 +83,6 @@ namespace GALVATRA.Common
             {
                 return 0;
             }
-        }
-
-        /// <summary>
-        /// 浮点数取整数部分
-        /// </summary>
-        public static int ToInt(double d)
-        {
-            return (int)d;
         }
 
         /// <summary>

@@ -35,13 +35,11 @@ namespace GALVATRA.Common
         }
 
         /// <summary>
-        /// 虚拟路径（/a、~/a）转物理路径；不在请求中时按程序目录计算
+        /// 虚拟路径（/a、~/a）转物理路径
         /// </summary>
         public static string GetMapPath(string path)
         {
-            if (HttpContext.Current != null)
-                return HttpContext.Current.Server.MapPath(path);
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path.TrimStart('~', '/', '\\'));
+            return HttpContext.Current.Server.MapPath(path);
         }
 
         /// <summary>

@@ -53,7 +53,6 @@ namespace ADOX
     {
         public string Name;
         public DataTypeEnum Type;
-        public int DefinedSize;
         public Catalog ParentCatalog;
         public readonly Properties Properties = new Properties();
     }
@@ -70,12 +69,11 @@ namespace ADOX
         private ArrayList items = new ArrayList();
 
         /// <summary>
-        /// Adds the column with the given type and size.
+        /// Adds the column with the given type; nothing reads a column's size.
         /// </summary>
         public void Append(Column column, DataTypeEnum type, int definedSize)
         {
             column.Type = type;
-            column.DefinedSize = definedSize;
             items.Add(column);
         }
     }

@@ -1,7 +1,6 @@
 // Stands in for AjaxPro (AjaxPro.2, not available): [AjaxMethod] methods of a type registered with
 // Utility.RegisterTypeForAjax become script functions that call them through AjaxHandler.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -20,55 +19,38 @@ namespace AjaxPro
     }
 
     /// <summary>
-    /// Writes the client proxy of a type into the current page (its head, or else its server form).
+    /// Writes the client proxy of a type into the current page's &lt;head runat="server"&gt;.
     /// </summary>
     public class Utility
     {
         /// <summary>
         /// Adds a script object named after the type's full name (e.g. PRINOFEN.Web.BasicPage) with one
-        /// function per [AjaxMethod] method. A call takes the method's arguments and, last, an optional
-        /// callback; without a callback it waits and returns {value, error}.
+        /// function per [AjaxMethod] method. A call waits for the answer and returns {value, error}.
         /// </summary>
         public static void RegisterTypeForAjax(Type type)
         {
             Page page = (Page)HttpContext.Current.Handler;
             string root = HttpRuntime.AppDomainAppVirtualPath.TrimEnd('/');
             string url = root + "/ajaxpro/" + type.FullName + "," + type.Assembly.GetName().Name + ".ashx";
-            StringBuilder js = new StringBuilder();
-            js.Append("function AjaxPro_call(u,m,n,a){var o={},i,x=new XMLHttpRequest(),cb=a[n.length];for(i=0;i<n.length;i++)o[n[i]]=a[i];");
-            js.Append("function r(){try{return x.status==200?{value:JSON.parse(x.responseText)}:{error:x.responseText};}catch(e){return {error:x.responseText};}}");
-            js.Append("x.open('POST',u,typeof cb=='function');x.setRequestHeader('X-AjaxPro-Method',m);x.setRequestHeader('Content-Type','application/json');");
-            js.Append("if(typeof cb=='function'){x.onreadystatechange=function(){if(x.readyState==4)cb(r());};x.send(JSON.stringify(o));return;}x.send(JSON.stringify(o));return r();}\n");
+            StringBuilder js = new StringBuilder("<script type=\"text/javascript\">");
+            js.Append("function AjaxPro_call(u,m){var x=new XMLHttpRequest();x.open('POST',u,false);x.setRequestHeader('X-AjaxPro-Method',m);x.send();");
+            js.Append("try{return x.status==200?{value:JSON.parse(x.responseText)}:{error:x.responseText};}catch(e){return {error:x.responseText};}}\n");
             js.Append("(function(){var p=window,s='" + type.FullName + "'.split('.'),i;for(i=0;i<s.length;i++)p=p[s[i]]=p[s[i]]||{};\n");
-            foreach (MethodInfo m in type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
+            foreach (MethodInfo m in type.GetMethods())
             {
-                if (!m.IsDefined(typeof(AjaxMethodAttribute), true))
+                if (m.IsDefined(typeof(AjaxMethodAttribute), true))
                 {
-                    continue;
+                    js.Append("p." + m.Name + "=function(){return AjaxPro_call('" + url + "','" + m.Name + "');};\n");
                 }
-                List<string> names = new List<string>();
-                foreach (ParameterInfo p in m.GetParameters())
-                {
-                    names.Add("'" + p.Name + "'");
-                }
-                js.Append("p." + m.Name + "=function(){return AjaxPro_call('" + url + "','" + m.Name + "',[" + string.Join(",", names.ToArray()) + "],arguments);};\n");
             }
-            js.Append("})();");
-            // A frameset page has no server form for ClientScript to write into, so a <head runat="server"> takes it first.
-            if (page.Header != null)
-            {
-                page.Header.Controls.Add(new LiteralControl("<script type=\"text/javascript\">" + js + "</script>"));
-            }
-            else
-            {
-                page.ClientScript.RegisterClientScriptBlock(typeof(Utility), type.FullName, js.ToString(), true);
-            }
+            js.Append("})();</script>");
+            page.Header.Controls.Add(new LiteralControl(js.ToString()));
         }
     }
 
     /// <summary>
     /// Handles ajaxpro/{type full name},{assembly}.ashx: calls the [AjaxMethod] method named by the
-    /// X-AjaxPro-Method header with the arguments of the posted JSON object and answers the result as JSON.
+    /// X-AjaxPro-Method header (the site's one such method takes no arguments) and answers the result as JSON.
     /// </summary>
     public class AjaxHandler : IHttpHandler
     {
@@ -87,25 +69,11 @@ namespace AjaxPro
                 context.Response.StatusCode = 404;
                 return;
             }
-            JavaScriptSerializer json = new JavaScriptSerializer();
-            string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-            Dictionary<string, object> values = body.Trim().Length == 0 ? new Dictionary<string, object>() : json.Deserialize<Dictionary<string, object>>(body);
-            ParameterInfo[] parameters = method.GetParameters();
-            object[] args = new object[parameters.Length];
-            for (int i = 0; i < parameters.Length; i++)
-            {
-                object v;
-                if (values.TryGetValue(parameters[i].Name, out v) && v != null)
-                {
-                    args[i] = json.ConvertToType(v, parameters[i].ParameterType);
-                }
-            }
             try
             {
-                object target = method.IsStatic ? null : Activator.CreateInstance(type);
-                object result = method.Invoke(target, args);
+                object result = method.Invoke(Activator.CreateInstance(type), null);
                 context.Response.ContentType = "application/json";
-                context.Response.Write(json.Serialize(result));
+                context.Response.Write(new JavaScriptSerializer().Serialize(result));
             }
             catch (TargetInvocationException e)
             {

@@ -46,7 +46,7 @@ namespace DataLayer.WebControls
         /// <summary>
         /// Number of pages, at least 1.
         /// </summary>
-        public int PageCount
+        private int PageCount
         {
             get { return PageSize <= 0 || RecordCount <= 0 ? 1 : (RecordCount + PageSize - 1) / PageSize; }
         }

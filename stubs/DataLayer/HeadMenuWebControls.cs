@@ -27,7 +27,7 @@ namespace DataLayer.WebControls
     /// <summary>
     /// Renders its ButtonList as a row of links. A ButtonUrl that is a script call, such as
     /// DelData('?CMD=Delete&amp;Id=1'), becomes a javascript: link. The pages add the buttons on the
-    /// first load only, so the list is kept in view state.
+    /// first load only, so the list is kept in view state (with what Render uses).
     /// </summary>
     public class HeadMenuWebControls : Control
     {
@@ -45,7 +45,7 @@ namespace DataLayer.WebControls
             for (int i = 0; i < buttonList.Count; i++)
             {
                 HeadMenuButtonItem b = buttonList[i];
-                items[i] = new object[] { b.ButtonUrl, (int)b.ButtonUrlType, b.ButtonName, b.ButtonIcon, b.ButtonVisible, (int)b.ButtonPopedom };
+                items[i] = new object[] { b.ButtonUrl, b.ButtonName, b.ButtonIcon, b.ButtonVisible };
             }
             return new Pair(base.SaveViewState(), items);
         }
@@ -59,11 +59,9 @@ namespace DataLayer.WebControls
             {
                 HeadMenuButtonItem b = new HeadMenuButtonItem();
                 b.ButtonUrl = (string)v[0];
-                b.ButtonUrlType = (UrlType)(int)v[1];
-                b.ButtonName = (string)v[2];
-                b.ButtonIcon = (string)v[3];
-                b.ButtonVisible = (bool)v[4];
-                b.ButtonPopedom = (PopedomType)(int)v[5];
+                b.ButtonName = (string)v[1];
+                b.ButtonIcon = (string)v[2];
+                b.ButtonVisible = (bool)v[3];
                 buttonList.Add(b);
             }
         }

@@ -75,15 +75,19 @@ namespace MySoft.Data
             return Aggregate<T, TResult>("MIN", field, where);
         }
 
-        /// <summary>
-        /// The aggregate of no rows (NULL) gives default(TResult).
-        /// </summary>
         private TResult Aggregate<T, TResult>(string function, Field field, WhereClip where) where T : Entity, new()
         {
             List<object> args = new List<object>(field.Args);
             args.AddRange(where.Args);
-            object value = Scalar("SELECT " + function + "(" + field.Sql + ") FROM " + TableOf<T>() + WhereSql(where), args);
-            return value is DBNull ? default(TResult) : (TResult)Convert.ChangeType(value, typeof(TResult), CultureInfo.InvariantCulture);
+            return ChangeType<TResult>(Scalar("SELECT " + function + "(" + field.Sql + ") FROM " + TableOf<T>() + WhereSql(where), args));
+        }
+
+        /// <summary>
+        /// A scalar as T; no row or NULL (e.g. the aggregate of no rows) gives default(T).
+        /// </summary>
+        internal static T ChangeType<T>(object value)
+        {
+            return value == null || value is DBNull ? default(T) : (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -186,7 +190,7 @@ namespace MySoft.Data
             return where.Sql.Length == 0 ? "" : " WHERE " + where.Sql;
         }
 
-        private static string Quote(string name)
+        internal static string Quote(string name)
         {
             return "\"" + name + "\"";
         }
@@ -332,13 +336,9 @@ namespace MySoft.Data
             return session.Scalar(sql, new object[0]);
         }
 
-        /// <summary>
-        /// No row or NULL gives default(T).
-        /// </summary>
         public T ToScalar<T>()
         {
-            object value = ToScalar();
-            return value == null || value is DBNull ? default(T) : (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+            return DbSession.ChangeType<T>(ToScalar());
         }
 
         public DataTable ToTable()

@@ -16,7 +16,7 @@ namespace MySoft.Data
         internal string Sql;
         internal object[] Args;
 
-        public Field(string name) : this(name, "\"" + name + "\"", new object[0])
+        public Field(string name) : this(name, DbSession.Quote(name), new object[0])
         {
         }
 
@@ -92,33 +92,17 @@ namespace MySoft.Data
         }
 
         /// <summary>
-        /// NULL is matched with IS NULL / IS NOT NULL; another field is compared column to column.
+        /// NULL is matched with IS NULL / IS NOT NULL.
         /// </summary>
         private WhereClip Compare(string op, object value)
         {
             List<object> args = new List<object>(Args);
-            if (value is Field)
-            {
-                Field other = (Field)value;
-                args.AddRange(other.Args);
-                return new WhereClip(Sql + " " + op + " " + other.Sql, args);
-            }
             if (value == null && op == "=")
                 return new WhereClip(Sql + " IS NULL", args);
             if (value == null && op == "<>")
                 return new WhereClip(Sql + " IS NOT NULL", args);
             args.Add(value);
             return new WhereClip(Sql + " " + op + " ?", args);
-        }
-
-        public override bool Equals(object obj)
-        {
-            return base.Equals(obj);
-        }
-
-        public override int GetHashCode()
-        {
-            return base.GetHashCode();
         }
     }
 

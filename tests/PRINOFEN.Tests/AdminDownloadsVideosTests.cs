@@ -17,12 +17,6 @@ namespace PRINOFEN.Tests
             admin = site.Browser(admin: true);
         }
 
-        private string AddClass(string page, string param, string table, string nameColumn, string name, string parentId)
-        {
-            Assert.Contains("Flag=1", admin.PostBack(page + "?" + param + "=" + parentId, P + "ClassName_Input", name, P + "Button1", "x").Location);
-            return site.Scalar("SELECT ID FROM " + table + " WHERE " + nameColumn + "=@p0", name);
-        }
-
         [Theory]
         [InlineData("/Admin/zh/Down/", "AdminDownClass", "AddDownClass", "AdminEditDownClass", "AdminOderByDownClass", "DownTree", "DownClassID", "DownClass", "")]
         [InlineData("/Admin/en/Down/", "EnAdminDownClass", "EnAddDownClass", "EnAdminEditDownClass", "EnAdminOrderByDownClass", "EnDownTree", "EnDownClassID", "EnDownClass", "En")]
@@ -31,9 +25,10 @@ namespace PRINOFEN.Tests
         public void ClassesAreAddedListedEditedReorderedShownInTreeAndDeletedWithTheirChildren(string dir, string list, string add, string edit, string order, string tree, string param, string table, string en)
         {
             string tag = "K" + table + "-";
-            string root = AddClass(dir + add + ".aspx", param, table, en + "ClassName", tag + "Root", "0");
-            string a = AddClass(dir + add + ".aspx", param, table, en + "ClassName", tag + "A", root);
-            string b = AddClass(dir + add + ".aspx", param, table, en + "ClassName", tag + "B", root);
+            string form = dir + add + ".aspx?" + param + "=";
+            string root = admin.AddClass(form + "0", table, en + "ClassName", tag + "Root");
+            string a = admin.AddClass(form + root, table, en + "ClassName", tag + "A");
+            string b = admin.AddClass(form + root, table, en + "ClassName", tag + "B");
             Assert.Contains(edit + ".aspx?" + param + "=" + b, admin.Get(dir + list + ".aspx").Body);
 
             Assert.Contains("Flag=1", admin.PostBack(dir + edit + ".aspx?" + param + "=" + a, P + "ClassName_Input", tag + "A2", P + "Button1", "x").Location);
@@ -55,7 +50,7 @@ namespace PRINOFEN.Tests
         public void ItemIsAddedInItsClassFoundEditedViewedAndBulkDeleted(string dir, string addClass, string classParam, string classTable, string classColumn, string list, string form, string param, string table, string nameColumn, string nameInput)
         {
             string tag = "I" + table + "-";
-            string cls = AddClass(dir + addClass + ".aspx", classParam, classTable, classColumn, tag + "Class", "0");
+            string cls = admin.AddClass(dir + addClass + ".aspx?" + classParam + "=0", classTable, classColumn, tag + "Class");
             Assert.Contains("Flag=0", admin.PostBack(dir + form + ".aspx?CMD=New", P + nameInput, tag + "NoClass", P + "Button1", "x").Location);
             Response saved = admin.PostBack(dir + form + ".aspx?CMD=New", P + "HFClassID", cls, P + nameInput, tag + "One", P + "Hits_Input", "3", P + "Button1", "x");
             Assert.Contains("Flag=1", saved.Location);

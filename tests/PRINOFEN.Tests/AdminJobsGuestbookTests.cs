@@ -45,8 +45,8 @@ namespace PRINOFEN.Tests
         [InlineData("/Admin/en/Jobs/InJob.aspx", "/Admin/en/Jobs/InJobManger.aspx", "EnJobs", "EnJobsAccept")]
         public void ApplicationsAreListedMarkedReadWhenViewedAndDeleted(string list, string view, string jobs, string table)
         {
-            string job = site.Scalar("INSERT INTO " + jobs + " (JobPosition, JobNumber, AddDate) VALUES (@p0, 1, datetime('now')); SELECT last_insert_rowid()", "J12" + jobs + "Post");
-            string id = site.Scalar("INSERT INTO " + table + " (Postid, UserName, Sex, State, Add_date) VALUES (@p0, 'J12Applicant', 'M', '0', datetime('now')); SELECT last_insert_rowid()", job);
+            string job = site.Insert("INSERT INTO " + jobs + " (JobPosition, JobNumber, AddDate) VALUES (@p0, 1, datetime('now'))", "J12" + jobs + "Post");
+            string id = site.Insert("INSERT INTO " + table + " (Postid, UserName, Sex, State, Add_date) VALUES (@p0, 'J12Applicant', 'M', '0', datetime('now'))", job);
 
             string rows = admin.Get(list).Body;
             Assert.Contains("J12" + jobs + "Post", rows);
@@ -63,7 +63,7 @@ namespace PRINOFEN.Tests
         public void GuestbookCommentsAreRepliedToApprovedHiddenAndDeleted()
         {
             // State 1 awaits the admin, 0 is shown on the front list
-            string id = site.Scalar("INSERT INTO Comment (Title, CContent, UserName, Languangs, State, AddDate) VALUES ('J12留言', '问题', 'u', 1, 1, datetime('now')); SELECT last_insert_rowid()");
+            string id = site.Insert("INSERT INTO Comment (Title, CContent, UserName, Languangs, State, AddDate) VALUES ('J12留言', '问题', 'u', 1, 1, datetime('now'))");
             Assert.Contains("State.aspx?CommId=" + id + "&State=1", admin.Get("/Admin/SysSetting/Comm/WebComment.aspx").Body);
 
             string reply = "/Admin/SysSetting/Comm/Reply.aspx?CMD=Edit&CommId=" + id;

@@ -16,30 +16,19 @@ namespace PRINOFEN.Tests
             admin = site.Browser(admin: true);
         }
 
-        private string AddClass(string page, string table, string en, string name)
-        {
-            Assert.Contains("Flag=1", admin.PostBack(page, P + "ClassName_Input", name, P + "Button1", "x").Location);
-            return site.Scalar("SELECT ID FROM " + table + " WHERE " + en + "ClassName=@p0", name);
-        }
-
-        private int Order(string table, string en, string id)
-        {
-            return int.Parse(site.Scalar("SELECT " + en + "ClassOrder FROM " + table + " WHERE ID=@p0", id));
-        }
-
         [Theory]
         [InlineData("/Admin/zh/New/", "AdminNewClass", "AddNewClass", "AdminEditNewClass", "AdminOderByNewClass", "NewTree", "NewClassID", "NewClass", "")]
         [InlineData("/Admin/en/New/", "EnAdminNewClass", "EnAddNewClass", "EnAdminEditNewClass", "EnAdminOrderByNewClass", "EnNewTree", "EnNewClassID", "EnNewClass", "En")]
         public void ClassesKeepTheirTreeOrderWhenAddedReorderedEditedAndDeleted(string dir, string list, string add, string edit, string order, string tree, string param, string table, string en)
         {
             string tag = "N8" + table;
-            string root = AddClass(dir + add + ".aspx", table, en, tag + "Root");
-            string a = AddClass(dir + add + ".aspx?" + param + "=" + root, table, en, tag + "A");
-            string b = AddClass(dir + add + ".aspx?" + param + "=" + root, table, en, tag + "B");
-            string a1 = AddClass(dir + add + ".aspx?" + param + "=" + a, table, en, tag + "A1");
-            string top = AddClass(dir + add + ".aspx", table, en, tag + "Top");
-            int o = Order(table, en, root);
-            Assert.Equal(new[] { o + 1, o + 2, o + 3, o + 4 }, new[] { Order(table, en, a), Order(table, en, a1), Order(table, en, b), Order(table, en, top) });
+            string root = admin.AddClass(dir + add + ".aspx", table, en + "ClassName", tag + "Root");
+            string a = admin.AddClass(dir + add + ".aspx?" + param + "=" + root, table, en + "ClassName", tag + "A");
+            string b = admin.AddClass(dir + add + ".aspx?" + param + "=" + root, table, en + "ClassName", tag + "B");
+            string a1 = admin.AddClass(dir + add + ".aspx?" + param + "=" + a, table, en + "ClassName", tag + "A1");
+            string top = admin.AddClass(dir + add + ".aspx", table, en + "ClassName", tag + "Top");
+            int o = site.ClassOrder(table, en, root);
+            Assert.Equal(new[] { o + 1, o + 2, o + 3, o + 4 }, new[] { site.ClassOrder(table, en, a), site.ClassOrder(table, en, a1), site.ClassOrder(table, en, b), site.ClassOrder(table, en, top) });
             Assert.Equal("3", site.Scalar("SELECT " + en + "ClassLeaf FROM " + table + " WHERE ID=@p0", a1));
             Assert.StartsWith(site.Scalar("SELECT " + en + "ClassPath FROM " + table + " WHERE ID=@p0", a), site.Scalar("SELECT " + en + "ClassPath FROM " + table + " WHERE ID=@p0", a1));
             Assert.Contains(edit + ".aspx?" + param + "=" + a1, admin.Get(dir + list + ".aspx").Body);
@@ -47,14 +36,14 @@ namespace PRINOFEN.Tests
 
             // B moves before A, and A's child moves with it
             Assert.Contains("Flag=1", admin.PostBack(dir + order + ".aspx?" + param + "=" + root, P + "OrderByListItems", b + "," + a, P + "Button2", "x").Location);
-            Assert.Equal(new[] { o + 1, o + 2, o + 3 }, new[] { Order(table, en, b), Order(table, en, a), Order(table, en, a1) });
+            Assert.Equal(new[] { o + 1, o + 2, o + 3 }, new[] { site.ClassOrder(table, en, b), site.ClassOrder(table, en, a), site.ClassOrder(table, en, a1) });
 
             Assert.Contains("Flag=1", admin.PostBack(dir + edit + ".aspx?" + param + "=" + a, P + "ClassName_Input", tag + "A2", P + "Button1", "x").Location);
             Assert.Equal(tag + "A2", site.Scalar("SELECT " + en + "ClassName FROM " + table + " WHERE ID=@p0", a));
 
             Assert.Contains("Flag=1", admin.Get(dir + edit + ".aspx?CMD=Delete&" + param + "=" + root).Location);
             Assert.Equal("0", site.Scalar("SELECT COUNT(*) FROM " + table + " WHERE ID IN (@p0, @p1, @p2, @p3)", root, a, b, a1));
-            Assert.Equal(o, Order(table, en, top));
+            Assert.Equal(o, site.ClassOrder(table, en, top));
             Assert.Contains("Flag=1", admin.PostBack(dir + list + ".aspx", "CheckBox", top, P + "Button2", "x").Location);
             Assert.Null(site.Scalar("SELECT ID FROM " + table + " WHERE ID=@p0", top));
         }
@@ -64,7 +53,7 @@ namespace PRINOFEN.Tests
         [InlineData("/Admin/en/New/", "EnNews", "EnAdminNewManger", "EnAddNewClass", "EnNewClass", "En", "EnNews", "EnTitle", "EnRoleId")]
         public void NewsAreAddedToAClassListedSearchedEditedAndDeleted(string dir, string list, string form, string addClass, string classTable, string en, string table, string title, string role)
         {
-            string cls = AddClass(dir + addClass + ".aspx", classTable, en, "N8" + table + "Class");
+            string cls = admin.AddClass(dir + addClass + ".aspx", classTable, en + "ClassName", "N8" + table + "Class");
             string page = dir + form + ".aspx?CMD=New";
             Assert.Contains("checkbox1", admin.Get(page).Body);
             Assert.Contains("Flag=0", admin.PostBack(page, P + "Title_Input", "N8" + table, P + "Button1", "x").Location);
@@ -91,10 +80,10 @@ namespace PRINOFEN.Tests
         [Fact]
         public void NewsCommentsAreListedRepliedToAndDeleted()
         {
-            string cls = AddClass("/Admin/zh/New/AddNewClass.aspx", "NewClass", "", "N8CommentClass");
+            string cls = admin.AddClass("/Admin/zh/New/AddNewClass.aspx", "NewClass", "ClassName", "N8CommentClass");
             admin.PostBack("/Admin/zh/New/AdminNewManger.aspx?CMD=New", P + "HFClassId", cls, P + "Title_Input", "N8被评新闻", P + "Button1", "x");
             string news = site.Scalar("SELECT ID FROM News WHERE Title='N8被评新闻'");
-            string id = site.Scalar("INSERT INTO NewComment (NTitle, NContent, NUserName, NNewId, NLanguang, NAddDate) VALUES ('N8评论', '好', 'u', @p0, 1, datetime('now')); SELECT last_insert_rowid()", news);
+            string id = site.Insert("INSERT INTO NewComment (NTitle, NContent, NUserName, NNewId, NLanguang, NAddDate) VALUES ('N8评论', '好', 'u', @p0, 1, datetime('now'))", news);
 
             string rows = admin.Get("/Admin/zh/New/AdminNewComment.aspx").Body;
             Assert.Contains("N8被评新闻", rows);

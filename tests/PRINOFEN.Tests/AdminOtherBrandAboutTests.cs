@@ -17,17 +17,6 @@ namespace PRINOFEN.Tests
             admin = site.Browser(admin: true);
         }
 
-        private string AddClass(string page, string param, string table, string nameColumn, string name, string parentId)
-        {
-            Assert.Contains("Flag=1", admin.PostBack(page + "?" + param + "=" + parentId, P + "ClassName_Input", name, P + "Button1", "x").Location);
-            return site.Scalar("SELECT ID FROM " + table + " WHERE " + nameColumn + "=@p0", name);
-        }
-
-        private string Order(string table, string en, string id)
-        {
-            return site.Scalar("SELECT " + en + "ClassOrder FROM " + table + " WHERE ID=@p0", id);
-        }
-
         [Theory]
         [InlineData("/Admin/zh/Others/", "AdminOtherClass", "AddOtherClass", "AdminEditOtherClass", "AdminOrderByOtherClass", "OtherTree", "OtherClassID", "OtherClass", "")]
         [InlineData("/Admin/en/Others/", "EnAdminOtherClass", "EnAddOtherClass", "EnAdminEditOtherClass", "EnAdminOrderByOtherClass", "EnOtherTree", "EnOtherClassID", "EnOtherClass", "En")]
@@ -35,12 +24,13 @@ namespace PRINOFEN.Tests
         public void ClassesAreAddedListedEditedReorderedShownInTreeAndDeleted(string dir, string list, string add, string edit, string order, string tree, string param, string table, string en)
         {
             string tag = "O" + table + "-";
-            string root = AddClass(dir + add + ".aspx", param, table, en + "ClassName", tag + "Root", "0");
-            string a = AddClass(dir + add + ".aspx", param, table, en + "ClassName", tag + "A", root);
-            string b = AddClass(dir + add + ".aspx", param, table, en + "ClassName", tag + "B", root);
-            string second = AddClass(dir + add + ".aspx", param, table, en + "ClassName", tag + "Second", "0");
+            string form = dir + add + ".aspx?" + param + "=";
+            string root = admin.AddClass(form + "0", table, en + "ClassName", tag + "Root");
+            string a = admin.AddClass(form + root, table, en + "ClassName", tag + "A");
+            string b = admin.AddClass(form + root, table, en + "ClassName", tag + "B");
+            string second = admin.AddClass(form + "0", table, en + "ClassName", tag + "Second");
             // A new top-level class comes after the whole subtree of the one before it.
-            Assert.Equal(int.Parse(Order(table, en, b)) + 1, int.Parse(Order(table, en, second)));
+            Assert.Equal(site.ClassOrder(table, en, b) + 1, site.ClassOrder(table, en, second));
             string page = admin.Get(dir + list + ".aspx").Body;
             Assert.Contains(edit + ".aspx?" + param + "=" + b, page);
             Assert.Contains("t.gif", page);
@@ -49,16 +39,16 @@ namespace PRINOFEN.Tests
             Assert.Equal(tag + "A2", site.Scalar("SELECT " + en + "ClassName FROM " + table + " WHERE ID=@p0", a));
 
             Assert.Contains("Flag=1", admin.PostBack(dir + order + ".aspx?" + param + "=" + root, P + "OrderByListItems", b + "," + a, P + "Button2", "x").Location);
-            Assert.True(int.Parse(Order(table, en, b)) < int.Parse(Order(table, en, a)));
+            Assert.True(site.ClassOrder(table, en, b) < site.ClassOrder(table, en, a));
             Assert.Contains("insDoc(N" + root + ",gLnk(\"mainbody\",\"" + tag + "A2\"", admin.Get(dir + tree + ".aspx").Body);
             // Reordering top-level classes moves each one together with its subclasses.
             Assert.Contains("Flag=1", admin.PostBack(dir + order + ".aspx?" + param + "=0", P + "OrderByListItems", root + "," + second, P + "Button2", "x").Location);
-            Assert.Equal(int.Parse(Order(table, en, a)) + 1, int.Parse(Order(table, en, second)));
+            Assert.Equal(site.ClassOrder(table, en, a) + 1, site.ClassOrder(table, en, second));
 
-            string rootOrder = Order(table, en, root);
+            int rootOrder = site.ClassOrder(table, en, root);
             Assert.Contains("Flag=1", admin.PostBack(dir + list + ".aspx", "CheckBox", root, P + "Button2", "x").Location);
             Assert.Equal("1", site.Scalar("SELECT COUNT(*) FROM " + table + " WHERE " + en + "ClassName LIKE @p0", tag + "%"));
-            Assert.Equal(rootOrder, Order(table, en, second));
+            Assert.Equal(rootOrder, site.ClassOrder(table, en, second));
             Assert.Contains("Flag=1", admin.Get(dir + edit + ".aspx?CMD=Delete&" + param + "=" + second).Location);
             Assert.Equal("0", site.Scalar("SELECT COUNT(*) FROM " + table + " WHERE " + en + "ClassName LIKE @p0", tag + "%"));
         }
@@ -72,7 +62,7 @@ namespace PRINOFEN.Tests
         public void ItemIsAddedInItsClassFoundEditedViewedAndDeleted(string dir, string addClass, string classParam, string classTable, string classColumn, string list, string form, string param, string hf, string titleInput, string table, string titleColumn)
         {
             string tag = "I" + list + "-";
-            string cls = AddClass(dir + addClass + ".aspx", classParam, classTable, classColumn, tag + "Class", "0");
+            string cls = admin.AddClass(dir + addClass + ".aspx?" + classParam + "=0", classTable, classColumn, tag + "Class");
             Assert.Contains("Flag=0", admin.PostBack(dir + form + ".aspx?CMD=New", P + titleInput, tag + "NoClass", P + "Button1", "x").Location);
             Assert.Contains("Flag=1", admin.PostBack(dir + form + ".aspx?CMD=New", P + hf, cls, P + titleInput, tag + "One", P + "Button1", "x").Location);
             string id = site.Scalar("SELECT ID FROM " + table + " WHERE " + titleColumn + "=@p0", tag + "One");

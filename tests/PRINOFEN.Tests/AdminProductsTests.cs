@@ -20,8 +20,7 @@ namespace PRINOFEN.Tests
 
         private string AddClass(string name, string parentId)
         {
-            Assert.Contains("Flag=1", admin.PostBack(Zh + "AddProClass.aspx?ProClassID=" + parentId, P + "ClassName_Input", name, P + "Button1", "x").Location);
-            return site.Scalar("SELECT ID FROM ProClass WHERE ClassName=@p0", name);
+            return admin.AddClass(Zh + "AddProClass.aspx?ProClassID=" + parentId, "ProClass", "ClassName", name);
         }
 
         [Fact]

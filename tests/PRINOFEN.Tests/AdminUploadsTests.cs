@@ -25,18 +25,13 @@ namespace PRINOFEN.Tests
         /// <summary>Posts a multipart form with one file, as the browser does, with the admin cookie.</summary>
         private string Upload(string path, string fileField, string fileName, byte[] bytes, params string[] nameValues)
         {
-            using (HttpClient client = new HttpClient())
-            using (MultipartFormDataContent form = new MultipartFormDataContent())
-            {
-                client.DefaultRequestHeaders.UserAgent.ParseAdd(Site.UserAgent);
-                client.DefaultRequestHeaders.Add("Cookie", "GALVATRA_Admin=" + admin.Cookie("GALVATRA_Admin"));
-                for (int i = 0; i + 1 < nameValues.Length; i += 2)
-                    form.Add(new StringContent(nameValues[i + 1]), nameValues[i]);
-                ByteArrayContent file = new ByteArrayContent(bytes);
-                file.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("image/png");
-                form.Add(file, fileField, fileName);
-                return client.PostAsync("http://127.0.0.1:" + site.Port + path, form).Result.Content.ReadAsStringAsync().Result;
-            }
+            MultipartFormDataContent form = new MultipartFormDataContent();
+            for (int i = 0; i + 1 < nameValues.Length; i += 2)
+                form.Add(new StringContent(nameValues[i + 1]), nameValues[i]);
+            ByteArrayContent file = new ByteArrayContent(bytes);
+            file.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("image/png");
+            form.Add(file, fileField, fileName);
+            return admin.Post(path, form).Body;
         }
 
         [Fact]

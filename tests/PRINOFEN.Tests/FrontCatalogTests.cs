@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Threading;
 using Xunit;
 
 namespace PRINOFEN.Tests
@@ -21,45 +18,24 @@ namespace PRINOFEN.Tests
             this.site = site;
         }
 
-        private string Insert(string sql, params object[] args)
-        {
-            return site.Scalar(sql + "; SELECT last_insert_rowid()", args);
-        }
-
-        /// <summary>
-        /// The class tables are cached without expiry, so seeded classes are seen only after the
-        /// application restarts (a Web.config change): waits until the page shows the text.
-        /// </summary>
-        private string AfterRestart(string path, string text)
-        {
-            File.SetLastWriteTimeUtc(Path.Combine(site.Root, "Web.config"), DateTime.UtcNow);
-            string body = "";
-            for (int i = 0; i < 60 && !body.Contains(text); i++)
-            {
-                Thread.Sleep(1000);
-                body = site.Get(path).Body;
-            }
-            return body;
-        }
-
         private string NewsClass(string name)
         {
-            return Insert("INSERT INTO NewClass (ClassName, ClassParentId, ClassOrder, ClassChildCount, ClassPath) VALUES (@p0, 0, 1, 0, ',' || @p0 || ',')", name);
+            return site.Insert("INSERT INTO NewClass (ClassName, ClassParentId, ClassOrder, ClassChildCount, ClassPath) VALUES (@p0, 0, 1, 0, ',' || @p0 || ',')", name);
         }
 
         private string News(string title, string classId, string body)
         {
-            return Insert("INSERT INTO News (Title, AddDate, NewSource, NewContent, ClassId, ClassPath, NewRcount, NewPic) SELECT @p0, datetime('now'), 'site', @p1, ID, ClassPath, 0, '' FROM NewClass WHERE ID=@p2", title, body, classId);
+            return site.Insert("INSERT INTO News (Title, AddDate, NewSource, NewContent, ClassId, ClassPath, NewRcount, NewPic) SELECT @p0, datetime('now'), 'site', @p1, ID, ClassPath, 0, '' FROM NewClass WHERE ID=@p2", title, body, classId);
         }
 
         private string ProClass(string name)
         {
-            return Insert("INSERT INTO ProClass (ClassName, ClassParentId, ClassOrder, ClassChildCount, ClassPath, PhotoUrl) VALUES (@p0, 0, 1, 0, ',' || @p0 || ',', '')", name);
+            return site.Insert("INSERT INTO ProClass (ClassName, ClassParentId, ClassOrder, ClassChildCount, ClassPath, PhotoUrl) VALUES (@p0, 0, 1, 0, ',' || @p0 || ',', '')", name);
         }
 
         private string Product(string name, string classId, decimal price, string content)
         {
-            return Insert("INSERT INTO Products (ProShortName, ProNum, ProPPice, ProPrice, ProClassId, ProClassPath, ProAddDate, ProLookCount, ProSortOrder, ProContent, ProKey, ProBigPic, ProSmallPic, ProIndexPic, ProZoomSPic) SELECT @p0, 'N-' || @p0, @p1, @p1, ID, ClassPath, datetime('now'), 0, 0, @p2, '', '', '', '', '' FROM ProClass WHERE ID=@p3", name, price, content, classId);
+            return site.Insert("INSERT INTO Products (ProShortName, ProNum, ProPPice, ProPrice, ProClassId, ProClassPath, ProAddDate, ProLookCount, ProSortOrder, ProContent, ProKey, ProBigPic, ProSmallPic, ProIndexPic, ProZoomSPic) SELECT @p0, 'N-' || @p0, @p1, @p1, ID, ClassPath, datetime('now'), 0, 0, @p2, '', '', '', '', '' FROM ProClass WHERE ID=@p3", name, price, content, classId);
         }
 
         [Fact]
@@ -69,7 +45,7 @@ namespace PRINOFEN.Tests
             for (int i = 1; i <= 21; i++)
                 News("FC-A" + i.ToString("00"), a, "x");
             News("FC-B01", b, "x");
-            string page1 = AfterRestart("/NewsList.aspx?ClassId=" + a, "FC-A21");
+            string page1 = site.AfterRestart("/NewsList.aspx?ClassId=" + a, "FC-A21");
             Assert.Contains("FC-NewsA", page1);
             Assert.Contains("FC-A02", page1);
             Assert.DoesNotContain("FC-A01", page1);
@@ -83,7 +59,7 @@ namespace PRINOFEN.Tests
         public void ArticleShowsItsBodyAndCountsTheHit()
         {
             string id = News("FC-Article", NewsClass("FC-NewsC"), "<p>FC article body</p>");
-            string page = AfterRestart("/NewsInfo.aspx?Id=" + id, "FC-NewsC");
+            string page = site.AfterRestart("/NewsInfo.aspx?Id=" + id, "FC-NewsC");
             Assert.Contains("<p>FC article body</p>", page);
             Assert.Contains("FC-Article", page);
             Assert.Equal("1", site.Scalar("SELECT NewRcount FROM News WHERE ID=@p0", id));
@@ -95,7 +71,7 @@ namespace PRINOFEN.Tests
             string a = ProClass("FC-ProA"), b = ProClass("FC-ProB");
             Product("FC-Lathe", a, 1, "heavy");
             Product("FC-Drill", b, 1, "FC-keyword inside");
-            string list = AfterRestart("/ProductList.aspx?ClassId=" + a, "FC-ProA_");
+            string list = site.AfterRestart("/ProductList.aspx?ClassId=" + a, "FC-ProA_");
             Assert.Contains("FC-Lathe", list);
             Assert.DoesNotContain("FC-Drill", list);
             string found = site.Get("/ProductList.aspx?q_prokey=FC-keyword").Body;
@@ -108,7 +84,7 @@ namespace PRINOFEN.Tests
         {
             string id = Product("FC-Press", ProClass("FC-ProC"), 99.5m, "<p>FC press text</p>");
             site.Query("INSERT INTO ProColor (ProId, ColorName, ColorPhotoUrl, ColorProPhotoUrl, ColorProBPhotoUrl, IsDefault) VALUES (@p0, 'FC-Green', '', '', '', 1)", id);
-            string page = AfterRestart("/ProInfo.aspx?Id=" + id, "FC-Press_FC-ProC");
+            string page = site.AfterRestart("/ProInfo.aspx?Id=" + id, "FC-Press_FC-ProC");
             Assert.Contains("FC press text", page);
             Assert.Contains("99.50", page);
             Assert.Contains("value=\"FC-Green\"", page);
@@ -128,7 +104,7 @@ namespace PRINOFEN.Tests
             string cart = b.Get("/ShopCar.aspx").Body;
             Assert.Contains("FC-Cart1", cart);
             Assert.Contains("FC-Cart3", cart);
-            r = b.Post("/Common/Cart.aspx", new Dictionary<string, string> { { "Action", "order" }, { "Language", "zh" }, { "UserName", "FC-Buyer" }, { "UserAdd", "FC street" } });
+            r = b.Post("/Common/Cart.aspx", "Action", "order", "Language", "zh", "UserName", "FC-Buyer", "UserAdd", "FC street");
             Assert.Contains("Pruduct.aspx", Uri.UnescapeDataString(r.Location));
             string order = site.Scalar("SELECT OrderNum FROM OrderList WHERE OrderUserName='FC-Buyer'");
             Assert.Equal("41", site.Scalar("SELECT OPriceCount FROM OrderList WHERE OrderNum=@p0", order));
@@ -148,11 +124,11 @@ namespace PRINOFEN.Tests
         [Fact]
         public void EnglishPagesRenderTheEnglishTables()
         {
-            string c = Insert("INSERT INTO EnNewClass (EnClassName, EnClassParentId, EnClassOrder, EnClassChildCount, EnClassPath) VALUES ('FC-EnClass', 0, 1, 0, ',fc-en,')");
-            Insert("INSERT INTO EnNews (EnTitle, EnAddDate, EnNewContent, EnClassId, EnClassPath, EnNewRcount, EnNewPic) VALUES ('FC-EnNews', datetime('now'), 'x', @p0, ',fc-en,', 0, '')", c);
-            string pc = Insert("INSERT INTO EnProClass (EnClassName, EnClassParentId, EnClassOrder, EnClassChildCount, EnClassPath) VALUES ('FC-EnPro', 0, 1, 0, ',fc-enp,')");
-            string p = Insert("INSERT INTO EnProducts (EnProShortName, EnProNum, EnProPPice, EnProClassId, EnProClassPath, EnProAddDate, EnProLookCount, EnProContent, EnProBigPic, EnProSmallPic, EnProZoomSPic) VALUES ('FC-EnLathe', 'E-1', 7.25, @p0, ',fc-enp,', datetime('now'), 0, 'FC english text', '', '', '')", pc);
-            string list = AfterRestart("/En/NewsList.aspx?ClassId=" + c, "FC-EnClass");
+            string c = site.Insert("INSERT INTO EnNewClass (EnClassName, EnClassParentId, EnClassOrder, EnClassChildCount, EnClassPath) VALUES ('FC-EnClass', 0, 1, 0, ',fc-en,')");
+            site.Insert("INSERT INTO EnNews (EnTitle, EnAddDate, EnNewContent, EnClassId, EnClassPath, EnNewRcount, EnNewPic) VALUES ('FC-EnNews', datetime('now'), 'x', @p0, ',fc-en,', 0, '')", c);
+            string pc = site.Insert("INSERT INTO EnProClass (EnClassName, EnClassParentId, EnClassOrder, EnClassChildCount, EnClassPath) VALUES ('FC-EnPro', 0, 1, 0, ',fc-enp,')");
+            string p = site.Insert("INSERT INTO EnProducts (EnProShortName, EnProNum, EnProPPice, EnProClassId, EnProClassPath, EnProAddDate, EnProLookCount, EnProContent, EnProBigPic, EnProSmallPic, EnProZoomSPic) VALUES ('FC-EnLathe', 'E-1', 7.25, @p0, ',fc-enp,', datetime('now'), 0, 'FC english text', '', '', '')", pc);
+            string list = site.AfterRestart("/En/NewsList.aspx?ClassId=" + c, "FC-EnClass");
             Assert.Contains("/En/NewsInfo.aspx?Id=", list);
             Assert.Contains("FC-EnNews", list);
             string product = site.Get("/En/ProInfo.aspx?Id=" + p).Body;

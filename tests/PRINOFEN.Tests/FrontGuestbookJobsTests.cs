@@ -1,12 +1,8 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using System.Threading;
 using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 7: guestbook, jobs and applications, about pages and the pages the labels link to.</summary>
+    /// <summary>Issue 7: guestbook, jobs and applications and the pages the labels link to (about pages: AdminOtherBrandAboutTests).</summary>
     [Collection("FrontGuestbook")]
     public class FrontGuestbookJobsTests
     {
@@ -17,42 +13,13 @@ namespace PRINOFEN.Tests
             this.site = site;
         }
 
-        private static KeyValuePair<string, string>[] Form(params string[] nameValues)
-        {
-            var form = new KeyValuePair<string, string>[nameValues.Length / 2];
-            for (int i = 0; i < form.Length; i++)
-                form[i] = new KeyValuePair<string, string>(nameValues[2 * i], nameValues[2 * i + 1]);
-            return form;
-        }
-
-        private string Insert(string sql, params object[] args)
-        {
-            return site.Scalar(sql + "; SELECT last_insert_rowid()", args);
-        }
-
-        /// <summary>
-        /// The class and about lists are cached without expiry, so rows seeded straight into the
-        /// database are seen only after the application restarts (a Web.config change). The callers
-        /// load the cache before seeding, so done() holds only once the restart has happened.
-        /// </summary>
-        private void AfterRestart(Func<bool> done)
-        {
-            File.SetLastWriteTimeUtc(Path.Combine(site.Root, "Web.config"), DateTime.UtcNow);
-            for (int i = 0; i < 60; i++)
-            {
-                Thread.Sleep(1000);
-                if (done())
-                    return;
-            }
-        }
-
         [Fact]
         public void GuestbookRefusesAWrongCode()
         {
             Browser b = site.Browser();
             Assert.Contains("Common/FeedBackAdd.aspx", b.Get("/FeedBack.aspx").Body);
             b.Get("/Common/VerifyCode.aspx");
-            Response r = b.Post("/Common/FeedBackAdd.aspx", Form("Title", "H3错码留言", "UserName", "u", "Content", "c", "Code", "0000"));
+            Response r = b.Post("/Common/FeedBackAdd.aspx", "Title", "H3错码留言", "UserName", "u", "Content", "c", "Code", "0000");
             Assert.Contains("验证码错误", r.Body);
             Assert.Equal("0", site.Scalar("SELECT COUNT(*) FROM Comment WHERE Title='H3错码留言'"));
         }
@@ -75,7 +42,7 @@ namespace PRINOFEN.Tests
         [Fact]
         public void JobListShowsAJobAndItsApplicationForm()
         {
-            string id = Insert("INSERT INTO Jobs (JobPosition, JobNumber, AddDate, JobContent, JobSalary, JobAddress, JobExpirationDate) VALUES ('H3测试工程师', 2, datetime('now', 'localtime'), '负责H3测试', '面议', '北京', 30)");
+            string id = site.Insert("INSERT INTO Jobs (JobPosition, JobNumber, AddDate, JobContent, JobSalary, JobAddress, JobExpirationDate) VALUES ('H3测试工程师', 2, datetime('now', 'localtime'), '负责H3测试', '面议', '北京', 30)");
             string list = site.Get("/Job.aspx").Body;
             Assert.Contains("H3测试工程师", list);
             Assert.Contains("JoinApply.aspx?Id=" + id, list);
@@ -83,7 +50,7 @@ namespace PRINOFEN.Tests
             Assert.Contains("负责H3测试", apply);
             Assert.Contains("Common/JobApply.aspx?Id=" + id, apply);
 
-            string en = Insert("INSERT INTO EnJobs (JobPosition, JobNumber, AddDate, JobContent, JobExpirationDate) VALUES ('H3 tester', 1, datetime('now', 'localtime'), 'Testing', 30)");
+            string en = site.Insert("INSERT INTO EnJobs (JobPosition, JobNumber, AddDate, JobContent, JobExpirationDate) VALUES ('H3 tester', 1, datetime('now', 'localtime'), 'Testing', 30)");
             // where EnJobApply sends the applicant
             Assert.Contains("En/JoinApply.aspx?Id=" + en, site.Get("/En/Join.aspx").Body);
             Assert.Contains("Common/EnJobApply.aspx?Id=" + en, site.Get("/En/JoinApply.aspx?Id=" + en).Body);
@@ -94,35 +61,20 @@ namespace PRINOFEN.Tests
         {
             Browser b = site.Browser();
             b.Get("/Common/VerifyCode.aspx");
-            Assert.Contains("请选择职位", b.Post("/Common/JobApply.aspx", Form("UserName", "H3应聘者", "Code", "0000")).Body);
-            Assert.Contains("验证码错误", b.Post("/Common/JobApply.aspx?Id=1", Form("UserName", "H3应聘者", "Code", "0000")).Body);
-            Assert.Contains("Code Error", b.Post("/Common/EnJobApply.aspx?Id=1", Form("UserName", "H3应聘者", "Code", "0000")).Body);
+            Assert.Contains("请选择职位", b.Post("/Common/JobApply.aspx", "UserName", "H3应聘者", "Code", "0000").Body);
+            Assert.Contains("验证码错误", b.Post("/Common/JobApply.aspx?Id=1", "UserName", "H3应聘者", "Code", "0000").Body);
+            Assert.Contains("Code Error", b.Post("/Common/EnJobApply.aspx?Id=1", "UserName", "H3应聘者", "Code", "0000").Body);
             Assert.Equal("0", site.Scalar("SELECT COUNT(*) FROM JobsAccept WHERE UserName='H3应聘者'"));
             Assert.Equal("0", site.Scalar("SELECT COUNT(*) FROM EnJobsAccept WHERE UserName='H3应聘者'"));
         }
 
         [Fact]
-        public void AboutPagesAreGeneratedFromTheirTemplates()
-        {
-            Browser admin = site.Browser(admin: true);
-            admin.Get("/Admin/zh/Abouts/AdminAboutsCreate.aspx?IDX=0");
-            string zh = Insert("INSERT INTO Abouts (Title, AContent, AOrder, AddDate, TemPlate, FileName, Hits) VALUES ('H3公司简介', '<p>H3简介正文</p>', 1, datetime('now'), 'About.html', 'h3about.html', 0)");
-            string en = Insert("INSERT INTO EnAbouts (EnTitle, EnContent, EnOrderBy, EnAddDate, EnTemplate, EnFileName, EnHits) VALUES ('H3 About', '<p>H3 about body</p>', 1, datetime('now'), 'About.html', 'En/h3about.html', 0)");
-            AfterRestart(() => admin.Get("/Admin/zh/Abouts/AdminAboutsCreate.aspx?IDX=" + zh).Body.Contains("生成成功") && File.Exists(Path.Combine(site.Root, "h3about.html")));
-            Assert.Contains("生成成功", admin.Get("/Admin/en/Abouts/EnAdminAboutsCreate.aspx?IDX=" + en).Body);
-            string page = File.ReadAllText(Path.Combine(site.Root, "h3about.html"));
-            Assert.Contains("H3公司简介", page);
-            Assert.Contains("<p>H3简介正文</p>", page);
-            Assert.Contains("<p>H3 about body</p>", File.ReadAllText(Path.Combine(site.Root, "En/h3about.html")));
-        }
-
-        [Fact]
         public void VideoBrandDownloadAndOtherInfoItemsShowOnTheirPages()
         {
-            string video = Insert("INSERT INTO Videos (VName, VClassID, VClasspath, AddDate, VContent, Hits) VALUES ('H3视频', 9107, ',9107,', datetime('now'), 'H3视频介绍', 0)");
-            string brand = Insert("INSERT INTO Brand (BName, BClassID, BClasspath, BContent, AddDate, Hits) VALUES ('H3品牌', 9107, ',9107,', 'H3品牌介绍', datetime('now'), 0)");
-            string other = Insert("INSERT INTO OtherInfo (OtherClassId, OtherTitle, OtherContent, AddDate, OtherClassPath, OtherType, Hits) VALUES ('9107', 'H3信息', 'H3信息正文', datetime('now'), ',9107,', 1, 0)");
-            string enOther = Insert("INSERT INTO EnOtherInfo (EnOtherClassId, EnOtherTitle, EnOtherContent, EnAddDate, EnOtherClassPath, EnOtherType, EnHits) VALUES (9107, 'H3 info', 'H3 info body', datetime('now'), ',9107,', 1, 0)");
+            string video = site.Insert("INSERT INTO Videos (VName, VClassID, VClasspath, AddDate, VContent, Hits) VALUES ('H3视频', 9107, ',9107,', datetime('now'), 'H3视频介绍', 0)");
+            string brand = site.Insert("INSERT INTO Brand (BName, BClassID, BClasspath, BContent, AddDate, Hits) VALUES ('H3品牌', 9107, ',9107,', 'H3品牌介绍', datetime('now'), 0)");
+            string other = site.Insert("INSERT INTO OtherInfo (OtherClassId, OtherTitle, OtherContent, AddDate, OtherClassPath, OtherType, Hits) VALUES ('9107', 'H3信息', 'H3信息正文', datetime('now'), ',9107,', 1, 0)");
+            string enOther = site.Insert("INSERT INTO EnOtherInfo (EnOtherClassId, EnOtherTitle, EnOtherContent, EnAddDate, EnOtherClassPath, EnOtherType, EnHits) VALUES (9107, 'H3 info', 'H3 info body', datetime('now'), ',9107,', 1, 0)");
             site.Query("INSERT INTO Downs (DName, DClassID, DownloadUrl, AddDate, Hits, DClassPath) VALUES ('H3手册', 9107, '/UploadFiles/h3.pdf', datetime('now'), 0, ',9107,')");
             Assert.DoesNotContain("H3视频介绍", site.Get("/VideoInfo.aspx?Id=" + video).Body);
             // the class rows as the admin's add-class form writes a top-level class
@@ -131,8 +83,7 @@ namespace PRINOFEN.Tests
                 string en = t.StartsWith("En") ? "En" : "";
                 site.Query(string.Format("INSERT INTO {0} (ID, {1}ClassName, {1}ClassParentId, {1}ClassPath, {1}ClassLeaf, {1}ClassChildCount, {1}ClassOrder) SELECT 9107, 'H3 {0}', 0, ',9107,', 1, 0, IFNULL(MAX({1}ClassOrder), 0) + 1 FROM {0}", t, en));
             }
-            AfterRestart(() => site.Get("/VideoInfo.aspx?Id=" + video).Body.Contains("H3视频介绍"));
-            Assert.Contains("H3视频介绍", site.Get("/VideoInfo.aspx?Id=" + video).Body);
+            Assert.Contains("H3视频介绍", site.AfterRestart("/VideoInfo.aspx?Id=" + video, "H3视频介绍"));
             Assert.Contains("VideoInfo.aspx?Id=" + video, site.Get("/Video.aspx").Body);
             Assert.Contains("BrandInfo.aspx?Id=" + brand, site.Get("/Brand.aspx").Body);
             Assert.Contains("H3品牌介绍", site.Get("/BrandInfo.aspx?Id=" + brand).Body);

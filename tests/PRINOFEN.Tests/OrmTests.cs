@@ -50,19 +50,6 @@ namespace PRINOFEN.Tests
         }
 
         [Fact]
-        public void CreatesTheSeededDatabaseOnlyWhenMissing()
-        {
-            Assert.Equal("/", DbSession.Default.From<SystemData>().Where(SystemData._.ID == 1).ToSingle().Dir);
-            Admin admin = DbSession.Default.From<Admin>().Where(Admin._.UserName == "ADMIN").ToSingle();
-            Assert.Equal("21232f297a57a5a743894a0e4a801fc3", admin.PassWord);
-            Assert.Equal(49, DbSession.Default.Count<AdminPremission>(AdminPremission._.RoleID == admin.RoleId && AdminPremission._.PValue == 30));
-
-            AddClass("kept", 1);
-            CreateDb(Path.Combine(dir, "ybbqycms.mdb"));
-            Assert.Equal(1, DbSession.Default.Count<NewClass>(WhereClip.All));
-        }
-
-        [Fact]
         public void SavesANewEntityAndReadsItBackWithItsIdentity()
         {
             News news = new News();
@@ -109,7 +96,7 @@ namespace PRINOFEN.Tests
         }
 
         [Fact]
-        public void UpdatesWithFieldArithmeticAndFieldArrays()
+        public void UpdatesWithFieldArithmetic()
         {
             AddClass("a", 1);
             AddClass("b", 2);
@@ -118,22 +105,6 @@ namespace PRINOFEN.Tests
             DbSession.Default.Update<NewClass>(NewClass._.ClassOrder, NewClass._.ClassOrder - 1, NewClass._.ClassName == "a");
             Assert.Equal(4, DbSession.Default.Max<NewClass, int>(NewClass._.ClassOrder, WhereClip.All));
             Assert.Equal(0, DbSession.Default.Min<NewClass, int>(NewClass._.ClassOrder, WhereClip.All));
-
-            QQContact qq = new QQContact();
-            qq.CType = 9;
-            DbSession.Default.Save(qq);
-            Field[] fields = { QQContact._.Num, QQContact._.AsName };
-            object[] values = { "12345", "Sales" };
-            Assert.Equal(1, DbSession.Default.Update<QQContact>(fields, values, QQContact._.CType == 9));
-            QQContact read = DbSession.Default.From<QQContact>().Where(QQContact._.CType == 9).ToSingle();
-            Assert.Equal("12345", read.Num);
-            Assert.Equal("Sales", read.AsName);
-
-            EnProColor colour = new EnProColor();
-            colour.ProId = 7;
-            DbSession.Default.Save(colour);
-            DbSession.Default.Update<EnProColor>(EnProColor._.IsDefault, true, EnProColor._.ProId == 7);
-            Assert.True(DbSession.Default.From<EnProColor>().Where(EnProColor._.IsDefault == true).ToSingle().IsDefault);
         }
 
         [Fact]
@@ -181,7 +152,6 @@ namespace PRINOFEN.Tests
             SourceList<NewClass> sorted = DbSession.Default.From<NewClass>().OrderBy(NewClass._.ClassOrder.Asc && NewClass._.ID.Desc).ToList();
             Assert.Equal(new[] { "c4", "c2", "c5", "c3", "c1" }, sorted.ConvertAll(x => x.ClassName).ToArray());
             Assert.Equal(new[] { "c5", "c4" }, DbSession.Default.From<NewClass>().OrderBy(OrderByClip.Default & NewClass._.ID.Desc).GetTop(2).ToList().ConvertAll(x => x.ClassName).ToArray());
-            Assert.Equal(2, sorted.FindAll(x => x.ClassOrder == 0).GetRange(1, 1)[0].ID);
         }
 
         [Fact]

@@ -118,6 +118,35 @@ namespace PRINOFEN.Tests
         {
             return Query(sql, args).FirstOrDefault();
         }
+
+        /// <summary>Inserts a row and returns its ID.</summary>
+        public string Insert(string sql, params object[] args)
+        {
+            return Scalar(sql + "; SELECT last_insert_rowid()", args);
+        }
+
+        /// <summary>The ClassOrder (or EnClassOrder, en = "En") of a row of a class table.</summary>
+        public int ClassOrder(string table, string en, string id)
+        {
+            return int.Parse(Scalar("SELECT " + en + "ClassOrder FROM " + table + " WHERE ID=@p0", id));
+        }
+
+        /// <summary>
+        /// The class and about lists are cached without expiry, so rows seeded straight into the
+        /// database are seen only after the application restarts (a Web.config change): restarts
+        /// it and waits until the page shows the text.
+        /// </summary>
+        public string AfterRestart(string path, string text)
+        {
+            File.SetLastWriteTimeUtc(Path.Combine(Root, "Web.config"), DateTime.UtcNow);
+            string body = "";
+            for (int i = 0; i < 60 && !body.Contains(text); i++)
+            {
+                System.Threading.Thread.Sleep(1000);
+                body = Get(path).Body;
+            }
+            return body;
+        }
     }
 
     public class Response
@@ -174,9 +203,22 @@ namespace PRINOFEN.Tests
             return Send(new HttpRequestMessage(HttpMethod.Get, Url(path)));
         }
 
-        public Response Post(string path, IEnumerable<KeyValuePair<string, string>> fields)
+        public Response Post(string path, HttpContent content)
         {
-            return Send(new HttpRequestMessage(HttpMethod.Post, Url(path)) { Content = new FormUrlEncodedContent(fields) });
+            return Send(new HttpRequestMessage(HttpMethod.Post, Url(path)) { Content = content });
+        }
+
+        /// <summary>Posts a form of the given fields (name, value, name, value...).</summary>
+        public Response Post(string path, params string[] nameValues)
+        {
+            return Post(path, Form(new Dictionary<string, string>(), nameValues));
+        }
+
+        private static HttpContent Form(Dictionary<string, string> form, string[] nameValues)
+        {
+            for (int i = 0; i + 1 < nameValues.Length; i += 2)
+                form[nameValues[i]] = nameValues[i + 1];
+            return new FormUrlEncodedContent(form);
         }
 
         /// <summary>
@@ -195,9 +237,17 @@ namespace PRINOFEN.Tests
                 if (n.Success)
                     form[n.Groups[1].Value] = v.Success ? WebUtility.HtmlDecode(v.Groups[1].Value) : "";
             }
-            for (int i = 0; i + 1 < nameValues.Length; i += 2)
-                form[nameValues[i]] = nameValues[i + 1];
-            return Post(path, form);
+            return Post(path, Form(form, nameValues));
+        }
+
+        /// <summary>
+        /// Posts an admin add-class form (the page with its query string) and returns the new
+        /// class's ID from its table.
+        /// </summary>
+        public string AddClass(string page, string table, string nameColumn, string name)
+        {
+            Assert.Contains("Flag=1", PostBack(page, "ctl00$ContentPlaceHolder1$ClassName_Input", name, "ctl00$ContentPlaceHolder1$Button1", "x").Location);
+            return site.Scalar("SELECT ID FROM " + table + " WHERE " + nameColumn + "=@p0", name);
         }
     }
 

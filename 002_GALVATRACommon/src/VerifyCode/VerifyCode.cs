@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Web;
 using GALVATRA.Caches;
+using GALVATRA.Common;
 using GALVATRA.Config;
 
 namespace GALVATRA.VerifyCode
@@ -17,18 +18,13 @@ namespace GALVATRA.VerifyCode
         /// <summary>
         /// 生成验证码并输出图片
         /// </summary>
-        /// <param name="codeType">字符类型：0 数字，1 字母，其他 数字和字母</param>
+        /// <param name="codeType">字符类型（站内只用 2：数字和字母，由 StringUtil.RandomCode 生成）</param>
         /// <param name="length">字符个数</param>
         /// <param name="lines">干扰线条数</param>
         public void DrawImage(int codeType, int length, int lines)
         {
-            string chars = codeType == 0 ? "0123456789" : (codeType == 1 ? "ABCDEFGHJKLMNPQRSTUVWXY" : "23456789ABCDEFGHJKLMNPQRSTUVWXY");
+            string code = StringUtil.RandomCode(length);
             Random rnd = new Random(Guid.NewGuid().GetHashCode());
-            string code = string.Empty;
-            for (int i = 0; i < length; i++)
-            {
-                code += chars[rnd.Next(chars.Length)];
-            }
             HttpContext context = HttpContext.Current;
             context.Session[BaseConfigs.SessionKey("validate_code")] = BUtils.Encrypt(code.ToLower(), 0);
 

@@ -6,8 +6,6 @@
     <link rel="Stylesheet" type="text/css" href="/Admin/Style/Css.css" />
 </head>
 <body>
-    <form id="form1" runat="server">
     <div class="tableBorder"><asp:Literal ID="liInfo" runat="server"></asp:Literal></div>
-    </form>
 </body>
 </html>

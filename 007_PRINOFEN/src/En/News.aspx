@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="En_News" %>
+<%@ Page Language="C#" Inherits="En_News" %>

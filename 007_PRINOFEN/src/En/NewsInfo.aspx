@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="En_NewsInfo" %>
+<%@ Page Language="C#" Inherits="En_NewsInfo" %>

@@ -8,25 +8,22 @@ function DelData(url) {
 }
 
 // Reorder pages: Button2 calls selectAll(list) before posting, so every item of the (multiple)
-// list box is posted in its shown order. list is the element or its id.
+// list box is posted in its shown order.
 function selectAll(list) {
-    if (typeof list == "string") list = document.getElementById(list);
     for (var i = 0; i < list.options.length; i++) {
         list.options[i].selected = true;
     }
     return true;
 }
 
-// Reorder pages: moves the selected item of the list one place up (step -1) or down (step 1).
-function moveItem(list, step) {
-    if (typeof list == "string") list = document.getElementById(list);
-    var i = list.selectedIndex, j = i + step;
-    if (i < 0 || j < 0 || j >= list.options.length) return false;
+// Reorder pages: moves the selected item of the list (its id) one place up (step -1) or down (step 1).
+function moveItem(id, step) {
+    var list = document.getElementById(id), i = list.selectedIndex, j = i + step;
+    if (i < 0 || j < 0 || j >= list.options.length) return;
     var o = list.options[i];
     list.removeChild(o);
     list.insertBefore(o, list.options[j] || null);
     list.selectedIndex = j;
-    return false;
 }
 
 // Category tree of the *Tree.aspx pages:
@@ -35,7 +32,6 @@ function moveItem(list, step) {
 // A node with a link (other than "" and "0") opens it in the target frame (mainbody). Any other
 // node is picked: window.returnVal = [id, name], and inside a showPopWin popup the popup closes and
 // hands that value to the opener's returnFunc.
-var Fold_id = "";
 function gFld(target, name, link, id) {
     return { target: target, name: name, link: link, id: id, folder: true, children: [] };
 }
@@ -70,7 +66,6 @@ function treeHtml(node) {
 }
 function pickNode(n) {
     var node = treeNodes[n];
-    Fold_id = node.id;
     window.returnVal = [node.id, node.name];
     if (window.parent != window && window.parent.hidePopWin) {
         window.parent.hidePopWin(true);
@@ -108,4 +103,16 @@ function hidePopWin(callReturnFunc) {
     if (mask) mask.parentNode.removeChild(mask);
     if (callReturnFunc && popReturnFunc) popReturnFunc(value);
     popReturnFunc = null;
+}
+
+// Flash upload popups (UploadFile.aspx, UploadPic1.aspx): upfile.aspx answers in the hidden frame
+// "ok|path" or a message; the path goes back to the opener as window.returnVal.
+function upDone(frame) {
+    var t = frame.contentWindow.document.body ? frame.contentWindow.document.body.textContent : "";
+    if (t.indexOf("ok|") == 0) {
+        window.returnVal = t.substring(3);
+        window.parent.hidePopWin(true);
+    } else if (t) {
+        alert(t);
+    }
 }

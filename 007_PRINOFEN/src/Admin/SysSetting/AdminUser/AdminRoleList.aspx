@@ -1,8 +1,10 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_SysSetting_AdminUser_AdminRoleList" Title="管理员角色" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<a href="RoleManger.aspx?CMD=New">添加角色</a>
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
+    <tr>
+        <th class="tableHeaderText" height="24" align="left"><a href="RoleManger.aspx?CMD=New">添加角色</a></th>
+    </tr>
     <tr>
         <td class="tableBody1">
             <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="98%">

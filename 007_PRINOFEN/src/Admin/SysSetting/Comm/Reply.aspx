@@ -1,7 +1,8 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_SysSetting_Comm_Reply" ValidateRequest="false" Title="回复留言" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server" />
+<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server">
+</cc1:HeadMenuWebControls>
 <table width="98%" border="0" align="center" cellpadding="0" cellspacing="0" class="tableBorder">
     <tr>
         <th class="tableHeaderText" width="20%" height="26">类　　型</th>

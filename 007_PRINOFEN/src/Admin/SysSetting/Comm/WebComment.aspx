@@ -1,9 +1,9 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_SysSetting_Comm_WebComment" Title="留言管理" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<table border="0" cellpadding="2" cellspacing="1" class="tableBorder" align="center" width="98%">
+<table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
     <tr>
-        <th height="24">留言列表</th>
+        <th class="tableHeaderText" height="24" align="left">留言列表</th>
     </tr>
     <tr>
         <td class="tableBody1">
@@ -28,8 +28,10 @@
     </tr>
     <tr>
         <td align="center">
-            <cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged" CurrentPageButtonClass="cpb"
-                PrevPageText=" 上页 " NextPageText=" 下页 " FirstPageText=" 首页 " LastPageText=" 尾页 " HorizontalAlign="Center" />
+            <cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged"
+                CssClass="pager" CurrentPageButtonClass="cpb" PrevPageText=" 上页 " NextPageText=" 下页 "
+                FirstPageText=" 首页 " LastPageText=" 尾页 " HorizontalAlign="Center">
+            </cc1:AspNetPager>
         </td>
     </tr>
     <tr>

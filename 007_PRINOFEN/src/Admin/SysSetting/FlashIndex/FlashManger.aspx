@@ -11,7 +11,7 @@
     <tr>
         <th class="tableHeaderText" height="26">图　　片</th>
         <td>&nbsp;<asp:TextBox ID="PicUrl_Input" runat="server" CssClass="form" Width="400px"></asp:TextBox>
-            <input type="button" class="button" value="上传" onclick="showPopWin('/Admin/UploadPic.aspx?Type=other', 420, 120, function (v) { if (v) document.getElementById('<%= PicUrl_Input.ClientID %>').value = v; });" /></td>
+            <input type="button" class="button" value="上传图片" onclick="var t = this.parentNode.getElementsByTagName('input')[0]; showPopWin('../../UploadPic.aspx?Type=other', 400, 150, function (v) { if (v) t.value = v; })" /></td>
     </tr>
     <tr>
         <th class="tableHeaderText" height="26">链　　接</th>

@@ -1,8 +1,10 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_SysSetting_FontUser_FontRoleList" Title="会员等级" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<a href="FontRolesManger.aspx?CMD=New">添加等级</a>
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
+    <tr>
+        <th class="tableHeaderText" height="24" align="left"><a href="FontRolesManger.aspx?CMD=New">添加等级</a></th>
+    </tr>
     <tr>
         <td class="tableBody1">
             <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="98%">

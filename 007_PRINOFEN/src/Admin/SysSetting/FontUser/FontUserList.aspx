@@ -3,12 +3,16 @@
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
     <tr>
+        <th class="tableHeaderText" height="24" align="left">会员列表</th>
+    </tr>
+    <tr>
         <td class="tableBody1">
             <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowSorting="True"
                 OnSorting="GridView1_Sorting" Width="98%">
                 <Columns>
                     <asp:TemplateField HeaderText="选择">
                         <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
+                        <ItemStyle Width="6%" />
                     </asp:TemplateField>
                     <asp:BoundField DataField="ID" HeaderText="ID" SortExpression="Id" />
                     <asp:BoundField DataField="UserName" HeaderText="用户名" SortExpression="UserName" />

@@ -1,14 +1,17 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_SysSetting_FriendLink_FriendLinksList" Title="友情链接" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<a href="FriendLinksManger.aspx?CMD=New">添加链接</a>
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
+    <tr>
+        <th class="tableHeaderText" height="24" align="left"><a href="FriendLinksManger.aspx?CMD=New">添加链接</a></th>
+    </tr>
     <tr>
         <td class="tableBody1">
             <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="98%">
                 <Columns>
                     <asp:TemplateField HeaderText="删除">
                         <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
+                        <ItemStyle Width="6%" />
                     </asp:TemplateField>
                     <asp:BoundField DataField="ID" HeaderText="ID" />
                     <asp:BoundField DataField="Title" HeaderText="名称" />

@@ -1,15 +1,18 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_en_Abouts_EnAdminAbouts" Title="企业简介" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<a href="EnAdminEditAbouts.aspx?CMD=New">添加企业简介</a>
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
+    <tr>
+        <th class="tableHeaderText" height="24" align="left"><a href="EnAdminEditAbouts.aspx?CMD=New">添加企业简介</a></th>
+    </tr>
     <tr>
         <td class="tableBody1">
             <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowSorting="True"
                 OnSorting="GridView1_Sorting" Width="98%">
                 <Columns>
-                    <asp:TemplateField HeaderText="选择">
+                    <asp:TemplateField HeaderText="删除">
                         <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
+                        <ItemStyle Width="6%" />
                     </asp:TemplateField>
                     <asp:BoundField DataField="ID" HeaderText="ID" SortExpression="Id" />
                     <asp:BoundField DataField="EnTitle" HeaderText="标题" SortExpression="EnTitle" />
@@ -42,21 +45,13 @@
         </td>
     </tr>
 </table>
-<table width="98%" border="0" align="center" cellpadding="0" cellspacing="0" class="tableBorder">
+<table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
+    <tr><th colspan="2" class="tableHeaderText" height="24">排序</th></tr>
     <tr>
-        <th class="tableHeaderText" colspan="2" height="26" align="left">排序</th>
+        <td width="40%"><asp:ListBox ID="OrderByListItems" runat="server" SelectionMode="Multiple" Width="300px" /></td>
+        <td><input type="button" class="button" value="上移" onclick="moveItem('<%= OrderByListItems.ClientID %>', -1)" /><br /><br />
+            <input type="button" class="button" value="下移" onclick="moveItem('<%= OrderByListItems.ClientID %>', 1)" /></td>
     </tr>
-    <tr>
-        <td width="60%" align="center">
-            <asp:ListBox ID="OrderByListItems" runat="server" SelectionMode="Multiple" Width="300px"></asp:ListBox>
-        </td>
-        <td>
-            <input type="button" class="button" value="上移" onclick="moveItem('<%= OrderByListItems.ClientID %>', -1)" /><br />
-            <input type="button" class="button" value="下移" onclick="moveItem('<%= OrderByListItems.ClientID %>', 1)" />
-        </td>
-    </tr>
-    <tr>
-        <td colspan="2" height="30">&nbsp;<asp:Button ID="Button1" runat="server" CssClass="button" OnClick="Button1_Click" Text="保存排序" /></td>
-    </tr>
+    <tr><td colspan="2"><asp:Button ID="Button1" runat="server" CssClass="button" Text="保存排序" OnClick="Button1_Click" /></td></tr>
 </table>
 </asp:Content>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_en_Down_EnAdminDownClass" Title="下载分类" %>
+<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_en_Down_EnAdminDownClass" Title="英文下载分类" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
 <cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server">
@@ -8,32 +8,24 @@
     <Content>
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
     <tr>
-        <th class="tableHeaderText" height="24" align="left">
-            <a href="EnAddDownClass.aspx">添加分类</a> | <a href="EnAdminOrderByDownClass.aspx">一级分类排序</a>
-        </th>
+        <th class="tableHeaderText" height="24" align="left">英文下载分类列表 <a href="EnAddDownClass.aspx">添加顶级分类</a> <a href="EnAdminOrderByDownClass.aspx">顶级分类排序</a></th>
     </tr>
     <tr>
         <td class="tableBody1">
-            <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="100%"
-                OnRowDataBound="GridView1_RowDataBound">
+            <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="98%" OnRowDataBound="GridView1_RowDataBound">
                 <Columns>
                     <asp:TemplateField HeaderText="删除">
                         <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
                         <ItemStyle Width="6%" />
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="分类名称">
-                        <ItemTemplate><asp:Literal ID="LitFirst" runat="server" /><%#Eval("EnClassName")%></ItemTemplate>
+                        <ItemTemplate><asp:Literal ID="LitFirst" runat="server" /><a href="EnAdminEditDownClass.aspx?EnDownClassID=<%#Eval("ID")%>"><%#Eval("EnClassName")%></a></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="上级分类">
-                        <ItemTemplate><%# ReturnClassName(Convert.ToInt32(Eval("EnClassParentId"))) %></ItemTemplate>
+                        <ItemTemplate><%#ReturnClassName(Convert.ToInt32(Eval("EnClassParentId")))%></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="操作">
-                        <ItemTemplate>
-                            <a href="EnAddDownClass.aspx?EnDownClassID=<%#Eval("ID")%>">添加子类</a>
-                            <a href="EnAdminEditDownClass.aspx?EnDownClassID=<%#Eval("ID")%>">编辑</a>
-                            <a href="EnAdminOrderByDownClass.aspx?EnDownClassID=<%#Eval("ID")%>">子类排序</a>
-                        </ItemTemplate>
-                        <ItemStyle CssClass="td_bg" Width="25%" />
+                        <ItemTemplate><a href="EnAddDownClass.aspx?EnDownClassID=<%#Eval("ID")%>">添加子类</a> <a href="EnAdminOrderByDownClass.aspx?EnDownClassID=<%#Eval("ID")%>">子类排序</a></ItemTemplate>
                     </asp:TemplateField>
                 </Columns>
             </asp:GridView>
@@ -48,9 +40,7 @@
         </td>
     </tr>
     <tr>
-        <td>
-            <asp:Button ID="Button2" runat="server" CssClass="button" OnClick="Button2_Click" Text="删除" />
-        </td>
+        <td><asp:Button ID="Button2" runat="server" CssClass="button" OnClick="Button2_Click" Text="删除" /></td>
     </tr>
 </table>
     </Content>

@@ -103,7 +103,7 @@ public class Admin_en_Down_EnAdminDownClass : AdminPage
         int pagesize = AspNetPager1.PageSize;
         SourceList<EnDownClass> allList = bllEnDownClass.GetAllIlist();
         // The last page takes only the rows left: 25 items, page size 10, page 3 gives 5.
-        GridView1.DataSource = allList.GetRange((pageindex - 1) * pagesize, Math.Max(0, Math.Min(pagesize, allList.Count - (pageindex - 1) * pagesize)));
+        GridView1.DataSource = allList.GetRange((pageindex - 1) * pagesize, Math.Min(pagesize, allList.Count - (pageindex - 1) * pagesize));
         GridView1.DataBind();
     }
 

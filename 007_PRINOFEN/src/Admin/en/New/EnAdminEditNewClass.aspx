@@ -1,7 +1,8 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_en_New_EnAdminEditNewClass" Title="编辑英文新闻分类" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server" />
+<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server">
+</cc1:HeadMenuWebControls>
 <table width="98%" border="0" align="center" cellpadding="0" cellspacing="0" class="tableBorder">
     <tr>
         <th height="24" class="tableHeaderText" colspan="2"><asp:Label ID="CatListTitle" runat="server" /></th>

@@ -1,12 +1,13 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_en_New_EnAdminNewManger" ValidateRequest="false" Title="英文新闻管理" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server" />
+<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server">
+</cc1:HeadMenuWebControls>
 <table width="98%" border="0" align="center" cellpadding="0" cellspacing="0" class="tableBorder">
     <tr>
         <th class="tableHeaderText" width="20%" height="26">新闻分类</th>
         <td>&nbsp;<asp:TextBox ID="ClassId_Input" runat="server" CssClass="form" ReadOnly="true" /><asp:HiddenField ID="HFClassId" runat="server" />
-            <input type="button" class="button" value="选择分类" onclick="showPopWin('EnNewTree.aspx', 300, 400, function (v) { if (v && v[0] != '0') { document.getElementById('<%= HFClassId.ClientID %>').value = v[0]; document.getElementById('<%= ClassId_Input.ClientID %>').value = v[1]; } })" /></td>
+            <input type="button" class="button" value="选择分类" onclick="var f = this.parentNode.getElementsByTagName('input'); showPopWin('EnNewTree.aspx', 300, 400, function (v) { if (v && v[0] != '0') { f[0].value = v[1]; f[1].value = v[0]; } })" /></td>
     </tr>
     <tr>
         <th class="tableHeaderText" height="26">标　　题</th>
@@ -39,12 +40,12 @@
     <tr>
         <th class="tableHeaderText" height="26">新闻图片</th>
         <td>&nbsp;<asp:TextBox ID="PhotoUrl_Input" runat="server" CssClass="form" Width="300px" />
-            <input type="button" class="button" value="上传图片" onclick="showPopWin('../../UploadPic.aspx', 400, 120, function (v) { if (v) document.getElementById('<%= PhotoUrl_Input.ClientID %>').value = v; })" /></td>
+            <input type="button" class="button" value="上传图片" onclick="var t = this.parentNode.getElementsByTagName('input')[0]; showPopWin('../../UploadPic.aspx', 400, 150, function (v) { if (v) t.value = v; })" /></td>
     </tr>
     <tr>
         <th class="tableHeaderText" height="26">首页图片</th>
         <td>&nbsp;<asp:TextBox ID="NewIndexPic_Value" runat="server" CssClass="form" Width="300px" />
-            <input type="button" class="button" value="上传图片" onclick="showPopWin('../../UploadPic.aspx', 400, 120, function (v) { if (v) document.getElementById('<%= NewIndexPic_Value.ClientID %>').value = v; })" /></td>
+            <input type="button" class="button" value="上传图片" onclick="var t = this.parentNode.getElementsByTagName('input')[0]; showPopWin('../../UploadPic.aspx', 400, 150, function (v) { if (v) t.value = v; })" /></td>
     </tr>
     <tr>
         <th class="tableHeaderText" height="26">关 键 字</th>

@@ -6,7 +6,7 @@
     <Content>
 <table border="0" cellpadding="2" cellspacing="1" class="tableBorder" align="center" width="98%">
     <tr>
-        <th height="24">英文新闻列表 <a href="EnAdminNewManger.aspx?CMD=New">添加新闻</a></th>
+        <th class="tableHeaderText" height="24" align="left"><a href="EnAdminNewManger.aspx?CMD=New">添加新闻</a></th>
     </tr>
     <tr>
         <td class="tableBody1">
@@ -34,8 +34,10 @@
     </tr>
     <tr>
         <td align="center">
-            <cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged" CurrentPageButtonClass="cpb"
-                PrevPageText=" 上页 " NextPageText=" 下页 " FirstPageText=" 首页 " LastPageText=" 尾页 " HorizontalAlign="Center" />
+            <cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged"
+                CssClass="pager" CurrentPageButtonClass="cpb" PrevPageText=" 上页 " NextPageText=" 下页 "
+                FirstPageText=" 首页 " LastPageText=" 尾页 " HorizontalAlign="Center">
+            </cc1:AspNetPager>
         </td>
     </tr>
     <tr>

@@ -5,27 +5,26 @@
 </cc1:HeadMenuWebControls>
 <table width="98%" border="0" align="center" cellpadding="0" cellspacing="0" class="tableBorder">
     <tr>
-        <th class="tableHeaderText" colspan="2" height="26" align="left"><asp:Label ID="CatListTitle" runat="server"></asp:Label></th>
+        <th height="24" class="tableHeaderText" colspan="2"><asp:Label ID="CatListTitle" runat="server" /></th>
     </tr>
     <tr>
-        <th class="tableHeaderText" width="20%" height="26">所属分类</th>
-        <td>&nbsp;<asp:TextBox ID="ClassParentName" runat="server" CssClass="form" ReadOnly="true"></asp:TextBox>
-            <asp:HiddenField ID="HFClassID" runat="server" /></td>
+        <th class="tableHeaderText" width="20%" height="26">上级分类</th>
+        <td>&nbsp;<asp:Label ID="ClassParentName" runat="server" /><asp:HiddenField ID="HFClassID" runat="server" /></td>
     </tr>
     <tr>
-        <th class="tableHeaderText" height="26">分类名称</th>
-        <td>&nbsp;<asp:TextBox ID="ClassName_Input" runat="server" CssClass="form" Width="400px"></asp:TextBox></td>
+        <th class="tableHeaderText" width="20%" height="26">分类名称</th>
+        <td>&nbsp;<asp:TextBox ID="ClassName_Input" runat="server" CssClass="form" Width="400px" /></td>
     </tr>
     <tr>
-        <th class="tableHeaderText" height="26">关 键 字</th>
-        <td>&nbsp;<asp:TextBox ID="ClassKey_Input" runat="server" CssClass="form" Width="400px"></asp:TextBox></td>
+        <th class="tableHeaderText" width="20%" height="26">关 键 字</th>
+        <td>&nbsp;<asp:TextBox ID="ClassKey_Input" runat="server" CssClass="form" Width="400px" /></td>
     </tr>
     <tr>
-        <th class="tableHeaderText" height="26">分类描述</th>
-        <td>&nbsp;<asp:TextBox ID="ClassDescp_Input" runat="server" CssClass="form" Width="400px" TextMode="MultiLine" Rows="4"></asp:TextBox></td>
+        <th class="tableHeaderText" width="20%" height="26">分类描述</th>
+        <td>&nbsp;<asp:TextBox ID="ClassDescp_Input" runat="server" CssClass="form" Width="400px" TextMode="MultiLine" Rows="4" /></td>
     </tr>
     <tr>
-        <td height="30"></td>
+        <td width="20%" height="30"></td>
         <td>&nbsp;<asp:Button ID="Button1" runat="server" CssClass="button" OnClick="Button1_Click" Text="提交" /></td>
     </tr>
 </table>

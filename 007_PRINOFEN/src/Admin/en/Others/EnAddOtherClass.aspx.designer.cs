@@ -8,7 +8,7 @@ public partial class Admin_en_Others_EnAddOtherClass
     protected global::System.Web.UI.WebControls.TextBox ClassDescp_Input;
     protected global::System.Web.UI.WebControls.TextBox ClassKey_Input;
     protected global::System.Web.UI.WebControls.TextBox ClassName_Input;
-    protected global::System.Web.UI.WebControls.TextBox ClassParentName;
+    protected global::System.Web.UI.WebControls.Label ClassParentName;
     protected global::System.Web.UI.WebControls.HiddenField HFClassID;
     protected global::DataLayer.WebControls.HeadMenuWebControls HeadMenuWebControls1;
 }

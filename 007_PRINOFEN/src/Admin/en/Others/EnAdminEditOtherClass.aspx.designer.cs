@@ -8,6 +8,6 @@ public partial class Admin_en_Others_EnAdminEditOtherClass
     protected global::System.Web.UI.WebControls.TextBox ClassDescp_Input;
     protected global::System.Web.UI.WebControls.TextBox ClassKey_Input;
     protected global::System.Web.UI.WebControls.TextBox ClassName_Input;
-    protected global::System.Web.UI.WebControls.TextBox ClassParentName;
+    protected global::System.Web.UI.WebControls.Label ClassParentName;
     protected global::DataLayer.WebControls.HeadMenuWebControls HeadMenuWebControls1;
 }

@@ -1,28 +1,26 @@
-<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_en_Others_EnAdminOtherClass" Title="其他信息分类" %>
+<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_en_Others_EnAdminOtherClass" Title="英文其他信息分类" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<a href="EnAddOtherClass.aspx">添加分类</a> <a href="EnAdminOrderByOtherClass.aspx">一级分类排序</a>
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
     <tr>
+        <th class="tableHeaderText" height="24" align="left">英文其他信息分类列表 <a href="EnAddOtherClass.aspx">添加顶级分类</a> <a href="EnAdminOrderByOtherClass.aspx">顶级分类排序</a></th>
+    </tr>
+    <tr>
         <td class="tableBody1">
-            <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="98%"
-                OnRowDataBound="GridView1_RowDataBound">
+            <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="98%" OnRowDataBound="GridView1_RowDataBound">
                 <Columns>
                     <asp:TemplateField HeaderText="删除">
                         <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
+                        <ItemStyle Width="6%" />
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="分类名称">
-                        <ItemTemplate><asp:Literal ID="LitFirst" runat="server"></asp:Literal><%#Eval("EnClassName")%></ItemTemplate>
+                        <ItemTemplate><asp:Literal ID="LitFirst" runat="server" /><a href="EnAdminEditOtherClass.aspx?EnOtherClassID=<%#Eval("ID")%>"><%#Eval("EnClassName")%></a></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="上级分类">
-                        <ItemTemplate><%# ReturnClassName(Convert.ToInt32(Eval("EnClassParentId"))) %></ItemTemplate>
+                        <ItemTemplate><%#ReturnClassName(Convert.ToInt32(Eval("EnClassParentId")))%></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="操作">
-                        <ItemTemplate>
-                            <a href="EnAddOtherClass.aspx?EnOtherClassID=<%#Eval("ID")%>">添加子类</a>
-                            <a href="EnAdminEditOtherClass.aspx?EnOtherClassID=<%#Eval("ID")%>">编辑</a>
-                            <a href="EnAdminOrderByOtherClass.aspx?EnOtherClassID=<%#Eval("ID")%>">子类排序</a>
-                        </ItemTemplate>
+                        <ItemTemplate><a href="EnAddOtherClass.aspx?EnOtherClassID=<%#Eval("ID")%>">添加子类</a> <a href="EnAdminOrderByOtherClass.aspx?EnOtherClassID=<%#Eval("ID")%>">子类排序</a></ItemTemplate>
                     </asp:TemplateField>
                 </Columns>
             </asp:GridView>
@@ -37,9 +35,7 @@
         </td>
     </tr>
     <tr>
-        <td>
-            <asp:Button ID="Button2" runat="server" CssClass="button" OnClick="Button2_Click" Text="删除" />
-        </td>
+        <td><asp:Button ID="Button2" runat="server" CssClass="button" OnClick="Button2_Click" Text="删除" /></td>
     </tr>
 </table>
 </asp:Content>

@@ -4,7 +4,7 @@
 <head>
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>其他信息分类</title>
-    <link type="text/css" rel="stylesheet" href="/Admin/Style/Css.css" />
+    <link type="text/css" rel="Stylesheet" href="/Admin/Style/Css.css" />
     <script type="text/javascript" src="/Admin/js/checkform.js"></script>
 </head>
 <body>

@@ -12,7 +12,6 @@ using System.Text;
 using PRINOFEN.Web;
 using MySoft.Data;
 using GALVATRA.Common;
-using AjaxPro;
 
 public partial class Admin_en_Products_EnAdminProClass : AdminPage
 {    

@@ -1,17 +1,19 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_en_Products_EnPro" Title="英文产品列表" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<div class="headmenu"><a href="EnAdminProManager.aspx?CMD=New">添加产品</a> <a href="EnProSort.aspx">产品排序</a> <a href="EnAdminProClass.aspx">产品分类</a></div>
 <cc1:TabOptionWebControls ID="TabOptionWebControls1" runat="server">
 <cc1:TabOptionItem ID="TabOptionItem1" runat="server" ContentName="List" HeadText="产品列表" Selected="True">
 <Content>
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
     <tr>
-        <td>
+        <th class="tableHeaderText" height="24" align="left"><a href="EnAdminProManager.aspx?CMD=New">添加产品</a> <a href="EnProSort.aspx">产品排序</a> <a href="EnAdminProClass.aspx">产品分类</a></th>
+    </tr>
+    <tr>
+        <td class="tableBody1">
             <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="100%" AllowSorting="True" OnSorting="GridView1_Sorting">
                 <Columns>
-                    <asp:TemplateField HeaderText="选择">
-                        <ItemTemplate><input type="checkbox" name="CheckBox" value="<%# Eval("ID") %>" /></ItemTemplate>
+                    <asp:TemplateField HeaderText="删除">
+                        <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
                         <ItemStyle Width="6%" />
                     </asp:TemplateField>
                     <asp:BoundField DataField="ID" HeaderText="ID" SortExpression="ID" />
@@ -32,10 +34,15 @@
         </td>
     </tr>
     <tr>
-        <td><cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged" CssClass="pager" CurrentPageButtonClass="cpb" /></td>
+        <td align="center">
+            <cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged"
+                CssClass="pager" CurrentPageButtonClass="cpb" PrevPageText=" 上页 " NextPageText=" 下页 "
+                FirstPageText=" 首页 " LastPageText=" 尾页 " HorizontalAlign="Center">
+            </cc1:AspNetPager>
+        </td>
     </tr>
     <tr>
-        <td><asp:Button ID="Button2" runat="server" CssClass="button" Text="删除" OnClick="Button2_Click" OnClientClick="return confirm('确定要删除选中的产品吗？')" /></td>
+        <td><asp:Button ID="Button2" runat="server" CssClass="button" Text="删除" OnClick="Button2_Click" /></td>
     </tr>
 </table>
 </Content>

@@ -128,7 +128,7 @@ public partial class Admin_en_Video_EnAdminVideoClass : PRINOFEN.Web.AdminPage
 
         SourceList<EnVideoClass> allList = this.bllEnVideoClass.GetAllIlist();
         // The last page takes only the rows left: 25 items, page size 10, page 3 gives 5.
-        GridView1.DataSource = allList.GetRange((CurrentPageIndex - 1) * PageSize, Math.Max(0, Math.Min(PageSize, allList.Count - (CurrentPageIndex - 1) * PageSize)));
+        GridView1.DataSource = allList.GetRange((CurrentPageIndex - 1) * PageSize, Math.Min(PageSize, allList.Count - (CurrentPageIndex - 1) * PageSize));
         GridView1.DataBind();
     }
 }

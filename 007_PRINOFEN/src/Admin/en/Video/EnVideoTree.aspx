@@ -4,10 +4,10 @@
 <head>
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>视频分类</title>
-    <link href="../../Style/Css.css" rel="stylesheet" type="text/css" />
-    <script type="text/javascript" src="../../js/checkform.js"></script>
+    <link type="text/css" rel="Stylesheet" href="/Admin/Style/Css.css" />
+    <script type="text/javascript" src="/Admin/js/checkform.js"></script>
 </head>
 <body>
-<asp:Literal ID="ShowScript" runat="server" />
+    <asp:Literal ID="ShowScript" runat="server" />
 </body>
 </html>

@@ -5,41 +5,40 @@
 </cc1:HeadMenuWebControls>
 <cc1:TabOptionWebControls ID="TabOptionWebControls1" runat="server">
 <cc1:TabOptionItem ID="TabOptionItem1" runat="server" ContentName="Base" HeadText="基本属性" Selected="True">
-<Content>
+    <Content>
 <table width="98%" border="0" align="center" cellpadding="0" cellspacing="0" class="tableBorder">
     <tr id="Tr1" runat="server">
-        <th class="tableHeaderText" colspan="2" height="26" align="left"><asp:Label ID="CatListTitle" runat="server"></asp:Label></th>
+        <th height="24" class="tableHeaderText" colspan="2"><asp:Label ID="CatListTitle" runat="server" /></th>
     </tr>
     <tr id="TopTr" runat="server">
-        <th class="tableHeaderText" width="20%" height="26">所属分类</th>
-        <td>&nbsp;<asp:TextBox ID="ClassParentName" runat="server" CssClass="form" ReadOnly="true"></asp:TextBox>
-            <asp:HiddenField ID="HFClassID" runat="server" /></td>
+        <th class="tableHeaderText" width="20%" height="26">上级分类</th>
+        <td>&nbsp;<asp:TextBox ID="ClassParentName" runat="server" CssClass="form" ReadOnly="true" /><asp:HiddenField ID="HFClassID" runat="server" /></td>
     </tr>
     <tr id="Tr2" runat="server">
-        <th class="tableHeaderText" height="26">分类名称</th>
-        <td>&nbsp;<asp:TextBox ID="ClassName_Input" runat="server" CssClass="form" Width="400px"></asp:TextBox></td>
+        <th class="tableHeaderText" width="20%" height="26">分类名称</th>
+        <td>&nbsp;<asp:TextBox ID="ClassName_Input" runat="server" CssClass="form" Width="400px" /></td>
     </tr>
     <tr id="Tr4" runat="server">
-        <th class="tableHeaderText" height="26">关 键 字</th>
-        <td>&nbsp;<asp:TextBox ID="ClassKey_Input" runat="server" CssClass="form" Width="400px"></asp:TextBox></td>
+        <th class="tableHeaderText" width="20%" height="26">关 键 字</th>
+        <td>&nbsp;<asp:TextBox ID="ClassKey_Input" runat="server" CssClass="form" Width="400px" /></td>
     </tr>
     <tr id="Tr5" runat="server">
-        <th class="tableHeaderText" height="26">分类描述</th>
-        <td>&nbsp;<asp:TextBox ID="ClassDescp_Input" runat="server" CssClass="form" Width="400px" TextMode="MultiLine" Rows="4"></asp:TextBox></td>
+        <th class="tableHeaderText" width="20%" height="26">分类描述</th>
+        <td>&nbsp;<asp:TextBox ID="ClassDescp_Input" runat="server" CssClass="form" Width="400px" TextMode="MultiLine" Rows="4" /></td>
     </tr>
 </table>
-</Content>
+    </Content>
 </cc1:TabOptionItem>
 <cc1:TabOptionItem ID="TabOptionItem2" runat="server" ContentName="Pic" HeadText="分类图片">
-<Content>
+    <Content>
 <table width="98%" border="0" align="center" cellpadding="0" cellspacing="0" class="tableBorder">
     <tr>
-        <th class="tableHeaderText" width="20%" height="26">图　　片</th>
-        <td>&nbsp;<asp:TextBox ID="BrandClassBigPic_Value" runat="server" CssClass="form" Width="400px"></asp:TextBox>
-            <input id="Buttonb" runat="server" type="button" class="button" value="上传图片" onclick="var t = this.parentNode.getElementsByTagName('input')[0]; showPopWin('../../UploadPic.aspx', 400, 150, function (v) { if (v) t.value = v; })" /></td>
+        <th class="tableHeaderText" width="20%" height="26">分类图片</th>
+        <td>&nbsp;<asp:TextBox ID="BrandClassBigPic_Value" runat="server" CssClass="form" Width="400px" />
+            <input type="button" id="Buttonb" runat="server" class="button" value="上传图片" onclick="var t = this.parentNode.getElementsByTagName('input')[0]; showPopWin('../../UploadPic.aspx', 400, 150, function (v) { if (v) t.value = v; })" /></td>
     </tr>
 </table>
-</Content>
+    </Content>
 </cc1:TabOptionItem>
 </cc1:TabOptionWebControls>
 <table id="PostButton" runat="server" width="98%" border="0" align="center" cellpadding="0" cellspacing="0">

@@ -3,11 +3,13 @@
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
 <cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server">
 </cc1:HeadMenuWebControls>
-<a href="AdminBrandManager.aspx?CMD=New">添加商标</a>
 <cc1:TabOptionWebControls ID="TabOptionWebControls1" runat="server">
 <cc1:TabOptionItem ID="TabOptionItem1" runat="server" ContentName="List" HeadText="商标列表" Selected="True">
 <Content>
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
+    <tr>
+        <th class="tableHeaderText" height="24" align="left"><a href="AdminBrandManager.aspx?CMD=New">添加商标</a></th>
+    </tr>
     <tr>
         <td class="tableBody1">
             <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowSorting="True"
@@ -15,6 +17,7 @@
                 <Columns>
                     <asp:TemplateField HeaderText="删除">
                         <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
+                        <ItemStyle Width="6%" />
                     </asp:TemplateField>
                     <asp:BoundField DataField="ID" HeaderText="ID" SortExpression="Id" />
                     <asp:BoundField DataField="BName" HeaderText="商标名称" SortExpression="BName" />

@@ -4,12 +4,10 @@
 <head>
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>商标分类</title>
-    <link type="text/css" rel="stylesheet" href="/Admin/Style/Css.css" />
+    <link type="text/css" rel="Stylesheet" href="/Admin/Style/Css.css" />
     <script type="text/javascript" src="/Admin/js/checkform.js"></script>
 </head>
 <body>
-<form id="form1" runat="server">
-<asp:Literal ID="ShowScript" runat="server"></asp:Literal>
-</form>
+    <asp:Literal ID="ShowScript" runat="server" />
 </body>
 </html>

@@ -141,7 +141,7 @@ public partial class Admin_zh_Down_AdminDownClass : PRINOFEN.Web.AdminPage, Syst
 
         SourceList<DownClass> allList = bllDownClass.GetAllIlist();
         // The last page takes only the rows left: 25 items, page size 10, page 3 gives 5.
-        GridView1.DataSource = allList.GetRange((i - 1) * pagesize, Math.Max(0, Math.Min(pagesize, allList.Count - (i - 1) * pagesize)));
+        GridView1.DataSource = allList.GetRange((i - 1) * pagesize, Math.Min(pagesize, allList.Count - (i - 1) * pagesize));
 
         GridView1.DataBind();
     }

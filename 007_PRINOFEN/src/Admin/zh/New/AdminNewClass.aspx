@@ -1,26 +1,26 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_zh_New_AdminNewClass" Title="新闻分类" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<table border="0" cellpadding="2" cellspacing="1" class="tableBorder" align="center" width="98%">
+<table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
     <tr>
-        <th height="24">新闻分类列表 <a href="AddNewClass.aspx">添加顶级分类</a> <a href="AdminOderByNewClass.aspx">顶级分类排序</a></th>
+        <th class="tableHeaderText" height="24" align="left">新闻分类列表 <a href="AddNewClass.aspx">添加顶级分类</a> <a href="AdminOderByNewClass.aspx">顶级分类排序</a></th>
     </tr>
     <tr>
         <td class="tableBody1">
             <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="98%" OnRowDataBound="GridView1_RowDataBound">
                 <Columns>
                     <asp:TemplateField HeaderText="删除">
-                        <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("id")%>" /></ItemTemplate>
+                        <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
                         <ItemStyle Width="6%" />
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="分类名称">
-                        <ItemTemplate><asp:Literal ID="LitFirst" runat="server" /> <a href="AdminEditNewClass.aspx?NewClassID=<%#Eval("id")%>"><%#Eval("ClassName")%></a></ItemTemplate>
+                        <ItemTemplate><asp:Literal ID="LitFirst" runat="server" /><a href="AdminEditNewClass.aspx?NewClassID=<%#Eval("ID")%>"><%#Eval("ClassName")%></a></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="上级分类">
                         <ItemTemplate><%#ReturnClassName(Convert.ToInt32(Eval("ClassParentId")))%></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="操作">
-                        <ItemTemplate><a href="AddNewClass.aspx?NewClassID=<%#Eval("id")%>">添加子类</a> <a href="AdminOderByNewClass.aspx?NewClassID=<%#Eval("id")%>">子类排序</a> <a href="AdminEditNewClass.aspx?NewClassID=<%#Eval("id")%>">编辑</a></ItemTemplate>
+                        <ItemTemplate><a href="AddNewClass.aspx?NewClassID=<%#Eval("ID")%>">添加子类</a> <a href="AdminOderByNewClass.aspx?NewClassID=<%#Eval("ID")%>">子类排序</a></ItemTemplate>
                     </asp:TemplateField>
                 </Columns>
             </asp:GridView>
@@ -28,8 +28,10 @@
     </tr>
     <tr>
         <td align="center">
-            <cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged" CurrentPageButtonClass="cpb"
-                PrevPageText=" 上页 " NextPageText=" 下页 " FirstPageText=" 首页 " LastPageText=" 尾页 " HorizontalAlign="Center" />
+            <cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged"
+                CssClass="pager" CurrentPageButtonClass="cpb" PrevPageText=" 上页 " NextPageText=" 下页 "
+                FirstPageText=" 首页 " LastPageText=" 尾页 " HorizontalAlign="Center">
+            </cc1:AspNetPager>
         </td>
     </tr>
     <tr>

@@ -50,8 +50,7 @@ public partial class Admin_zh_New_AdminOderByNewClass : AdminPage
                     }
                 }
             }
-            if (ClassList.Length > 0)
-                CatListTitle.Text = ClassList.Remove(ClassList.Length - 1);
+            CatListTitle.Text = ClassList.Length > 0 ? ClassList.Remove(ClassList.Length - 1) : ClassList;
             SourceList<NewClass> childClasses = bllNewClass.GetAllIlist().FindAll(p => p.ClassParentId == NewClassID);
             OrderByListItems.DataSource = childClasses;
             OrderByListItems.DataTextField = "ClassName";

@@ -1,7 +1,8 @@
-<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_zh_New_NewReply" ValidateRequest="false" Title="回复新闻评论" %>
+<%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_zh_New_NewReply" Title="回复新闻评论" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server" />
+<cc1:HeadMenuWebControls ID="HeadMenuWebControls1" runat="server">
+</cc1:HeadMenuWebControls>
 <table width="98%" border="0" align="center" cellpadding="0" cellspacing="0" class="tableBorder">
     <tr>
         <th class="tableHeaderText" width="20%" height="26">新　　闻</th>

@@ -1,11 +1,13 @@
 <%@ Page Language="C#" MasterPageFile="~/Admin/Admin.Master" AutoEventWireup="true" Inherits="Admin_zh_Others_OtherPicList" Title="图片信息列表" %>
 
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
-<a href="OtherPicManger.aspx?CMD=New">添加图片信息</a>
 <cc1:TabOptionWebControls ID="TabOptionWebControls1" runat="server">
 <cc1:TabOptionItem ID="TabOptionItem1" runat="server" ContentName="List" HeadText="图片信息列表" Selected="True">
 <Content>
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
+    <tr>
+        <th class="tableHeaderText" height="24" align="left"><a href="OtherPicManger.aspx?CMD=New">添加图片信息</a></th>
+    </tr>
     <tr>
         <td class="tableBody1">
             <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" AllowSorting="True"
@@ -13,6 +15,7 @@
                 <Columns>
                     <asp:TemplateField HeaderText="删除">
                         <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
+                        <ItemStyle Width="6%" />
                     </asp:TemplateField>
                     <asp:BoundField DataField="ID" HeaderText="ID" SortExpression="Id" />
                     <asp:BoundField DataField="OtherTitle" HeaderText="标题" SortExpression="OtherTitle" />

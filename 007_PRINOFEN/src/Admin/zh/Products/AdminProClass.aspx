@@ -3,34 +3,39 @@
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="ContentPlaceHolder1">
 <table width="98%" border="0" align="center" cellpadding="2" cellspacing="1" class="tableBorder">
     <tr>
-        <th class="tableHeaderText" height="24">产品分类列表　<a href="AddProClass.aspx">添加顶级分类</a>　<a href="AdminOderByProClass.aspx">顶级分类排序</a></th>
+        <th class="tableHeaderText" height="24" align="left">产品分类列表 <a href="AddProClass.aspx">添加顶级分类</a> <a href="AdminOderByProClass.aspx">顶级分类排序</a></th>
     </tr>
     <tr>
-        <td>
-            <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="100%" OnRowDataBound="GridView1_RowDataBound">
+        <td class="tableBody1">
+            <asp:GridView ID="GridView1" runat="server" AutoGenerateColumns="False" Width="98%" OnRowDataBound="GridView1_RowDataBound">
                 <Columns>
-                    <asp:TemplateField HeaderText="选择">
-                        <ItemTemplate><input type="checkbox" name="CheckBox" value="<%# Eval("ID") %>" /></ItemTemplate>
+                    <asp:TemplateField HeaderText="删除">
+                        <ItemTemplate><input type="checkbox" name="CheckBox" value="<%#Eval("ID")%>" /></ItemTemplate>
                         <ItemStyle Width="6%" />
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="分类名称">
-                        <ItemTemplate><asp:Literal ID="LitFirst" runat="server" /><a href="AdminEditProClass.aspx?ProClassID=<%# Eval("ID") %>"><%# Eval("ClassName") %></a></ItemTemplate>
+                        <ItemTemplate><asp:Literal ID="LitFirst" runat="server" /><a href="AdminEditProClass.aspx?ProClassID=<%#Eval("ID")%>"><%#Eval("ClassName")%></a></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="上级分类">
-                        <ItemTemplate><%# ReturnClassName(Convert.ToInt32(Eval("ClassParentId"))) %></ItemTemplate>
+                        <ItemTemplate><%#ReturnClassName(Convert.ToInt32(Eval("ClassParentId")))%></ItemTemplate>
                     </asp:TemplateField>
                     <asp:TemplateField HeaderText="操作">
-                        <ItemTemplate><a href="AddProClass.aspx?ProClassID=<%# Eval("ID") %>">添加子类</a> | <a href="AdminOderByProClass.aspx?ProClassID=<%# Eval("ID") %>">子类排序</a> | <a href="Pro.aspx?ClassID=<%# Eval("ID") %>">产品</a></ItemTemplate>
+                        <ItemTemplate><a href="AddProClass.aspx?ProClassID=<%#Eval("ID")%>">添加子类</a> <a href="AdminOderByProClass.aspx?ProClassID=<%#Eval("ID")%>">子类排序</a> <a href="Pro.aspx?ClassID=<%#Eval("ID")%>">产品</a></ItemTemplate>
                     </asp:TemplateField>
                 </Columns>
             </asp:GridView>
         </td>
     </tr>
     <tr>
-        <td><cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged" CssClass="pager" CurrentPageButtonClass="cpb" /></td>
+        <td align="center">
+            <cc1:AspNetPager ID="AspNetPager1" runat="server" OnPageChanged="AspNetPager1_PageChanged"
+                CssClass="pager" CurrentPageButtonClass="cpb" PrevPageText=" 上页 " NextPageText=" 下页 "
+                FirstPageText=" 首页 " LastPageText=" 尾页 " HorizontalAlign="Center">
+            </cc1:AspNetPager>
+        </td>
     </tr>
     <tr>
-        <td><asp:Button ID="Button2" runat="server" CssClass="button" Text="删除" OnClick="Button2_Click" OnClientClick="return confirm('删除分类会同时删除其子类和产品，确定吗？')" /></td>
+        <td><asp:Button ID="Button2" runat="server" CssClass="button" OnClick="Button2_Click" Text="删除" /></td>
     </tr>
 </table>
 </asp:Content>
