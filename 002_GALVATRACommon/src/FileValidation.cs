@@ -11,13 +11,14 @@ namespace GALVATRA.Common
     public class FileValidation
     {
         /// <summary>
-        /// 上传的文件是否为图片：扩展名为 gif/jpg/jpeg/png/bmp，且文件头与图片格式相符
+        /// 上传的文件是否安全：扩展名为 gif/jpg/jpeg/png/bmp 的，文件头须与图片格式相符；
+        /// 其他文件（视频、下载文件）由保存后的内容检查把关
         /// </summary>
         public static bool IsSecureUploadPhoto(HttpPostedFile file)
         {
             string ext = Path.GetExtension(file.FileName).ToLower();
             if (Array.IndexOf(new string[] { ".gif", ".jpg", ".jpeg", ".png", ".bmp" }, ext) < 0)
-                return false;
+                return true;
             byte[] head = new byte[4];
             Stream stream = file.InputStream;
             long position = stream.Position;

@@ -74,18 +74,18 @@ namespace GALVATRA.TemplateAction
                     if (nexModel != null)
                     {
                         LabelCode = StringHelper.GetReplace(LabelCode, "[#NexName]", nexModel.EnOtherTitle);
-                        LabelCode = StringHelper.GetReplace(LabelCode, "[#NexUrl]", Common.UrlStr("OtherInfo", "Id=" + nexModel.ID.ToString(), ""));
+                        LabelCode = StringHelper.GetReplace(LabelCode, "[#NexUrl]", Common.UrlStr("OtherInfo", "Id=" + nexModel.ID.ToString(), "En/"));
                     }
                     else
                     {
                         LabelCode = StringHelper.GetReplace(LabelCode, "[#NexName]", "没有了");
-                        LabelCode = StringHelper.GetReplace(LabelCode, "[#NexUrl]", Common.UrlStr("Others", "Classid=" + Model.EnOtherClassId.ToString(), ""));
+                        LabelCode = StringHelper.GetReplace(LabelCode, "[#NexUrl]", Common.UrlStr("OtherInfo", "Classid=" + Model.EnOtherClassId.ToString(), "En/"));
                     }
                 }
                 else
                 {
                     LabelCode = StringHelper.GetReplace(LabelCode, "[#NexName]", "没有了");
-                    LabelCode = StringHelper.GetReplace(LabelCode, "[#NexUrl]", Common.UrlStr("Others", "Classid=" + Model.EnOtherClassId.ToString(), ""));
+                    LabelCode = StringHelper.GetReplace(LabelCode, "[#NexUrl]", Common.UrlStr("OtherInfo", "Classid=" + Model.EnOtherClassId.ToString(), "En/"));
                 }
                 int Pre = 0;
                 // The previous article is the largest ID below the current one, again across all
@@ -98,7 +98,7 @@ namespace GALVATRA.TemplateAction
                     if (preModel != null)
                     {
                         LabelCode = StringHelper.GetReplace(LabelCode, "[#PreName]", preModel.EnOtherTitle);
-                        LabelCode = StringHelper.GetReplace(LabelCode, "[#PreUrl]", Common.UrlStr("OtherInfo", "Id=" + preModel.ID.ToString(), ""));
+                        LabelCode = StringHelper.GetReplace(LabelCode, "[#PreUrl]", Common.UrlStr("OtherInfo", "Id=" + preModel.ID.ToString(), "En/"));
                     }
                     else
                     {
@@ -106,13 +106,13 @@ namespace GALVATRA.TemplateAction
                         // Below line 83, Pre is nonzero; if that row can't be loaded, the previous
                         // link falls back to the class listing page, mirroring the next-link
                         // fallback.
-                        LabelCode = StringHelper.GetReplace(LabelCode, "[#PreUrl]", Common.UrlStr("Others", "Classid=" + Model.EnOtherClassId.ToString(), ""));
+                        LabelCode = StringHelper.GetReplace(LabelCode, "[#PreUrl]", Common.UrlStr("OtherInfo", "Classid=" + Model.EnOtherClassId.ToString(), "En/"));
                     }
                 }
                 else
                 {
                     LabelCode = StringHelper.GetReplace(LabelCode, "[#PreName]", "没有了");
-                    LabelCode = StringHelper.GetReplace(LabelCode, "[#PreUrl]", Common.UrlStr("Others", "Classid=" + Model.EnOtherClassId.ToString(), ""));
+                    LabelCode = StringHelper.GetReplace(LabelCode, "[#PreUrl]", Common.UrlStr("OtherInfo", "Classid=" + Model.EnOtherClassId.ToString(), "En/"));
                 }
                 return LabelCode;
             }

@@ -19,7 +19,7 @@ namespace DataLayer.WebControls
         public string ButtonIcon { get; set; }
         public bool ButtonVisible { get; set; }
         /// <summary>
-        /// The right the button stands for; the pages check rights themselves, so it is not used here.
+        /// The right the button stands for: its action (查看, 添加, 修改, 删除) is shown before ButtonName.
         /// </summary>
         public PopedomType ButtonPopedom { get; set; }
     }
@@ -45,7 +45,7 @@ namespace DataLayer.WebControls
             for (int i = 0; i < buttonList.Count; i++)
             {
                 HeadMenuButtonItem b = buttonList[i];
-                items[i] = new object[] { b.ButtonUrl, b.ButtonName, b.ButtonIcon, b.ButtonVisible };
+                items[i] = new object[] { b.ButtonUrl, b.ButtonName, b.ButtonIcon, b.ButtonVisible, (int)b.ButtonPopedom };
             }
             return new Pair(base.SaveViewState(), items);
         }
@@ -62,6 +62,7 @@ namespace DataLayer.WebControls
                 b.ButtonName = (string)v[1];
                 b.ButtonIcon = (string)v[2];
                 b.ButtonVisible = (bool)v[3];
+                b.ButtonPopedom = (PopedomType)(int)v[4];
                 buttonList.Add(b);
             }
         }
@@ -85,9 +86,21 @@ namespace DataLayer.WebControls
                 {
                     writer.Write("<img src=\"" + HttpUtility.HtmlAttributeEncode(b.ButtonIcon) + "\" border=\"0\" align=\"absmiddle\" alt=\"\" />");
                 }
-                writer.Write(HttpUtility.HtmlEncode(b.ButtonName) + "</a> ");
+                writer.Write(HttpUtility.HtmlEncode(ActionName(b.ButtonPopedom) + b.ButtonName) + "</a> ");
             }
             writer.Write("</div>");
+        }
+
+        private static string ActionName(PopedomType right)
+        {
+            switch (right)
+            {
+                case PopedomType.View: return "查看";
+                case PopedomType.Add: return "添加";
+                case PopedomType.Edit: return "修改";
+                case PopedomType.Delete: return "删除";
+                default: return "";
+            }
         }
     }
 }

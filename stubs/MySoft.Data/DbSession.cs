@@ -91,8 +91,9 @@ namespace MySoft.Data
         }
 
         /// <summary>
-        /// Inserts a new entity (all columns but the identity) and sets the new identity on it; an
-        /// attached entity has its set columns updated. Returns the number of rows written.
+        /// Inserts a new entity (the columns set, but the identity; the others take their default)
+        /// and sets the new identity on it; an attached entity has its set columns updated.
+        /// Returns the number of rows written.
         /// </summary>
         public int Save<T>(T entity) where T : Entity
         {
@@ -108,7 +109,7 @@ namespace MySoft.Data
                 List<string> marks = new List<string>();
                 for (int i = 0; i < fields.Length; i++)
                 {
-                    if (fields[i].Name == identity.Name) continue;
+                    if (fields[i].Name == identity.Name || values[i] == null) continue;
                     columns.Add(Quote(fields[i].Name));
                     marks.Add("?");
                     args.Add(values[i]);

@@ -29,6 +29,7 @@ namespace PRINOFEN.Tests
             string root = admin.AddClass(form + "0", table, en + "ClassName", tag + "Root");
             string a = admin.AddClass(form + root, table, en + "ClassName", tag + "A");
             string b = admin.AddClass(form + root, table, en + "ClassName", tag + "B");
+            Site.ParentNameIs(tag + "Root", admin.Get(dir + edit + ".aspx?" + param + "=" + b).Body);
             Assert.Contains(edit + ".aspx?" + param + "=" + b, admin.Get(dir + list + ".aspx").Body);
 
             Assert.Contains("Flag=1", admin.PostBack(dir + edit + ".aspx?" + param + "=" + a, P + "ClassName_Input", tag + "A2", P + "Button1", "x").Location);

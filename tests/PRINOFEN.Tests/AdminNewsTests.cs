@@ -26,6 +26,7 @@ namespace PRINOFEN.Tests
             string a = admin.AddClass(dir + add + ".aspx?" + param + "=" + root, table, en + "ClassName", tag + "A");
             string b = admin.AddClass(dir + add + ".aspx?" + param + "=" + root, table, en + "ClassName", tag + "B");
             string a1 = admin.AddClass(dir + add + ".aspx?" + param + "=" + a, table, en + "ClassName", tag + "A1");
+            Site.ParentNameIs(tag + "A", admin.Get(dir + edit + ".aspx?" + param + "=" + a1).Body);
             string top = admin.AddClass(dir + add + ".aspx", table, en + "ClassName", tag + "Top");
             int o = site.ClassOrder(table, en, root);
             Assert.Equal(new[] { o + 1, o + 2, o + 3, o + 4 }, new[] { site.ClassOrder(table, en, a), site.ClassOrder(table, en, a1), site.ClassOrder(table, en, b), site.ClassOrder(table, en, top) });

@@ -28,6 +28,7 @@ namespace PRINOFEN.Tests
             string root = admin.AddClass(form + "0", table, en + "ClassName", tag + "Root");
             string a = admin.AddClass(form + root, table, en + "ClassName", tag + "A");
             string b = admin.AddClass(form + root, table, en + "ClassName", tag + "B");
+            Site.ParentNameIs(tag + "Root", admin.Get(dir + edit + ".aspx?" + param + "=" + b).Body);
             string second = admin.AddClass(form + "0", table, en + "ClassName", tag + "Second");
             // A new top-level class comes after the whole subtree of the one before it.
             Assert.Equal(site.ClassOrder(table, en, b) + 1, site.ClassOrder(table, en, second));
@@ -77,6 +78,16 @@ namespace PRINOFEN.Tests
 
             Assert.Contains("Flag=1", admin.PostBack(dir + list + ".aspx", "CheckBox", id, P + "Button2", "x").Location);
             Assert.Equal("0", site.Scalar("SELECT COUNT(*) FROM " + table + " WHERE ID=@p0", id));
+        }
+
+        [Fact]
+        public void PictureItemPageShowsAndCountsItsHits()
+        {
+            string cls = admin.AddClass("/Admin/zh/Others/AddOtherClass.aspx?OtherClassID=0", "OtherClass", "ClassName", "H-Class");
+            Assert.Contains("Flag=1", admin.PostBack("/Admin/zh/Others/OtherPicManger.aspx?CMD=New", P + "HFOtherClassId", cls, P + "OtherTitle_Input", "H-Pic", P + "Button1", "x").Location);
+            string id = site.Scalar("SELECT ID FROM OtherInfo WHERE OtherTitle='H-Pic'");
+            Assert.Contains("点击：0", site.Get("/OtherInfo.aspx?Id=" + id).Body);
+            Assert.Equal("1", site.Scalar("SELECT Hits FROM OtherInfo WHERE ID=@p0", id));
         }
 
         [Theory]

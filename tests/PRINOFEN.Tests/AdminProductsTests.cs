@@ -29,6 +29,7 @@ namespace PRINOFEN.Tests
             string root = AddClass("TC-Root", "0");
             string a = AddClass("TC-A", root);
             string b = AddClass("TC-B", root);
+            Site.ParentNameIs("TC-Root", admin.Get(Zh + "AdminEditProClass.aspx?ProClassID=" + b).Body);
             string list = admin.Get(Zh + "AdminProClass.aspx").Body;
             Assert.Contains("AdminEditProClass.aspx?ProClassID=" + b + "\">TC-B", list);
             Assert.Contains("t.gif", list); // the children are indented under their parent
@@ -68,6 +69,24 @@ namespace PRINOFEN.Tests
             Assert.Equal("1", site.Scalar("SELECT ProSortOrder FROM Products WHERE ID=@p0", id));
             Assert.Contains("Flag=1", admin.PostBack(Zh + "Pro.aspx", "CheckBox", id, P + "Button2", "x").Location);
             Assert.Null(site.Scalar("SELECT ID FROM Products WHERE ID=@p0", id));
+        }
+
+        [Fact]
+        public void ZhAndEnProductsOfOneIdKeepTheirOwnMemberPrices()
+        {
+            Assert.Contains("Flag=1", admin.PostBack("/Admin/SysSetting/FontUser/FontRolesManger.aspx?CMD=New", P + "RoleName_Input", "TM-Silver", P + "Button1", "x").Location);
+            string role = site.Scalar("SELECT ID FROM Roles WHERE RoleName='TM-Silver'");
+            string cls = AddClass("TM-Class", "0");
+            Assert.Contains("Flag=1", admin.PostBack(En + "EnAddProClass.aspx", P + "ClassName_Input", "TM-EnClass", P + "Button1", "x").Location);
+            string enCls = site.Scalar("SELECT ID FROM EnProClass WHERE EnClassName='TM-EnClass'");
+            // Both tables hand out 901 next.
+            site.Query("DELETE FROM sqlite_sequence WHERE name IN ('Products', 'EnProducts'); INSERT INTO sqlite_sequence (name, seq) VALUES ('Products', 900), ('EnProducts', 900)");
+            Assert.Contains("Flag=1", admin.PostBack(Zh + "AdminProManager.aspx?CMD=New", P + "HFProClassId", cls, P + "ProShortName_Input", "TM-Zh", "uprice" + role, "9.90", P + "Button1", "x").Location);
+            string added = admin.PostBack(En + "EnAdminProManager.aspx?CMD=New", P + "HFProClassId", enCls, P + "ProShortName_Input", "TM-En", "uprice" + role, "5.00", P + "Button1", "x").Location;
+            Assert.Contains("EnProId=901|", System.Uri.UnescapeDataString(added));
+            Assert.Contains("value=\"5\"", admin.Get(En + "EnAdminProManager.aspx?CMD=Edit&EnProId=901").Body);
+            Assert.Contains("Flag=1", admin.PostBack(En + "EnAdminProManager.aspx?CMD=Edit&EnProId=901", P + "ProShortName_Input", "TM-En", "uprice" + role, "6.00", P + "Button1", "x").Location);
+            Assert.Equal("0:6|1:9.9", site.Scalar("SELECT group_concat(Language || ':' || Price, '|') FROM (SELECT * FROM RolesPrice WHERE ProId=901 AND RoleId=@p0 ORDER BY Language)", role));
         }
 
         [Fact]

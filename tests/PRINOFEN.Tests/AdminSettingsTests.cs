@@ -31,8 +31,15 @@ namespace PRINOFEN.Tests
             Assert.Contains("Flag=1", admin.PostBack(form, P + "tbmap", "116.4,39.9", P + "Tem_Index", "Index.html", P + "Tem_CIndex", "Index.html", P + "Tem_EnIndex", "Index.html", P + "Tem_EnCIndex", "Index.html",
                 P + "ThumbSize_Other", "120,90", P + "ThumbSize_Pro", "160,120", P + "Button2", "x").Location);
             Assert.Contains("<CurrentXY value=\"116.4,39.9\"", File.ReadAllText(Path.Combine(site.Root, "App_Data/SysSetting.xml")));
+            string cls = admin.AddClass("/Admin/zh/New/AddNewClass.aspx", "NewClass", "ClassName", "S14 class");
+            string zh = site.Insert("INSERT INTO News (Title, AddDate, NewContent, ClassId) VALUES ('S14 news', datetime('now'), 'x', @p0)", cls);
+            string en = site.Insert("INSERT INTO EnNews (EnTitle, EnAddDate, EnNewContent, EnClassId) VALUES ('S14 en news', datetime('now'), 'x', @p0)", cls);
             Assert.Contains("Flag=1", admin.PostBack(form, P + "cbrss", "on", P + "Button3", "x").Location);
-            Assert.Contains("<title>S14 Title</title>", File.ReadAllText(Path.Combine(site.Root, "sitemap.xml")));
+            string feed = File.ReadAllText(Path.Combine(site.Root, "sitemap.xml"));
+            Assert.Contains("<title>S14 Title</title>", feed);
+            Assert.Contains("/NewsInfo.aspx?Id=" + zh + "</link>", feed);
+            Assert.Contains("Flag=1", admin.PostBack(form, P + "Button3", "x").Location);
+            Assert.Contains("<link>En/NewsInfo.aspx?Id=" + en + "</link>", File.ReadAllText(Path.Combine(site.Root, "ensitemap.xml")));
         }
 
         [Fact]

@@ -55,6 +55,10 @@ namespace PRINOFEN.Tests
             Assert.True(File.Exists(site.Root + ok.Substring(3)));
             Assert.Equal("验证信息有误", Upload("/Admin/upfile.aspx?adminsign=wrong&adminid=1", "Filedata", "u.png", Png));
             Assert.Equal("不安全的图片格式，换一张吧。", Upload("/Admin/upfile.aspx?adminsign=21232f297a57a5a743894a0e4a801fc3&adminid=1", "Filedata", "u.png", new byte[] { 60, 37, 32, 37, 62 }));
+            // Video and download files pass; the pictures' header check is for picture extensions.
+            string video = Upload("/Admin/upfile.aspx?adminsign=21232f297a57a5a743894a0e4a801fc3&adminid=1", "Filedata", "v.flv", new byte[] { 70, 76, 86, 1 });
+            Assert.Matches(@"^ok\|/UploadFiles/ProImage/.+\.flv$", video);
+            Assert.Equal(200, admin.Get(video.Substring(3)).Status);
         }
 
         [Fact]

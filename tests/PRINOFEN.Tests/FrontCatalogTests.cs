@@ -95,7 +95,7 @@ namespace PRINOFEN.Tests
         public void CartOrderWritesTheOrderWithItsLinesAndEmptiesTheCart()
         {
             string c = ProClass("FC-ProCart");
-            string p1 = Product("FC-Cart1", c, 12.5m, ""), p2 = Product("FC-Cart2", c, 10, ""), p3 = Product("FC-Cart3", c, 2, "");
+            string p1 = Product("FC-Cart1", c, 12.25m, ""), p2 = Product("FC-Cart2", c, 10, ""), p3 = Product("FC-Cart3", c, 2, "");
             Browser b = site.Browser();
             Response r = b.Get("/Common/Cart.aspx?ProId=" + p1 + "&Color=Red&Size=L&GNum=2&ShopCarUrl=/ShopCar.aspx");
             Assert.Equal("/ShopCar.aspx", r.Location);
@@ -107,10 +107,33 @@ namespace PRINOFEN.Tests
             r = b.Post("/Common/Cart.aspx", "Action", "order", "Language", "zh", "UserName", "FC-Buyer", "UserAdd", "FC street");
             Assert.Contains("Pruduct.aspx", Uri.UnescapeDataString(r.Location));
             string order = site.Scalar("SELECT OrderNum FROM OrderList WHERE OrderUserName='FC-Buyer'");
-            Assert.Equal("41", site.Scalar("SELECT OPriceCount FROM OrderList WHERE OrderNum=@p0", order));
+            Assert.Equal("40.5", site.Scalar("SELECT OPriceCount FROM OrderList WHERE OrderNum=@p0", order));
             Assert.Equal("3", site.Scalar("SELECT COUNT(*) FROM OrderDetail WHERE OrderNum=@p0", order));
             Assert.Equal("2|Red|L", site.Scalar("SELECT Product_Num || '|' || Color || '|' || Size FROM OrderDetail WHERE OrderNum=@p0 AND Product_Id=@p1", order, p1));
-            Assert.DoesNotContain("FC-Cart1", b.Get("/ShopCar.aspx").Body);
+            // With no line left the cart cookie is gone, and the cart pages still answer.
+            r = b.Get("/ShopCar.aspx");
+            Assert.Equal(200, r.Status);
+            Assert.DoesNotContain("FC-Cart1", r.Body);
+        }
+
+        [Fact]
+        public void CartKeepsTheLinesOfEachLanguageApart()
+        {
+            string c = ProClass("FC-ProTwin");
+            site.Query("UPDATE Products SET ID=5000 WHERE ID=@p0", Product("FC-ZhTwin", c, 5, ""));
+            string other = Product("FC-ZhOther", c, 1, "");
+            site.Query("INSERT INTO EnProducts (ID, EnProShortName, EnProNum, EnProPPice, EnProAddDate, EnProBigPic, EnProSmallPic, EnProZoomSPic) VALUES (5000, 'FC-EnTwin', 'E-2', 3, datetime('now'), '', '', '')");
+            Browser b = site.Browser();
+            b.Get("/Common/Cart.aspx?ProId=5000&Color=Red&Size=L&ShopCarUrl=/ShopCar.aspx");
+            b.Get("/Common/Cart.aspx?ProId=5000&Language=en&Color=Red&Size=L&ShopCarUrl=/En/ShopCar.aspx");
+            b.Get("/Common/Cart.aspx?ProId=" + other + "&ShopCarUrl=/ShopCar.aspx");
+            Assert.Contains("FC-EnTwin", b.Get("/En/ShopCar.aspx").Body);
+            // Remove numbers the lines of the page's language: the first English line goes.
+            b.Get("/Common/Cart.aspx?Action=delete&Num=0&Language=en");
+            Assert.DoesNotContain("FC-EnTwin", b.Get("/En/ShopCar.aspx").Body);
+            string zh = b.Get("/ShopCar.aspx").Body;
+            Assert.Contains("FC-ZhTwin", zh);
+            Assert.Contains("FC-ZhOther", zh);
         }
 
         [Fact]

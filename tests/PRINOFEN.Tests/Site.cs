@@ -114,6 +114,12 @@ namespace PRINOFEN.Tests
             return rows;
         }
 
+        /// <summary>The parent shown on a category edit page, in its label or its read-only box.</summary>
+        public static void ParentNameIs(string name, string page)
+        {
+            Assert.Matches("ClassParentName\">" + name + "<|value=\"" + name + "\"[^>]*ClassParentName", page);
+        }
+
         public string Scalar(string sql, params object[] args)
         {
             return Query(sql, args).FirstOrDefault();

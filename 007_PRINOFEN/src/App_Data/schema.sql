@@ -1,6 +1,7 @@
 -- The site's database (App_Data/ybbqycms.mdb, an Access file in the original) as SQLite: one
 -- table per entity of 003_GALVATRAModel, with the table and column names of its GetTable() and
--- _ fields. ID is the identity. Text compares without regard to case, as Access does.
+-- _ fields. ID is the identity. Text compares without regard to case, as Access does; the hit
+-- and count columns default to 0, as Access number fields did.
 
 CREATE TABLE "Abouts" (
   "ID" INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -11,7 +12,7 @@ CREATE TABLE "Abouts" (
   "TemPlate" TEXT COLLATE NOCASE,
   "FileName" TEXT COLLATE NOCASE,
   "Group" INTEGER,
-  "Hits" INTEGER,
+  "Hits" INTEGER DEFAULT 0,
   "PicPath" TEXT COLLATE NOCASE
 );
 
@@ -61,7 +62,7 @@ CREATE TABLE "Brand" (
   "BPhotoSmallUrl" TEXT COLLATE NOCASE,
   "BKey" TEXT COLLATE NOCASE,
   "BDescp" TEXT COLLATE NOCASE,
-  "Hits" INTEGER
+  "Hits" INTEGER DEFAULT 0
 );
 
 CREATE TABLE "BrandClass" (
@@ -69,7 +70,7 @@ CREATE TABLE "BrandClass" (
   "ClassName" TEXT COLLATE NOCASE,
   "ClassParentId" INTEGER,
   "ClassOrder" INTEGER,
-  "ClassChildCount" INTEGER,
+  "ClassChildCount" INTEGER DEFAULT 0,
   "ClassLeaf" INTEGER,
   "ClassKey" TEXT COLLATE NOCASE,
   "ClassDescp" TEXT COLLATE NOCASE,
@@ -113,7 +114,7 @@ CREATE TABLE "DownClass" (
   "ClassName" TEXT COLLATE NOCASE,
   "ClassParentId" INTEGER,
   "ClassOrder" INTEGER,
-  "ClassChildCount" INTEGER,
+  "ClassChildCount" INTEGER DEFAULT 0,
   "ClassLeaf" INTEGER,
   "ClassKey" TEXT COLLATE NOCASE,
   "ClassDescp" TEXT COLLATE NOCASE,
@@ -144,7 +145,7 @@ CREATE TABLE "Downs" (
   "PhotoUrl" TEXT COLLATE NOCASE,
   "DownloadUrl" TEXT COLLATE NOCASE,
   "FileSize" TEXT COLLATE NOCASE,
-  "Hits" INTEGER,
+  "Hits" INTEGER DEFAULT 0,
   "AddDate" DATETIME,
   "DContent" TEXT COLLATE NOCASE,
   "DKey" TEXT COLLATE NOCASE,
@@ -162,7 +163,7 @@ CREATE TABLE "EnAbouts" (
   "EnTemplate" TEXT COLLATE NOCASE,
   "EnFileName" TEXT COLLATE NOCASE,
   "EnGroup" INTEGER,
-  "EnHits" INTEGER,
+  "EnHits" INTEGER DEFAULT 0,
   "EnPicPath" TEXT COLLATE NOCASE
 );
 
@@ -189,7 +190,7 @@ CREATE TABLE "EnBrand" (
   "BPhotoSmallUrl" TEXT COLLATE NOCASE,
   "BKey" TEXT COLLATE NOCASE,
   "BDescp" TEXT COLLATE NOCASE,
-  "Hits" INTEGER
+  "Hits" INTEGER DEFAULT 0
 );
 
 CREATE TABLE "EnBrandClass" (
@@ -197,7 +198,7 @@ CREATE TABLE "EnBrandClass" (
   "ClassName" TEXT COLLATE NOCASE,
   "ClassParentId" INTEGER,
   "ClassOrder" INTEGER,
-  "ClassChildCount" INTEGER,
+  "ClassChildCount" INTEGER DEFAULT 0,
   "ClassLeaf" INTEGER,
   "ClassKey" TEXT COLLATE NOCASE,
   "ClassDescp" TEXT COLLATE NOCASE,
@@ -211,7 +212,7 @@ CREATE TABLE "EnDownClass" (
   "EnClassName" TEXT COLLATE NOCASE,
   "EnClassParentId" INTEGER,
   "EnClassOrder" INTEGER,
-  "EnClassChildCount" INTEGER,
+  "EnClassChildCount" INTEGER DEFAULT 0,
   "EnClassLeaf" INTEGER,
   "EnClassKey" TEXT COLLATE NOCASE,
   "EnClassDescp" TEXT COLLATE NOCASE,
@@ -229,7 +230,7 @@ CREATE TABLE "EnDowns" (
   "EnPhotoUrl" TEXT COLLATE NOCASE,
   "EnDownloadUrl" TEXT COLLATE NOCASE,
   "EnFileSize" TEXT COLLATE NOCASE,
-  "EnHits" INTEGER,
+  "EnHits" INTEGER DEFAULT 0,
   "EnAddDate" DATETIME,
   "EnDContent" TEXT COLLATE NOCASE,
   "EnDKey" TEXT COLLATE NOCASE,
@@ -274,7 +275,7 @@ CREATE TABLE "EnNewClass" (
   "EnClassName" TEXT COLLATE NOCASE,
   "EnClassParentId" INTEGER,
   "EnClassOrder" INTEGER,
-  "EnClassChildCount" INTEGER,
+  "EnClassChildCount" INTEGER DEFAULT 0,
   "EnClassLeaf" INTEGER,
   "EnClassKey" TEXT COLLATE NOCASE,
   "EnClassDescp" TEXT COLLATE NOCASE,
@@ -294,7 +295,7 @@ CREATE TABLE "EnNews" (
   "EnNewContent" TEXT COLLATE NOCASE,
   "EnClassId" INTEGER,
   "EnClassPath" TEXT COLLATE NOCASE,
-  "EnCommCount" INTEGER,
+  "EnCommCount" INTEGER DEFAULT 0,
   "EnNewTpath" TEXT COLLATE NOCASE,
   "EnIsFirst" INTEGER,
   "EnIsHot" INTEGER,
@@ -307,7 +308,7 @@ CREATE TABLE "EnNews" (
   "EnAddPros" TEXT COLLATE NOCASE,
   "EnSortNum" INTEGER,
   "EnNewPic" TEXT COLLATE NOCASE,
-  "EnNewRcount" INTEGER,
+  "EnNewRcount" INTEGER DEFAULT 0,
   "EnNewIndexPic" TEXT COLLATE NOCASE
 );
 
@@ -316,7 +317,7 @@ CREATE TABLE "EnOtherClass" (
   "EnClassName" TEXT COLLATE NOCASE,
   "EnClassParentId" INTEGER,
   "EnClassOrder" INTEGER,
-  "EnClassChildCount" INTEGER,
+  "EnClassChildCount" INTEGER DEFAULT 0,
   "EnClassLeaf" INTEGER,
   "EnClassKey" TEXT COLLATE NOCASE,
   "EnClassDescp" TEXT COLLATE NOCASE,
@@ -337,7 +338,7 @@ CREATE TABLE "EnOtherInfo" (
   "EnOtherType" INTEGER,
   "EnOtherPicBUrl" TEXT COLLATE NOCASE,
   "EnOtherSmallUrl" TEXT COLLATE NOCASE,
-  "EnHits" INTEGER,
+  "EnHits" INTEGER DEFAULT 0,
   "OtherSource" TEXT COLLATE NOCASE
 );
 
@@ -346,7 +347,7 @@ CREATE TABLE "EnProClass" (
   "EnClassName" TEXT COLLATE NOCASE,
   "EnClassParentId" INTEGER,
   "EnClassOrder" INTEGER,
-  "EnClassChildCount" INTEGER,
+  "EnClassChildCount" INTEGER DEFAULT 0,
   "EnClassLeaf" INTEGER,
   "EnClassKey" TEXT COLLATE NOCASE,
   "EnClassDescp" TEXT COLLATE NOCASE,
@@ -383,7 +384,7 @@ CREATE TABLE "EnProducts" (
   "EnProIsSpec" INTEGER,
   "EnProIsNew" INTEGER,
   "EnProSortOrder" INTEGER,
-  "EnProLookCount" INTEGER,
+  "EnProLookCount" INTEGER DEFAULT 0,
   "EnProContent" TEXT COLLATE NOCASE,
   "EnProJianJie" TEXT COLLATE NOCASE,
   "EnProClassId" INTEGER,
@@ -416,7 +417,7 @@ CREATE TABLE "EnVideoClass" (
   "ClassName" TEXT COLLATE NOCASE,
   "ClassParentId" INTEGER,
   "ClassOrder" INTEGER,
-  "ClassChildCount" INTEGER,
+  "ClassChildCount" INTEGER DEFAULT 0,
   "ClassLeaf" INTEGER,
   "ClassKey" TEXT COLLATE NOCASE,
   "ClassDescp" TEXT COLLATE NOCASE,
@@ -438,7 +439,7 @@ CREATE TABLE "EnVideos" (
   "VKey" TEXT COLLATE NOCASE,
   "VDescp" TEXT COLLATE NOCASE,
   "VContent" TEXT COLLATE NOCASE,
-  "Hits" INTEGER,
+  "Hits" INTEGER DEFAULT 0,
   "VClasspath" TEXT COLLATE NOCASE,
   "VotherPlayUrl" TEXT COLLATE NOCASE,
   "PlayTime" TEXT COLLATE NOCASE,
@@ -475,7 +476,7 @@ CREATE TABLE "OtherClass" (
   "ClassName" TEXT COLLATE NOCASE,
   "ClassParentId" INTEGER,
   "ClassOrder" INTEGER,
-  "ClassChildCount" INTEGER,
+  "ClassChildCount" INTEGER DEFAULT 0,
   "ClassLeaf" INTEGER,
   "ClassKey" TEXT COLLATE NOCASE,
   "ClassDescp" TEXT COLLATE NOCASE,
@@ -496,7 +497,7 @@ CREATE TABLE "OtherInfo" (
   "OtherType" INTEGER,
   "OtherPicBUrl" TEXT COLLATE NOCASE,
   "OtherSmallUrl" TEXT COLLATE NOCASE,
-  "Hits" INTEGER,
+  "Hits" INTEGER DEFAULT 0,
   "OtherSource" TEXT COLLATE NOCASE
 );
 
@@ -556,7 +557,7 @@ CREATE TABLE "NewClass" (
   "ClassName" TEXT COLLATE NOCASE,
   "ClassParentId" INTEGER,
   "ClassOrder" INTEGER,
-  "ClassChildCount" INTEGER,
+  "ClassChildCount" INTEGER DEFAULT 0,
   "ClassLeaf" INTEGER,
   "ClassKey" TEXT COLLATE NOCASE,
   "ClassDescp" TEXT COLLATE NOCASE,
@@ -589,7 +590,7 @@ CREATE TABLE "News" (
   "NewContent" TEXT COLLATE NOCASE,
   "ClassId" INTEGER,
   "ClassPath" TEXT COLLATE NOCASE,
-  "CommCount" INTEGER,
+  "CommCount" INTEGER DEFAULT 0,
   "NewTpath" TEXT COLLATE NOCASE,
   "IsFirst" INTEGER,
   "IsHot" INTEGER,
@@ -602,7 +603,7 @@ CREATE TABLE "News" (
   "AndPros" TEXT COLLATE NOCASE,
   "SortNum" INTEGER,
   "NewPic" TEXT COLLATE NOCASE,
-  "NewRcount" INTEGER,
+  "NewRcount" INTEGER DEFAULT 0,
   "NewIndexPic" TEXT COLLATE NOCASE
 );
 
@@ -639,7 +640,7 @@ CREATE TABLE "ProClass" (
   "ClassName" TEXT COLLATE NOCASE,
   "ClassParentId" INTEGER,
   "ClassOrder" INTEGER,
-  "ClassChildCount" INTEGER,
+  "ClassChildCount" INTEGER DEFAULT 0,
   "ClassLeaf" INTEGER,
   "ClassKey" TEXT COLLATE NOCASE,
   "ClassDescp" TEXT COLLATE NOCASE,
@@ -689,7 +690,7 @@ CREATE TABLE "Products" (
   "ProIsSpec" INTEGER,
   "ProIsNew" INTEGER,
   "ProSortOrder" INTEGER,
-  "ProLookCount" INTEGER,
+  "ProLookCount" INTEGER DEFAULT 0,
   "ProJianJie" TEXT COLLATE NOCASE,
   "ProContent" TEXT COLLATE NOCASE,
   "ProClassId" INTEGER,
@@ -747,7 +748,7 @@ CREATE TABLE "SCart" (
   "ID" INTEGER PRIMARY KEY AUTOINCREMENT,
   "UserId" INTEGER,
   "ProId" INTEGER,
-  "Count" INTEGER,
+  "Count" INTEGER DEFAULT 0,
   "CheckOut" INTEGER,
   "CAddDate" DATETIME,
   "Clanguage" INTEGER
@@ -818,7 +819,7 @@ CREATE TABLE "VideoClass" (
   "ClassName" TEXT COLLATE NOCASE,
   "ClassParentId" INTEGER,
   "ClassOrder" INTEGER,
-  "ClassChildCount" INTEGER,
+  "ClassChildCount" INTEGER DEFAULT 0,
   "ClassLeaf" INTEGER,
   "ClassKey" TEXT COLLATE NOCASE,
   "ClassDescp" TEXT COLLATE NOCASE,
@@ -853,7 +854,7 @@ CREATE TABLE "Videos" (
   "VKey" TEXT COLLATE NOCASE,
   "VDescp" TEXT COLLATE NOCASE,
   "VContent" TEXT COLLATE NOCASE,
-  "Hits" INTEGER,
+  "Hits" INTEGER DEFAULT 0,
   "VClasspath" TEXT COLLATE NOCASE,
   "VotherPlayUrl" TEXT COLLATE NOCASE,
   "PlayTime" TEXT COLLATE NOCASE,
@@ -863,7 +864,7 @@ CREATE TABLE "Videos" (
 CREATE TABLE "Vote" (
   "ID" INTEGER PRIMARY KEY AUTOINCREMENT,
   "Question" TEXT COLLATE NOCASE,
-  "Count" INTEGER,
+  "Count" INTEGER DEFAULT 0,
   "ClassId" INTEGER
 );
 

@@ -37,10 +37,11 @@ public partial class Common_Cart : BasicPage
                         else
                         {
                             string[] pro = StringHelper.SplitString(strProducts, "|");
+                            int j = 0;
                             for (int i = 0; i < pro.Length; i++)
                             {
                                 string[] f = StringHelper.SplitString(pro[i], " ");
-                                if (i != Num)
+                                if (f[1] != mzLanguage || j++ != Num)
                                 {
                                     mystr += pro[i] + "|";
                                 }
@@ -65,7 +66,6 @@ public partial class Common_Cart : BasicPage
                     {
                         OLanguage = "zh";
                     }
-                    int OTotalPrice = 0;
                     decimal OrderTotal = 0;
                     string OrderNum = DateTime.Now.ToLocalTime().ToString().Replace(":", "").Replace("-", "").Replace(" ", "").Replace("/", "");
                     OrderDetail OrderDetails = new OrderDetail();
@@ -202,8 +202,7 @@ public partial class Common_Cart : BasicPage
                             OrderLists.Orderlanguage = 0;
                         }
                         OrderLists.OState = 1;
-                        OTotalPrice = Convert.ToInt32(OrderTotal);
-                        OrderLists.OPriceCount = OTotalPrice;
+                        OrderLists.OPriceCount = OrderTotal;
                         if (DbSession.Default.Save(OrderLists) == 0)
                         {
                             if (OLanguage == "zh")
@@ -235,7 +234,8 @@ public partial class Common_Cart : BasicPage
                                     }
                                 }
                                 mystr = mystr.TrimEnd('|');
-                                CookieHelper.SetCookie("ShopCar", Encrypt(DataSecurity.UrlEncodes(mystr)));
+                                if (mystr.Length == 0) { CookieHelper.SetCookie1("ShopCar", DateTime.Now.AddDays(-1)); }
+                                else CookieHelper.SetCookie("ShopCar", Encrypt(DataSecurity.UrlEncodes(mystr)));
                             }
                             if (OLanguage == "zh")
                             {
@@ -287,7 +287,7 @@ public partial class Common_Cart : BasicPage
                             string OColor = f[2];
                             string OSize = f[3];
                             int OProduct_Num = TypeCon.StrToInt(f[4]);
-                            if (Product_Id == ProId && Color == OColor && Size == OSize)
+                            if (Product_Id == ProId && ProLanguage == Language && Color == OColor && Size == OSize)
                             {
                                 GNum = GNum + OProduct_Num;
                                 mystr = ProId + " " + Language + " " + Color + " " + Size + " " + GNum;
@@ -310,7 +310,7 @@ public partial class Common_Cart : BasicPage
                                 string OColor = f[2];
                                 string OSize = f[3];
                                 int OProduct_Num = TypeCon.StrToInt(f[4]);
-                                if (Product_Id == ProId && Color == OColor && Size == OSize)
+                                if (Product_Id == ProId && ProLanguage == Language && Color == OColor && Size == OSize)
                                 {
                                     GNum = GNum + OProduct_Num;
                                     mystr = mystr + ProId + " " + Language + " " + Color + " " + Size + " " + GNum + "|";

@@ -16,7 +16,7 @@
                     <asp:BoundField DataField="ID" HeaderText="ID" />
                     <asp:BoundField DataField="Num" HeaderText="QQ号码" />
                     <asp:BoundField DataField="AsName" HeaderText="名称" />
-                    <asp:BoundField DataField="State" HeaderText="显示" />
+                    <asp:BoundField DataField="State" HeaderText="在线" />
                     <asp:TemplateField HeaderText="操作">
                         <ItemTemplate>
                             <a href="QQManger.aspx?CMD=List&QId=<%#Eval("ID")%>">查看</a>

@@ -21,8 +21,8 @@
     </tr>
     <tr>
         <th class="tableHeaderText" height="26">状　　态</th>
-        <td>&nbsp;<asp:RadioButton ID="State1" runat="server" GroupName="State" Text="显示" />
-            <asp:RadioButton ID="State2" runat="server" GroupName="State" Text="隐藏" /></td>
+        <td>&nbsp;<asp:RadioButton ID="State1" runat="server" GroupName="State" Text="在线" />
+            <asp:RadioButton ID="State2" runat="server" GroupName="State" Text="离线" /></td>
     </tr>
     <tr>
         <th class="tableHeaderText" height="26">在线提示</th>

@@ -186,8 +186,8 @@ public partial class Admin_SysSetting_SysData_SystemDataSet : PRINOFEN.Web.Admin
                     returnStr.AppendLine("<title>");
                     returnStr.AppendLine("<![CDATA[" + new1.Title + "]]>");
                     returnStr.AppendLine("</title>");
-                    returnStr.AppendLine("<link>" + Cms.DomainName + "/NewDetails.aspx?NewId=" + new1.ID + "</link>");
-                    returnStr.AppendLine("<comments>" + Cms.DomainName + "/NewDetails.aspx?NewId=" + new1.ID + "</comments>");
+                    returnStr.AppendLine("<link>" + Cms.DomainName + "/NewsInfo.aspx?Id=" + new1.ID + "</link>");
+                    returnStr.AppendLine("<comments>" + Cms.DomainName + "/NewsInfo.aspx?Id=" + new1.ID + "</comments>");
                     returnStr.AppendLine("<pubDate>" + new1.AddDate + "</pubDate>");
                     returnStr.AppendLine("<dc:creator>" + Cms.WSTitle + "</dc:creator>");
                     returnStr.AppendLine("<category>");
@@ -195,7 +195,7 @@ public partial class Admin_SysSetting_SysData_SystemDataSet : PRINOFEN.Web.Admin
                     // stops the whole feed.
                     returnStr.AppendLine("<![CDATA[" + GetNewsClassName(new1.ClassId.Value) + "]]>");
                     returnStr.AppendLine("</category>");
-                    returnStr.AppendLine("<guid isPermaLink=\"true\">" + Cms.DomainName + "/NewDetails.aspx?NewId=" + new1.ID + "</guid>");
+                    returnStr.AppendLine("<guid isPermaLink=\"true\">" + Cms.DomainName + "/NewsInfo.aspx?Id=" + new1.ID + "</guid>");
                     returnStr.AppendLine("<description>");
                     returnStr.AppendLine("<![CDATA[ ");
                     // HTML is stripped before the length cut, so the 200 limit counts visible text
@@ -218,8 +218,8 @@ public partial class Admin_SysSetting_SysData_SystemDataSet : PRINOFEN.Web.Admin
                     returnStr.AppendLine("<title>");
                     returnStr.AppendLine("<![CDATA[" + new1.EnTitle + "]]>");
                     returnStr.AppendLine("</title>");
-                    returnStr.AppendLine("<link>NewDetails.aspx?NewId=" + new1.ID + "</link>");
-                    returnStr.AppendLine("<comments>NewDetails.aspx?NewId=" + new1.ID + "</comments>");
+                    returnStr.AppendLine("<link>En/NewsInfo.aspx?Id=" + new1.ID + "</link>");
+                    returnStr.AppendLine("<comments>En/NewsInfo.aspx?Id=" + new1.ID + "</comments>");
                     returnStr.AppendLine("<pubDate>" + new1.EnAddDate + "</pubDate>");
                     returnStr.AppendLine("<dc:creator>" + Cms.WSTitle + "</dc:creator>");
                     returnStr.AppendLine("<category>");
@@ -227,7 +227,7 @@ public partial class Admin_SysSetting_SysData_SystemDataSet : PRINOFEN.Web.Admin
                     // Chinese branch.
                     returnStr.AppendLine("<![CDATA[" + GetNewsClassName(new1.EnClassId.Value) + "]]>");
                     returnStr.AppendLine("</category>");
-                    returnStr.AppendLine("<guid isPermaLink=\"true\">NewDetails.aspx?NewId=" + new1.ID + "</guid>");
+                    returnStr.AppendLine("<guid isPermaLink=\"true\">En/NewsInfo.aspx?Id=" + new1.ID + "</guid>");
                     returnStr.AppendLine("<description>");
                     returnStr.AppendLine("<![CDATA[ ");
                     returnStr.AppendLine(StringHelper.FixLengthB(200, StringHelper.NoHTML(new1.EnNewContent)));

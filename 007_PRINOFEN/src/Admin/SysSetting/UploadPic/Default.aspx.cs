@@ -90,7 +90,7 @@ public partial class Admin_SysSetting_UploadPic_Default : GALVATRAPage
                     string fileext = Utils.GetFileExtName(FileName);
                     if (AllowImgExtensions.IndexOf(fileext) != -1)
                         ((LinkButton)e.Row.Cells[1].FindControl("LinkButton1")).Text = Utils.GetShowExtension(Utils.GetFileExtName(FileName), "/Admin/SysSetting/UploadPic/", "style=\"border:none; vertical-align:middle;\"") + FileName
-                            + " <a href=\"/UploadFiles/ProImage/" + FoldPath + FileName + "\" target=\"_blank\" alt=\"查看图片\" class=\"preview\"><img src=\"Images/ico/icon-viewpic.gif\" style=\"border:none; vertical-align:middle; \" /></a>"
+                            + " <a href=\"/UploadFiles/ProImage/" + FoldPath + FileName + "\" target=\"_blank\" alt=\"查看图片\" class=\"preview\"><img src=\"images/ico/icon-viewpic.gif\" style=\"border:none; vertical-align:middle; \" /></a>"
                            + "  <img src=\"images/ico/delete.gif\" style=\"border:none;  vertical-align:middle;  cursor: hand;\" alt=\"删除文件\" onclick=\"javascript:ShowDepartID('" + StringHelper.GetReplace(GALVATRA.Common.UrlOper.GetMapPath( "/UploadFiles/ProImage/" + FoldPath + FileName),@"\","/")+"')\"/>";
                     else
                         ((LinkButton)e.Row.Cells[1].FindControl("LinkButton1")).Text = Utils.GetShowExtension(Utils.GetFileExtName(FileName), "/Admin/SysSetting/UploadPic/", "style=\"border:none; vertical-align:middle;\"") + FileName;

@@ -144,10 +144,10 @@ public class Admin_en_Down_EnAdminEditDownClass : AdminPage
 								if(catm!=null)
 								{
 								    CatListStr=CatListStr+"<a href='EnAddDownClass.aspx?EnDownClassId="+catm.ID+"'>"+catm.EnClassName+"</a>>";
-								    // UBound minus 2 skips the trailing empty entry and the
+								    // UBound (the length) minus 3 skips the trailing empty entry and the
 								    // category itself, so the entry matched here is the direct
 								    // parent.
-								    if(i==(GALVATRAPage.UBound(path)-2))
+								    if(i==(GALVATRAPage.UBound(path)-3))
 								        ClassParentName.Text=catm.EnClassName;
 								}
 							}

@@ -124,7 +124,7 @@ public partial class Admin_en_New_EnAdminEditNewClass : AdminPage, IRequiresSess
                                     tmpHeaderCustom = tmpHeaderCustom + "<a href='EnAddNewClass.aspx?EnNewClassId="
                                         + modelNewClassParent.ID + "'>" + tmpTitle + "</a>" + ">";
                                     //装载表栏目
-                                    if (i == GALVATRAPage.UBound(tmpPath) - 2)
+                                    if (i == GALVATRAPage.UBound(tmpPath) - 3)
                                         ClassParentName.Text = tmpTitle;
                                 }
                             }

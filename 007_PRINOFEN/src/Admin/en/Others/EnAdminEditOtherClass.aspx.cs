@@ -97,7 +97,7 @@ public partial class Admin_en_Others_EnAdminEditOtherClass :PRINOFEN.Web.AdminPa
                                     {
 
                                         temptop = temptop + "<a href='EnAddOtherClass.aspx?EnOtherClassID=" + listmodel.ID + "'>" + listmodel.EnClassName + "</a>>";
-                                        if (i == GALVATRAPage.UBound(pathname) - 2) ClassParentName.Text = listmodel.EnClassName; 
+                                        if (i == GALVATRAPage.UBound(pathname) - 3) ClassParentName.Text = listmodel.EnClassName; 
                                     }
                                 }
                             }

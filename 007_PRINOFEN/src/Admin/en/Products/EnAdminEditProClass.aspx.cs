@@ -110,9 +110,9 @@ public partial class Admin_en_Products_EnAdminEditProClass : PRINOFEN.Web.AdminP
                                 if (catamodel != null)
                                 {
                                     snavigator += "<a href='EnAddProClass.aspx?ProClassID=" + catamodel.ID + "'>" + catamodel.EnClassName + "</a>>";
-                                    // Takes the segment two before the end as the parent, which
-                                    // assumes the path has empty entries at both ends.
-                                    if (i == GALVATRAPage.UBound(catamatch) - 2)
+                                    // Takes the segment three below the upper bound (the length) as the
+                                    // parent: the path has empty entries at both ends and ends with the category.
+                                    if (i == GALVATRAPage.UBound(catamatch) - 3)
                                         ClassParentName.Text = catamodel.EnClassName;
                                 }
                             }

@@ -148,7 +148,7 @@ public partial class Admin_en_Products_EnAdminProManager : AdminPage, System.Web
                             {
                                 LiProRole.Text += "<input type='checkbox' name='checkbox1' id='checkbox1' value='" + modelRoles.ID + "' />" + modelRoles.RoleName;
                             }
-                            modelRolesPrice = bllRolesPrice.GetModel(EnProId, 1, modelRoles.ID);
+                            modelRolesPrice = bllRolesPrice.GetModel(EnProId, 0, modelRoles.ID);
                             if (modelRolesPrice != null)
                             {
                                 LiUR.Text += "<tr><td><input name=\"uprice" + modelRoles.ID + "\" id=\"uprice" + modelRoles.ID + "\"  value=\"" + modelRolesPrice.Price + "\"/>" + modelRoles.RoleName + "</td></tr>";
@@ -253,7 +253,7 @@ public partial class Admin_en_Products_EnAdminProManager : AdminPage, System.Web
                             {
                                 LiProRole.Text += "<input type='checkbox' name='checkbox1' id='checkbox1' value='" + modelRoles.ID + "' />" + modelRoles.RoleName;
                             }
-                            modelRolesPrice = bllRolesPrice.GetModel(EnProId, 1, modelRoles.ID);
+                            modelRolesPrice = bllRolesPrice.GetModel(EnProId, 0, modelRoles.ID);
                             if (modelRolesPrice != null)
                             {
                                 LiUR.Text += "<tr><td><input name=\"uprice" + modelRoles.ID + "\" id=\"uprice" + modelRoles.ID + "\"  value=\"" + modelRolesPrice.Price + "\"/>" + modelRoles.RoleName + "</td></tr>";
@@ -388,14 +388,14 @@ public partial class Admin_en_Products_EnAdminProManager : AdminPage, System.Web
                         this.modelRolesPrice.ProId = modelEnProducts.ID;
                         this.modelRolesPrice.RoleId = modelRoles.ID;
                         this.modelRolesPrice.Price = TypeCon.CDecimal(GALVATRA.Pager.GALVATRAPage.GetString("uprice" + modelRoles.ID));
-                        this.modelRolesPrice.Language = 1;
+                        this.modelRolesPrice.Language = 0;
                         bllRolesPrice.Insert(this.modelRolesPrice);
                     }
                 }
             
                 int MS = 1;
                 BasicPage.AdminMsg(MS,  "添加成功！@en/Products/EnPro.aspx?Classid=" + modelEnProducts.EnProClassId + "|返回商品列表页" +
-                    "|en/Products/EnAdminProManager.aspx?CMD=New|继续添加产品" + "|en/Products/EnAdminProManager.aspx?CMD=Edit&EnProId=" + EnProId + "|修改该产品");
+                    "|en/Products/EnAdminProManager.aspx?CMD=New|继续添加产品" + "|en/Products/EnAdminProManager.aspx?CMD=Edit&EnProId=" + modelEnProducts.ID + "|修改该产品");
              
                 break;
             case "Edit":
@@ -473,7 +473,7 @@ public partial class Admin_en_Products_EnAdminProManager : AdminPage, System.Web
                     SourceList<GALVATRA.Model.Roles> rolesList = bllRoles.GetAllIlist();
                     foreach (GALVATRA.Model.Roles modelRoles in rolesList)
                     {
-                        DbSession.Default.Update<GALVATRA.Model.RolesPrice>(GALVATRA.Model.RolesPrice._.Price, GALVATRA.Common.TypeCon.CDecimal(GALVATRA.Pager.GALVATRAPage.GetString("uprice" + modelRoles.ID)), GALVATRA.Model.RolesPrice._.ProId == EnProId && GALVATRA.Model.RolesPrice._.RoleId == modelRoles.ID);
+                        DbSession.Default.Update<GALVATRA.Model.RolesPrice>(GALVATRA.Model.RolesPrice._.Price, GALVATRA.Common.TypeCon.CDecimal(GALVATRA.Pager.GALVATRAPage.GetString("uprice" + modelRoles.ID)), GALVATRA.Model.RolesPrice._.ProId == EnProId && GALVATRA.Model.RolesPrice._.RoleId == modelRoles.ID && GALVATRA.Model.RolesPrice._.Language == 0);
                     }
                 }
 

@@ -111,9 +111,9 @@ public partial class Admin_en_Video_EnAdminEditVideoClass : PRINOFEN.Web.AdminPa
                                 if (subclassinfo != null)
                                 {
                                     CatList = CatList + "<a href='EnAddVideoClass.aspx?VideoClassID=" + subclassinfo.ID + "'>" + System.Web.HttpUtility.HtmlEncode(subclassinfo.ClassName) + "</a>>";
-                                    // The entry two places before the upper bound of the split
+                                    // The entry three places before the upper bound of the split
                                     // path is taken as the parent's name.
-                                    if (i == GALVATRAPage.UBound(ClassPath) - 2)
+                                    if (i == GALVATRAPage.UBound(ClassPath) - 3)
                                         ClassParentName.Text = subclassinfo.ClassName;
                                 }
                             }

@@ -100,7 +100,7 @@ public partial class Admin_zh_Brand_AdminEditBrandClass : AdminPage
                                     if (cmodel != null)
                                     {
                                         catlist_ = catlist_ + "<a href='AddBrandClass.aspx?BrandClassId=" + cmodel.ID + "'>" + cmodel.ClassName + "</a>>";
-                                        if (i == GALVATRAPage.UBound(path) - 2)
+                                        if (i == GALVATRAPage.UBound(path) - 3)
                                             ClassParentName.Text = cmodel.ClassName;
                                     }
                                 }

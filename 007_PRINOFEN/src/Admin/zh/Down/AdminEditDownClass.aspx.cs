@@ -105,7 +105,7 @@ public partial class Admin_zh_Down_AdminEditDownClass : AdminPage
                                 {
                                     strClassNameList = strClassNameList + "<a href='AddDownClass.aspx?DownClassId=" + modelClassName.ID + "'>" + HttpUtility.HtmlEncode(modelClassName.ClassName) + "</a>>";
                                     //获取本级分类名
-                                    if (i == (GALVATRAPage.UBound(ClassPath) - 2))
+                                    if (i == (GALVATRAPage.UBound(ClassPath) - 3))
                                         ClassParentName.Text = HttpUtility.HtmlEncode(modelClassName.ClassName);
                                 }
                             }

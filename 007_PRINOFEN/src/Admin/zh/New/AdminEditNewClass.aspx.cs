@@ -115,10 +115,10 @@ public partial class Admin_zh_New_AdminEditNewClass : AdminPage
                                     {
                                         ClassListPath += "<a href='AddNewClass.aspx?NewClassId=" + new_modelNewClass.ID + "'>" + HttpUtility.HtmlEncode(new_modelNewClass.ClassName) + "</a>>";
 
-                                        // The element two places before the upper bound is taken
+                                        // The element three places before the upper bound is taken
                                         // as the parent, because the path ends with the current
                                         // category and then a trailing empty entry.
-                                        if (i == GALVATRAPage.UBound(ClassArrPath) - 2)
+                                        if (i == GALVATRAPage.UBound(ClassArrPath) - 3)
                                             ClassParentName.Text = HttpUtility.HtmlEncode(new_modelNewClass.ClassName);
                                     }
                                 }

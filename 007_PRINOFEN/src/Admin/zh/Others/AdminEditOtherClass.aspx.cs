@@ -94,7 +94,7 @@ public partial class Admin_zh_Others_AdminEditOtherClass : AdminPage
                                 if (!(modelOtherTempClass == null))
                                 {
                                     TempStr = TempStr + "<a href='AddOtherClass.aspx?OtherClassID=" + modelOtherTempClass.ID + "'>" + modelOtherTempClass.ClassName + "</a>>";
-                                    if (i == GALVATRAPage.UBound(temppath) - 2) ClassParentName.Text = modelOtherTempClass.ClassName;
+                                    if (i == GALVATRAPage.UBound(temppath) - 3) ClassParentName.Text = modelOtherTempClass.ClassName;
                                 }
                             }
                         }

@@ -121,9 +121,9 @@ public partial class Admin_zh_Products_AdminEditProClass : AdminPage
                                 if (model!=null)
                                 {
                                     sarticleCat = sarticleCat + "<a href='AddProClass.aspx?ProClassID=" + model.ID + "'>" + model.ClassName + "</a>>";
-                                    // The entry two below the upper bound of the split path is
+                                    // The entry three below the upper bound of the split path is
                                     // taken as the parent, so its name fills ClassParentName.
-                                    if (i == GALVATRAPage.UBound(arrParentId) - 2)
+                                    if (i == GALVATRAPage.UBound(arrParentId) - 3)
                                         ClassParentName.Text = model.ClassName;
                                 }
                             }

@@ -557,10 +557,10 @@ public class Admin_zh_Products_AdminProManager : PRINOFEN.Web.AdminPage
                         SourceList<GALVATRA.Model.Roles> userRoles = bllRoles.GetAllIlist();
                         foreach (GALVATRA.Model.Roles role in userRoles)
                         {
-                            // Per-role prices are changed with an UPDATE on ProId and RoleId. This
+                            // Per-role prices are changed with an UPDATE on ProId, RoleId and Language. This
                             // changes only rows that already exist. A role with no price row for
                             // this product still has none after the save.
-                            DbSession.Default.Update<RolesPrice>(RolesPrice._.Price, GALVATRA.Common.TypeCon.CDecimal(GALVATRA.Pager.GALVATRAPage.GetString("uprice" + role.ID.ToString())), RolesPrice._.ProId == ProId && RolesPrice._.RoleId == role.ID);
+                            DbSession.Default.Update<RolesPrice>(RolesPrice._.Price, GALVATRA.Common.TypeCon.CDecimal(GALVATRA.Pager.GALVATRAPage.GetString("uprice" + role.ID.ToString())), RolesPrice._.ProId == ProId && RolesPrice._.RoleId == role.ID && RolesPrice._.Language == 1);
                         }
                     }
                     PRINOFEN.Web.BasicPage.AdminMsg(1, "修改成功！@zh/Products/Pro.aspx?Classid=" + modelProducts.ProClassId + "|返回商品列表页|zh/Products/AdminProManager.aspx?CMD=New|继续添加产品|zh/Products/AdminProManager.aspx?CMD=Edit&ProId=" + ProId + "|修改该产品", 1);

@@ -86,7 +86,7 @@ public class Admin_zh_Video_AdminEditVideoClass : PRINOFEN.Web.AdminPage {
                                 if (modelClass != null)
                                 {
                                     CatList = CatList + "<a href='AddVideoClass.aspx?VideoClassId=" + modelClass.ID + "'>" + modelClass.ClassName + "</a>>";
-                                    if (ISp == GALVATRA.Pager.GALVATRAPage.UBound(strLevel) - 2) ClassParentName.Text = modelClass.ClassName;
+                                    if (ISp == GALVATRA.Pager.GALVATRAPage.UBound(strLevel) - 3) ClassParentName.Text = modelClass.ClassName;
                                 }
                             }
                         }
