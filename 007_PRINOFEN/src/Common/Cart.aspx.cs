@@ -234,8 +234,8 @@ public partial class Common_Cart : BasicPage
                                     }
                                 }
                                 mystr = mystr.TrimEnd('|');
-                                if (mystr.Length == 0) { CookieHelper.SetCookie1("ShopCar", DateTime.Now.AddDays(-1)); }
-                                else CookieHelper.SetCookie("ShopCar", Encrypt(DataSecurity.UrlEncodes(mystr)));
+                                if (Utils.StrIsNullOrEmpty(mystr)) { CookieHelper.SetCookie1("ShopCar", DateTime.Now.AddDays(-1)); }
+                                else { CookieHelper.SetCookie("ShopCar", Encrypt(DataSecurity.UrlEncodes(mystr))); }
                             }
                             if (OLanguage == "zh")
                             {

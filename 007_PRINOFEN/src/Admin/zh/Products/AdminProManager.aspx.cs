@@ -557,9 +557,9 @@ public class Admin_zh_Products_AdminProManager : PRINOFEN.Web.AdminPage
                         SourceList<GALVATRA.Model.Roles> userRoles = bllRoles.GetAllIlist();
                         foreach (GALVATRA.Model.Roles role in userRoles)
                         {
-                            // Per-role prices are changed with an UPDATE on ProId, RoleId and Language. This
-                            // changes only rows that already exist. A role with no price row for
-                            // this product still has none after the save.
+                            // Per-role prices are changed with an UPDATE on ProId, RoleId and
+                            // Language. This changes only rows that already exist. A role with no
+                            // price row for this product still has none after the save.
                             DbSession.Default.Update<RolesPrice>(RolesPrice._.Price, GALVATRA.Common.TypeCon.CDecimal(GALVATRA.Pager.GALVATRAPage.GetString("uprice" + role.ID.ToString())), RolesPrice._.ProId == ProId && RolesPrice._.RoleId == role.ID && RolesPrice._.Language == 1);
                         }
                     }
