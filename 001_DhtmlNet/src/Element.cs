@@ -122,9 +122,16 @@ namespace DhtmlNet
                     return null;
                 // An earlier element whose inner markup encloses this one is its parent, not a
                 // sibling.
-                if (Document.Instance.Elements[Index-1].InnerHTML.Contains(this.OuterHTML))
+                Element prev = Document.Instance.Elements[Index-1];
+                if (prev.InnerHTML.Contains(this.OuterHTML))
                     return null;
-                return Document.Instance.Elements[Index-1];
+                Element up = prev.ParentElement;
+                while (!ReferenceEquals(up, null) && !up.InnerHTML.Contains(this.OuterHTML))
+                {
+                    prev = up;
+                    up = prev.ParentElement;
+                }
+                return prev;
             }
         }
         public Element NextSibling
@@ -137,9 +144,12 @@ namespace DhtmlNet
                 if (Index+1 == Document.Instance.Elements.Length)
                     return null;
 
-                Element sibling = Document.Instance.Elements[Index+1];
+                int next = Index + 1 + ChildElements.Length;
+                if (next >= Document.Instance.Elements.Length)
+                    return null;
+                Element sibling = Document.Instance.Elements[next];
                 //是否和原来的元素是同级元素
-                if(sibling.PreviousElement==this)
+                if(ReferenceEquals(sibling.PreviousSibling, this))
                     return sibling;
                 return null;
             }
@@ -310,12 +320,14 @@ namespace DhtmlNet
         }
         public static bool operator ==(Element el1, Element el2)
         {
-            // The left operand must not be null; a null right operand gives false.
+            // Two null operands are equal; a single null operand gives false.
+            if (ReferenceEquals(el1, null))
+                return ReferenceEquals(el2, null);
             return el1.Equals(el2);
         }
         public static bool operator !=(Element el1, Element el2)
         {
-            return !el1.Equals(el2);
+            return !(el1 == el2);
         }
     }
 }
