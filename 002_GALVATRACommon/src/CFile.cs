@@ -235,6 +235,10 @@ namespace GALVATRA.Common
                         {
                             return new CResult(1, ex.Message);//无此路径文件写入或文件改写权限。
                         }
+                        catch (UnauthorizedAccessException ex)
+                        {
+                            return new CResult(1, ex.Message);
+                        }
                         finally
                         {
                             // This inner cleanup runs before the outer one, so the file is gone
@@ -252,6 +256,10 @@ namespace GALVATRA.Common
                 catch (IOException ex)
                 {
                     return new CResult(2, ex.Message);//无此路径文件创建文件夹权限。
+                }
+                catch (UnauthorizedAccessException ex)
+                {
+                    return new CResult(2, ex.Message);
                 }
                 finally
                 {
