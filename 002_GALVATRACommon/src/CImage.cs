@@ -122,7 +122,7 @@ namespace GALVATRA.Common
             OutputImg = null;
             SourceImg.Dispose();
             SourceImg = null;
-            return OutputMS.GetBuffer();
+            return OutputMS.ToArray();
         }
 
 
@@ -194,7 +194,7 @@ namespace GALVATRA.Common
             OutputImg = null;
             SourceImg.Dispose();
             SourceImg = null;
-            return OutputMS.GetBuffer();
+            return OutputMS.ToArray();
         }
 
 
@@ -306,7 +306,7 @@ namespace GALVATRA.Common
             SubImg = null;
             SourceImg.Dispose();
             SourceImg = null;
-            return OutputMS.GetBuffer();
+            return OutputMS.ToArray();
         }
         #endregion
 
@@ -365,7 +365,7 @@ namespace GALVATRA.Common
             OutputImg = null;
             SourceImg.Dispose();
             SourceImg = null;
-            return OutputMS.GetBuffer();
+            return OutputMS.ToArray();
         }
         #endregion
 
@@ -446,18 +446,17 @@ namespace GALVATRA.Common
                     Y = 0;
                     break;
                 case PositionMode.TopRight:
-                    // The subtraction is integer division done before Math.Floor, so odd leftovers
-                    // already round toward zero here.
-                    X = (int)Math.Floor((double)((Width - ZoomWidth) / 2));
+                    // The picture sits against the right edge of the frame.
+                    X = Width - ZoomWidth;
                     Y = 0;
                     break;
                 case PositionMode.BottomLeft:
-                    X = (int)Math.Floor((double)((Width - ZoomWidth) / 2));
+                    X = 0;
                     Y = Height - ZoomHeight;
                     break;
                 case PositionMode.BottomRight:
                     X = Width - ZoomWidth;
-                    Y = (int)Math.Floor((double)((Height - ZoomHeight) / 2));
+                    Y = Height - ZoomHeight;
                     break;
                 default:
                     // Middle, None and any other value centre on both axes. For the 200x150
@@ -672,7 +671,7 @@ namespace GALVATRA.Common
             WatermarkImg = null;
             SourceImg.Dispose();
             SourceImg = null;
-            return OutputMS.GetBuffer();
+            return OutputMS.ToArray();
         }
 
 
@@ -809,7 +808,7 @@ namespace GALVATRA.Common
             OutputImg = null;
             SourceImg.Dispose();
             SourceImg = null;
-            return OutputMS.GetBuffer();
+            return OutputMS.ToArray();
         }
 
         public static void TextWatermark(string SourceFileName, string WatermarkText, string FontName, int FontSize, string ForeColor, string BackColor, int Alpha, PositionMode Position, string DestinationFileName)
@@ -861,7 +860,7 @@ namespace GALVATRA.Common
             OutputImg.Dispose();
             OutputImg = null;
 
-            return OutputMS.GetBuffer();
+            return OutputMS.ToArray();
         }
         #endregion
 
@@ -990,7 +989,7 @@ namespace GALVATRA.Common
             OutputImg = null;
             SourceImg.Dispose();
             SourceImg = null;
-            return OutputMS.GetBuffer();
+            return OutputMS.ToArray();
         }
 
 
@@ -1054,7 +1053,7 @@ namespace GALVATRA.Common
             OutputImg = null;
             SourceImg.Dispose();
             SourceImg = null;
-            return OutputMS.GetBuffer();
+            return OutputMS.ToArray();
         }
 
         public static void StretchImage(string SourceFileName, int Width, int Height, string DestinationFileName)
@@ -1118,7 +1117,7 @@ namespace GALVATRA.Common
             OutputImg = null;
             SourceImg.Dispose();
             SourceImg = null;
-            return OutputMS.GetBuffer();
+            return OutputMS.ToArray();
         }
 
         public static void ZoomImage(string SourceFileName, double Size, string DestinationFileName)
