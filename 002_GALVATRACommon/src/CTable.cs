@@ -289,14 +289,14 @@ namespace GALVATRA.Common {
                 } else {
                     if (Pages[i] == _PageId) {
                         // Templates use the placeholders {PageId}, {Url}, {State} and, for the
-                        // selected page, {PageCount}, matched without regard to case. The "{0}"
-                        // default has none of these, so it is output unchanged.
-                        string SELECTED = PageValidator.IsNull(Selected) ? "{0}" : Selected;
+                        // selected page, {PageCount}, matched without regard to case. The
+                        // defaults use {PageId} and {Url}.
+                        string SELECTED = PageValidator.IsNull(Selected) ? "<a class=\"selected\" disabled><b>{PageId}</b></a>" : Selected;
                         SELECTED = Regex.Replace(Regex.Replace(Regex.Replace(SELECTED, "{PageId}", Pages[i].ToString(), RegexOptions.IgnoreCase), "{PageCount}", _PageCount.ToString(), RegexOptions.IgnoreCase), "{Url}", Current.FilterUrl(PageId, Pages[i].ToString()), RegexOptions.IgnoreCase);
                         sbl.AppendLine(SELECTED);
                     } else {
                         if (Mode == PageMode.Link || Mode == PageMode.Ajax) {
-                            string ITEM = PageValidator.IsNull(Item) ? "{0}" : Item;
+                            string ITEM = PageValidator.IsNull(Item) ? "<a class=\"item\" href=\"{Url}\">{PageId}</a>" : Item;
                             ITEM = Regex.Replace(Regex.Replace(ITEM, "{PageId}", Pages[i].ToString(), RegexOptions.IgnoreCase), "{Url}", Current.FilterUrl(PageId, Pages[i].ToString()), RegexOptions.IgnoreCase);
                             sbl.AppendLine(ITEM);
                         }
