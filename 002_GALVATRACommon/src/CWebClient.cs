@@ -100,7 +100,7 @@ namespace GALVATRA.Common
                 }
 
                 Stream stream = response.GetResponseStream();
-                FileStream fs = new FileStream(FileName, FileMode.Append);
+                FileStream fs = new FileStream(FileName, FileMode.Create);
 
                 byte[] tmp = new byte[1024];
                 // Reads 1 KB at a time until Read returns 0 at end of stream or Stop is requested.
@@ -236,7 +236,7 @@ namespace GALVATRA.Common
             Uri uriHost = new Uri(Host);
             if (Url.StartsWith("?", true, null))
             {
-                return uriHost.AbsoluteUri.Replace(uriHost.Query, "") + Url;
+                return (uriHost.Query.Length > 0 ? uriHost.AbsoluteUri.Replace(uriHost.Query, "") : uriHost.AbsoluteUri) + Url;
             }
 
             Uri urlUrl;
@@ -327,6 +327,7 @@ namespace GALVATRA.Common
             request.ContentType = "multipart/form-data; boundary=" + boundary;
             // The body is written in UploadCallback on another thread; the WaitOne below holds the
             // response read until that callback finishes.
+            _ManualReset.Reset();
             request.BeginGetRequestStream(new AsyncCallback(UploadCallback), new object[] { request, Querys, Files, boundary });
 
             _ManualReset.WaitOne();
@@ -367,6 +368,8 @@ namespace GALVATRA.Common
         {
             HttpWebRequest request;
 
+            try
+            {
             object[] objs = (object[])asynchronousResult.AsyncState;
             if (objs.Length == 4)
             {
@@ -422,11 +425,14 @@ namespace GALVATRA.Common
                             array = File.ReadAllBytes(Files.GetString(key));
                             requestStream.Write(array, 0, array.Length);
                             _Position += array.Length;
+
+                            array = _Encoding.GetBytes("\r\n");
+                            requestStream.Write(array, 0, array.Length);
                         }
                     }
                 }
 
-                param = "\r\n--" + boundary + "\r\n";
+                param = "--" + boundary + "--\r\n";
                 array = _Encoding.GetBytes(param);
                 requestStream.Write(array, 0, array.Length);
 
@@ -438,8 +444,12 @@ namespace GALVATRA.Common
                 request.EndGetRequestStream(asynchronousResult).Close();
             }
 
-            // Releases Upload's WaitOne; by now the body is written and the stream closed.
+            }
+            finally
+            {
+            // Releases Upload's WaitOne once the body is written and the stream closed, or the write has failed.
             _ManualReset.Set();
+            }
         }
 
         /// <summary>
