@@ -60,9 +60,9 @@ namespace GALVATRA.Common
             // When the parent is not found, nothing is added and the file is not rewritten.
             if (xmlNode != null)
             {
-                // The element is created with no namespace URI and always appended as the last
-                // child, even if one with that name already exists.
-                XmlNode xmlNode1 = xmlDoc.CreateNode(XmlNodeType.Element, Node, null);
+                // The element is created in the Namespace URI when one is set and always appended
+                // as the last child, even if one with that name already exists.
+                XmlNode xmlNode1 = xmlDoc.CreateNode(XmlNodeType.Element, Node, PageValidator.IsNull(_Namespace) ? null : _Namespace);
                 xmlNode.AppendChild(xmlNode1);
                 xmlDoc.Save(_XmlPath);
             }
