@@ -316,7 +316,7 @@ namespace GALVATRA.Common
                     }
                 }
                 //如果当月大于了润月
-                if (dt.Month > m)
+                if (lunarCalendar.GetYear(dt) == dt.Year && lunarCalendar.GetMonth(dt) >= m)
                     m_Month = m_ChineseMonthNum[lunarCalendar.GetMonth(dt) - 1];
                 else
                     m_Month = m_ChineseMonthNum[lunarCalendar.GetMonth(dt)];
@@ -520,7 +520,7 @@ namespace GALVATRA.Common
             // (index 3) minus one are counted in the previous cycle year.
             int fe = (solarDateTime.Year - 1900 + 36) % 60;
             if (DayDifference(solarDateTime.Year, solarDateTime.Month, solarDateTime.Day) + solarDateTime.Hour / 24 < Term(solarDateTime.Year, 3, true) - 1.0)
-                fe--;
+                fe = (fe + 59) % 60;
             return fe + 1;
         }
 
@@ -536,7 +536,7 @@ namespace GALVATRA.Common
             // previous pair applies and 3 is returned.
             int fe = ((solarDateTime.Year - 1900) * 12 + solarDateTime.Month + 12) % 60;
             if (solarDateTime.Day <= GetSolarTerm(solarDateTime)[0].SolarTermDateTime.Day)
-                fe--;
+                fe = (fe + 59) % 60;
             return fe + 1;
         }
 
@@ -551,7 +551,7 @@ namespace GALVATRA.Common
             double fe = solarDateTime.Hour < 23 ? EquivalentStandardDay(solarDateTime.Year, solarDateTime.Month, solarDateTime.Day)
                 : EquivalentStandardDay(solarDateTime.Year, solarDateTime.Month, solarDateTime.Day) + 1;
             //根据儒略日计算干支
-            return (int)Math.Round(rem((int)fe + 15, 60));
+            return (int)Math.Round(rem((int)fe + 14, 60)) + 1;
         }
 
         /// <summary>
@@ -620,8 +620,7 @@ namespace GALVATRA.Common
         private double EquivalentStandardDay(int y, int m, int d)
         {
             // Every fourth year is counted as leap, and the century correction is added only after
-            // 1582. For 2000-01-01 this gives 730120. GetChineseEraOfDay adds 15 and takes the
-            // remainder by 60 to get 55, 戊午.
+            // 1582. For 2000-01-01 this gives 730120. GetChineseEraOfDay maps this to 55, 戊午.
             double f = (y - 1) * 365 + Math.Floor((double)((y - 1) / 4)) + DayDifference(y, m, d) - 2;
             if (y > 1582)
                 f += -Math.Floor((y - 1) / 100.0) + Math.Floor((y - 1) / 400.0) + 2;
@@ -641,10 +640,12 @@ namespace GALVATRA.Common
             int g = IfGregorian(y, m, d, 1);
             int[] monthDelta = new int[] { 0, 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
             if (g == 1)
+            {
                 if ((y % 100 != 0) && (y % 4 == 0) || (y % 400 == 0))
                     monthDelta[2] += 1;
-                else if (y % 4 == 0)
-                    monthDelta[2] += 1;
+            }
+            else if (y % 4 == 0)
+                monthDelta[2] += 1;
             int f = 0;
             // The lengths of all months before m are summed (monthDelta[0] is 0), then the day is
             // added: 1 March in a common year is 31 + 28 + 1 = 60.
@@ -778,9 +779,9 @@ namespace GALVATRA.Common
             {
                 SolarTerm m_Term = new SolarTerm();
                 double f = Term(year, asd, true);
-                // The day of year is split into month and day using 2005's month lengths, so f1 is
+                // The day of year is split into month and day using that year's month lengths, so f1 is
                 // 100 * month + day.
-                double f1 = AntiDayDifference(2005, Math.Floor(f));
+                double f1 = AntiDayDifference(year, Math.Floor(f));
                 double f2 = Math.Floor(f1 / 100.0);
                 // The fraction of the day gives the clock time: 0.75 becomes 18:00.
                 int h = (int)Math.Floor(Tail(f) * 24);
