@@ -111,7 +111,7 @@ namespace GALVATRA.Common
 
         public static void Alert(string name, string msg)
         {
-            Page currentpage = new Page();
+            Page currentpage = HttpContext.Current.Handler as Page;
             currentpage.ClientScript.RegisterStartupScript(currentpage.GetType(), name, "<script language='javascript'>alert('" + HttpUtility.JavaScriptStringEncode(msg) + "');</script>");
         }
 
@@ -331,7 +331,7 @@ namespace GALVATRA.Common
             StringBuilder _StrJavaScript = new StringBuilder();
 
             _StrJavaScript.Append("<script type=\"text/javascript\" language=\"javascript\">");
-            _StrJavaScript.Append("J.dialog.get({ id: 'But_Sumbit',title:'星河管理系统提醒您：', width: 400, height: 150, html: '<div id=\"Div_Dialog\"><span class=\"" + _StrStyle + "\">" + _StrContent + "</span></div>', cover: true, nodrag: true, noresize: true });");
+            _StrJavaScript.Append("J.dialog.get({ id: 'But_Sumbit',title:'星河管理系统提醒您：', width: 400, height: 150, html: '<div id=\"Div_Dialog\"><span class=\"" + _StrStyle + "\">" + HttpUtility.JavaScriptStringEncode(_StrContent) + "</span></div>', cover: true, nodrag: true, noresize: true });");
             _StrJavaScript.Append("</script>");
 
             String cstext = _StrJavaScript.ToString();
@@ -345,7 +345,7 @@ namespace GALVATRA.Common
             StringBuilder _StrJavaScript = new StringBuilder();
 
             _StrJavaScript.Append("<script type=\"text/javascript\" language=\"javascript\">");
-            _StrJavaScript.Append("J.dialog.get({ id: 'But_Sumbit',title:'星河管理系统提醒您：', width: 400, height: 150, html: '<div id=\"Div_Dialog\"><span class=\"" + _StrStyle + "\">" + _StrContent + "</span></div>', cover: true, nodrag: true, noresize: true, nofoot: true });");
+            _StrJavaScript.Append("J.dialog.get({ id: 'But_Sumbit',title:'星河管理系统提醒您：', width: 400, height: 150, html: '<div id=\"Div_Dialog\"><span class=\"" + _StrStyle + "\">" + HttpUtility.JavaScriptStringEncode(_StrContent) + "</span></div>', cover: true, nodrag: true, noresize: true, nofoot: true });");
             _StrJavaScript.Append("</script>");
             _StrJavaScript.Append("<meta http-equiv=refresh content='3;URL=" + HttpUtility.HtmlAttributeEncode(gotoUrl) + "'>");
 
@@ -368,7 +368,7 @@ namespace GALVATRA.Common
             StringBuilder _StrJavaScript = new StringBuilder();
 
             _StrJavaScript.Append("<script type=\"text/javascript\" language=\"javascript\">");
-            _StrJavaScript.Append("J.dialog.get({ id: '" + id + "',title:'星河管理系统提醒您：', width: 400, height: 150, html: '<div id=\"Div_Dialog\"><span class=\"" + _StrStyle + "\">" + _StrContent + "</span></div>', cover: true, nodrag: true, noresize: true });");
+            _StrJavaScript.Append("J.dialog.get({ id: '" + id + "',title:'星河管理系统提醒您：', width: 400, height: 150, html: '<div id=\"Div_Dialog\"><span class=\"" + _StrStyle + "\">" + HttpUtility.JavaScriptStringEncode(_StrContent) + "</span></div>', cover: true, nodrag: true, noresize: true });");
             _StrJavaScript.Append("</script>");
 
             String cstext = _StrJavaScript.ToString();
@@ -393,7 +393,7 @@ namespace GALVATRA.Common
             StringBuilder _StrJavaScript = new StringBuilder();
 
             _StrJavaScript.Append("<script type=\"text/javascript\" language=\"javascript\">");
-            _StrJavaScript.Append("J.dialog.get({ id: '" + _StrID + "', title: '" + _StrTitle + "',  width: " + _StrWidth + ", height: " + _StrHeight + ", " + _StrType + ": '<div id=\"Div_Dialog\"><span class=\"" + _StrStyle + "\">" + _StrContent + "</span></div>', cover: " + _StrConver + "});");
+            _StrJavaScript.Append("J.dialog.get({ id: '" + _StrID + "', title: '" + _StrTitle + "',  width: " + _StrWidth + ", height: " + _StrHeight + ", " + _StrType + ": '<div id=\"Div_Dialog\"><span class=\"" + _StrStyle + "\">" + HttpUtility.JavaScriptStringEncode(_StrContent) + "</span></div>', cover: " + _StrConver + "});");
             _StrJavaScript.Append("</script>");
 
             String cstext = _StrJavaScript.ToString();
@@ -414,7 +414,7 @@ namespace GALVATRA.Common
             StringBuilder _StrJavaScript = new StringBuilder();
 
             _StrJavaScript.Append("<script type=\"text/javascript\" language=\"javascript\">");
-            _StrJavaScript.Append("D.J.dialog.get({ id: 'But_AlertDlg', width: 400, height: 150, html: D.J.ie ? '<div id=\"Div_Dialog\"><span class=\"" + _StrStyle + "\">" + _StrContent + "</span></div>' : '11', cover: true, nodrag: true, noresize: true });");
+            _StrJavaScript.Append("D.J.dialog.get({ id: 'But_AlertDlg', width: 400, height: 150, html: D.J.ie ? '<div id=\"Div_Dialog\"><span class=\"" + _StrStyle + "\">" + HttpUtility.JavaScriptStringEncode(_StrContent) + "</span></div>' : '11', cover: true, nodrag: true, noresize: true });");
             _StrJavaScript.Append("</script>");
 
             String cstext = _StrJavaScript.ToString();
