@@ -191,7 +191,7 @@ namespace GALVATRA.Common
                             _TheA = _Get();
                         }
                         else if (_TheA <= '\n')
-                            throw new FormatException(string.Format("Error: unterminated Regular Expression literal : {0}.\n", _TheA));
+                            break;
 
                         _Put(_TheA);
                     }
