@@ -182,7 +182,7 @@ namespace GALVATRA.Common
                 long ConEnd = ConStream.Length - 1;
                 HttpContext.Current.Response.AddHeader("Content-Range", "bytes 0-" + ConEnd + "/" + ConStream.Length);
                 HttpContext.Current.Response.AddHeader("Content-Length", ConStream.Length.ToString());
-                HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=" + HttpUtility.UrlEncode(FileName));
+                HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=" + HttpUtility.UrlEncode(Path.GetFileName(FileName)));
                 int BuffSize = 10240000;
                 long RemainderSize = ConStream.Length;
                 byte[] Buffer = new byte[BuffSize];
@@ -213,6 +213,7 @@ namespace GALVATRA.Common
                 HttpContext.Current.Response.Clear();
                 HttpContext.Current.Response.AddHeader("Content-Length", "0");
                 HttpContext.Current.Response.Write("2");
+                ConStream.Close();
                 HttpContext.Current.Response.End();
             }
             else
@@ -224,11 +225,11 @@ namespace GALVATRA.Common
                 HttpContext.Current.Response.Clear();
                 HttpContext.Current.Response.AddHeader("Content-Length", Block.ToString());
                 HttpContext.Current.Response.ContentType = "application/octet-stream";
-                HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=" + FileName);
+                HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment; filename=" + HttpUtility.UrlEncode(Path.GetFileName(FileName)));
                 HttpContext.Current.Response.OutputStream.Write(Buffer, 0, Buffer.Length);
+                ConStream.Close();
                 HttpContext.Current.Response.Flush();
                 HttpContext.Current.Response.End();
-                ConStream.Close();
             }
         }
 
@@ -287,7 +288,7 @@ namespace GALVATRA.Common
                 {
                     if (StringHelper.IndexOf(Params, Key, true) < 0)
                     { ConList.Add(Key + "=" + HttpContext.Current.Server.UrlEncode(HttpContext.Current.Request.QueryString[Key])); }
-                    else { ConList.Add(Key + "=" + Values[Array.IndexOf(Params, Key)]); }
+                    else { ConList.Add(Key + "=" + Values[StringHelper.IndexOf(Params, Key, true)]); }
                 }
             }
             string[] ConStr = (string[])ConList.ToArray(typeof(string));
@@ -511,7 +512,7 @@ namespace GALVATRA.Common
                         HttpContext.Current.Response.Write(ItemBuilder.ToString());
                     }
                 }
-                HttpContext.Current.Response.Write(FootHTML);
+                HttpContext.Current.Response.Write(FootHTML.Replace("&820116;", "!"));
             }
         }
 
@@ -636,7 +637,7 @@ namespace GALVATRA.Common
                         HttpContext.Current.Response.Write(ItemBuilder.ToString());
                     }
                 }
-                HttpContext.Current.Response.Write(FootHTML);
+                HttpContext.Current.Response.Write(FootHTML.Replace("&820116;", "!"));
             }
         }
 
@@ -770,7 +771,7 @@ namespace GALVATRA.Common
                         HttpContext.Current.Response.Write(ItemBuilder.ToString());
                     }
                 }
-                HttpContext.Current.Response.Write(FootHTML);
+                HttpContext.Current.Response.Write(FootHTML.Replace("&820116;", "!"));
             }
         }
 
@@ -905,7 +906,7 @@ namespace GALVATRA.Common
                         HttpContext.Current.Response.Write(ItemBuilder.ToString());
                     }
                 }
-                HttpContext.Current.Response.Write(FootHTML);
+                HttpContext.Current.Response.Write(FootHTML.Replace("&820116;", "!"));
             }
         }
 
@@ -1029,8 +1030,8 @@ namespace GALVATRA.Common
                         FileStream DestStream = new FileStream(FilePath, FileMode.Open, FileAccess.ReadWrite);
                         if (DestStream.Length > Position) { DestStream.Position = Position; }
                         else { DestStream.Seek(0, SeekOrigin.End); }
-                        HttpContext.Current.Request.Files[PostedFile].InputStream.Read(ByteArray, 0, ByteArray.Length);
-                        DestStream.Write(ByteArray, 0, ByteArray.Length);
+                        int ReadSize = HttpContext.Current.Request.Files[PostedFile].InputStream.Read(ByteArray, 0, ByteArray.Length);
+                        DestStream.Write(ByteArray, 0, ReadSize);
                         DestStream.Close();
                         DestStream.Dispose();
                         if (Position + Block >= Size)
@@ -1050,7 +1051,7 @@ namespace GALVATRA.Common
             string ImageExts = ".jpeg,.jpg,.gif,.png,.bmp,.wmf";
             if (HttpContext.Current.Request.Files[PostedFile] == null || HttpContext.Current.Request.Files[PostedFile].InputStream == null || HttpContext.Current.Request.Files[PostedFile].InputStream.Length <= 0)
             { return new CResult(4, "提交了空文件，无法执行保存"); }
-            else if (ImageExts.IndexOf(Path.GetExtension(HttpContext.Current.Request.Files[PostedFile].FileName)) < 0)
+            else if (Array.IndexOf(ImageExts.Split(','), Path.GetExtension(HttpContext.Current.Request.Files[PostedFile].FileName).ToLower()) < 0)
             { return new CResult(3, "您提交的文件不是图片格式"); }
             else
             {
@@ -1279,7 +1280,7 @@ namespace GALVATRA.Common
                 if (HttpContext.Current.Application["WebThread_" + UserAddress] != null)
                 {
                     CThread ConThread = (CThread)HttpContext.Current.Application["WebThread_" + UserAddress];
-                    switch (ConThread.MainThread.ThreadState)
+                    switch (ConThread.MainThread.ThreadState & ~ThreadState.Background)
                     {
                         case ThreadState.AbortRequested:
                         case ThreadState.Aborted:
