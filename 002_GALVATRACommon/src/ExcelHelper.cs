@@ -14,8 +14,11 @@ namespace GALVATRA.Common
         /// </summary>
         public static OleDbConnection Conn = new OleDbConnection();
 
+        private static readonly object ConnLock = new object();
+
         public static DataTable ExecuteTable(CommandType cmdType, string cmdText, string ExcelPath, params OleDbParameter[] commandParameters)
         {
+            lock (ConnLock)
             try
             {
                 OleDbCommand cmd = new OleDbCommand();
