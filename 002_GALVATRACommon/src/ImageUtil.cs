@@ -241,6 +241,7 @@ namespace GALVATRA.Common
 
             g.DrawImage(copyImage, r, 0, 0, copyImage.Width, copyImage.Height, GraphicsUnit.Pixel);
             g.Dispose();
+            copyImage.Dispose();
 
             image.Save(newPath);
             image.Dispose();
