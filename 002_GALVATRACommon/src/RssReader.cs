@@ -26,23 +26,23 @@ namespace GALVATRA.Common
             sb.AppendFormat("<title>{0}</title>", feed.Title);
             sb.AppendFormat("<link>{0}</link>", feed.Link);
             sb.AppendFormat("<description>{0}</description>", HtmlEncode(feed.Description));
-            sb.AppendFormat("<pubDate>{0}</pubDate>", System.DateTime.Now.ToString(dateFormat));
+            sb.AppendFormat("<pubDate>{0}</pubDate>", System.DateTime.UtcNow.ToString(dateFormat, System.Globalization.CultureInfo.InvariantCulture));
             sb.AppendFormat("<generator>{0}</generator>", feed.Link);
 
-            foreach (RssItem item in feed.Items)
+            foreach (RssItem item in feed.Items ?? new RssItemCollection())
             {
                 sb.Append("<item>");
                 // Item title and description are wrapped in CDATA so markup inside them stays
                 // text.
                 sb.AppendFormat("<title><![CDATA[{0}]]></title>", item.Title);
-                sb.AppendFormat("<link>{0}</link>", item.Link);
+                sb.AppendFormat("<link>{0}</link>", HtmlEncode(item.Link));
                 sb.AppendFormat("<description><![CDATA[{0}]]></description>", item.Description);
                 // Author and category are written only when they are not the empty string.
                 if (item.Author != "") sb.AppendFormat("<author>{0}</author>", item.Author);
                 if (item.Category != "") sb.AppendFormat("<category>{0}</category>", item.Category);
-                sb.AppendFormat("<pubDate>{0}</pubDate>", item.PubDate.ToString(dateFormat));
+                sb.AppendFormat("<pubDate>{0}</pubDate>", item.PubDate.ToString(dateFormat, System.Globalization.CultureInfo.InvariantCulture));
                 // The item link also serves as the guid.
-                sb.AppendFormat("<guid>{0}</guid>", item.Link);
+                sb.AppendFormat("<guid>{0}</guid>", HtmlEncode(item.Link));
                 sb.Append("</item>");
             }
             sb.Append("</channel>");
