@@ -59,7 +59,9 @@ namespace GALVATRA.Common
 
             byte[] tmp = GetLegalKey(Key);
             mobjCryptoService.Key = tmp;
-            mobjCryptoService.IV = tmp;
+            byte[] iv = new byte[mobjCryptoService.BlockSize / 8];
+            Array.Copy(tmp, iv, iv.Length);
+            mobjCryptoService.IV = iv;
             
             ICryptoTransform encrypto = mobjCryptoService.CreateDecryptor();
 
@@ -84,7 +86,9 @@ namespace GALVATRA.Common
 
             byte[] tmp = GetLegalKey(Key);
             mobjCryptoService.Key = tmp;
-            mobjCryptoService.IV = tmp;
+            byte[] iv = new byte[mobjCryptoService.BlockSize / 8];
+            Array.Copy(tmp, iv, iv.Length);
+            mobjCryptoService.IV = iv;
 
             ICryptoTransform encrypto = mobjCryptoService.CreateEncryptor();
 
@@ -108,7 +112,7 @@ namespace GALVATRA.Common
             {
                 int moreSize = mobjCryptoService.LegalKeySizes[0].MinSize;
                 // key sizes are in bits
-                while (Key.Length * 8 > moreSize)
+                while (Key.Length * 8 > moreSize && moreSize < mobjCryptoService.LegalKeySizes[0].MaxSize)
                 {
                     moreSize += mobjCryptoService.LegalKeySizes[0].SkipSize;
                 }
