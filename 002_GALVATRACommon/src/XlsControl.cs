@@ -55,6 +55,7 @@ using System.Data.OleDb;
             }
             catch (Exception ex)
             {
+                _con.Close();
                 throw (ex);
             }
 
