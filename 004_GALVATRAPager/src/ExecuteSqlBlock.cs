@@ -135,14 +135,17 @@ namespace GALVATRA.Pager
                         }
                         else
                         {
-                            executeSQL.Add(Sql);
+                            if (Sql.Trim().Length > 0)
+                            {
+                                executeSQL.Add(Sql);
+                            }
                             Sql = "";
                         }
                     }
                 }
                 theReader.Close();
                 // Text after the last GO still makes up a final batch. A batch that is empty
-                // between two GO lines is still added.
+                // between two GO lines is skipped.
                 if (Sql.Trim().Length > 0)
                 {
                     executeSQL.Add(Sql);
@@ -171,10 +174,10 @@ namespace GALVATRA.Pager
             int startIndex = 0;
             do
             {
-                // The splitter is matched as a raw substring, so "GO" inside a word such as
-                // "CATEGORY" also splits the text. Each piece runs in its own transaction, and
-                // failures are ignored.
-                int index = commandText.IndexOf(splitter, startIndex);
+                // The splitter is matched only where it is not part of a longer word, so "GO"
+                // inside a word such as "CATEGORY" does not split the text. Each piece runs in its
+                // own transaction, and failures are ignored.
+                int index = IndexOfSplitter(commandText, splitter, startIndex);
                 // When index equals startIndex the length is counted to the end of the text, so a
                 // splitter directly after the previous one makes one statement of everything that
                 // is left.
@@ -200,6 +203,19 @@ namespace GALVATRA.Pager
         public static void ExecuteCommandWithSplitter(string commandText)
         {
             ExecuteCommandWithSplitter(commandText, "GO");
+        }
+
+        private static int IndexOfSplitter(string text, string splitter, int startIndex)
+        {
+            int index = text.IndexOf(splitter, startIndex);
+            while (index != -1
+                && ((index > 0 && (char.IsLetterOrDigit(text[index - 1]) || text[index - 1] == '_'))
+                    || (index + splitter.Length < text.Length
+                        && (char.IsLetterOrDigit(text[index + splitter.Length]) || text[index + splitter.Length] == '_'))))
+            {
+                index = text.IndexOf(splitter, index + 1);
+            }
+            return index;
         }
 
         #region 备份及还原
