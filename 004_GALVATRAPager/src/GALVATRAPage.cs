@@ -148,7 +148,7 @@ namespace GALVATRA.Pager
         public void CheckSubmit()
         {
 
-            string referer = Request.ServerVariables["HTTP_REFERER"].ToString();
+            string referer = Request.ServerVariables["HTTP_REFERER"] ?? "";
             string serverName = this.Request.ServerVariables["SERVER_NAME"].ToString();
             Uri refererUri;
             if (!Uri.TryCreate(referer, UriKind.Absolute, out refererUri) || !string.Equals(refererUri.Host, serverName, StringComparison.OrdinalIgnoreCase))
@@ -596,7 +596,7 @@ namespace GALVATRA.Pager
         /// <returns></returns>
         public static string GetOrderNum()
         {
-            Random rnd = new Random();
+            Random rnd = new Random(Guid.NewGuid().GetHashCode());
             string OrderNum = "";
             OrderNum = Year(Now()) + Month(Now()) + (rnd.Next(99998) + 10000);
             if (OrderNum.Length > 10)
