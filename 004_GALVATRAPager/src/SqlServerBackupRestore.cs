@@ -53,8 +53,9 @@ namespace GALVATRA.Pager
             sqlBackup.Devices.Add(deviceItem);
 
             sqlBackup.Incremental = false;
-            // The set expires three days from now; with Initialize true, a later backup can
-            // overwrite it once that date has passed.
+            // The set expires three days from now; SkipTapeHeader skips the expiration check, so
+            // with Initialize true a later backup can overwrite it at any time.
+            sqlBackup.SkipTapeHeader = true;
             sqlBackup.ExpirationDate = DateTime.Now.AddDays(3);
             sqlBackup.LogTruncation = BackupTruncateLogType.Truncate;
             sqlBackup.FormatMedia = false;
@@ -187,9 +188,10 @@ namespace GALVATRA.Pager
                 //不同的表，顺便会忽略
                 if (!destPb.Tables.Contains(table.Name, table.Schema))
                     continue;
-                // The table name is left unqualified and unquoted, and it appears on both sides of
-                // the statement, so after USE it refers only to the destination table.
-                sb.AppendFormat("INSERT INTO {0} \n SELECT * FROM {0}", table.Name);
+                // Both sides are qualified with database and schema, so rows go from the source
+                // table into the destination table.
+                string qualifiedName = QuoteName(table.Schema) + "." + QuoteName(table.Name);
+                sb.AppendFormat("INSERT INTO {0}.{1} \n SELECT * FROM {2}.{1}", QuoteName(destinationDataBase), qualifiedName, QuoteName(sourceDatabase));
                 sb.AppendLine();
             }
 
@@ -236,7 +238,7 @@ namespace GALVATRA.Pager
             List<String> tableNameList = new List<String>();
             foreach (Table table in db.Tables)
             {
-                tableNameList.Add(table.Name);
+                tableNameList.Add(QuoteName(table.Schema) + "." + QuoteName(table.Name));
             }
 
             // Tables are truncated in collection order, with no regard to foreign keys between
