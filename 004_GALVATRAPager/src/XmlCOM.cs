@@ -129,11 +129,13 @@ namespace GALVATRA.Pager
                 {
                     XmlNode.InnerText = TargetValue;
                 }
-                // When cdata is true the value is first set as text, then this line reparses it as
-                // markup and replaces it, so the stored content is always TargetValue read as XML;
-                // text containing "<" or "&" that is not well-formed makes InnerXml throw and
-                // nothing is saved.
-                XmlNode.InnerXml = TargetValue;
+                else
+                {
+                    // When cdata is false the value is parsed as markup, so the stored content is
+                    // TargetValue read as XML; text containing "<" or "&" that is not well-formed
+                    // makes InnerXml throw and nothing is saved.
+                    XmlNode.InnerXml = TargetValue;
+                }
                 XmlDoc.Save(XmlPath);
                 return true;
             }
