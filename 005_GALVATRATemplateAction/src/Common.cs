@@ -66,18 +66,17 @@ namespace GALVATRA.TemplateAction
                     string[] n = urls.Split('&');
                     if (!string.IsNullOrEmpty(m[0]))
                     {
-                        // The key is matched as a plain substring, so key "id" also matches
-                        // "pid=3" and that pair gets replaced too.
-                        if ((urls.IndexOf(m[0])) > -1)
+                        // The key must equal the pair's key exactly, so key "id" does not match
+                        // "pid=3".
+                        if (Array.Exists(n, p => p.Split('=')[0] == m[0]))
                         {
                             for (int i = 0; i < n.Length; i++)
                             {
-                                if ((n[i].IndexOf(m[0]) > -1))
+                                if (n[i].Split('=')[0] == m[0])
                                 {
-                                    string Url = n[i].ToString();
-                                    // Replace swaps every occurrence of the matched pair text in
-                                    // the whole query, not only the one at position i.
-                                    urls = urls.Replace(Url, pra);
+                                    // Only the pair at position i is swapped for pra.
+                                    n[i] = pra;
+                                    urls = string.Join("&", n);
                                 }
                             }
                         }
@@ -94,7 +93,7 @@ namespace GALVATRA.TemplateAction
             {
                 // With no current query, pra becomes the whole parameter string even when it is
                 // null or empty, which yields a link without "?".
-                urls = pra;
+                urls = pra ?? string.Empty;
             }
             #endregion
 
@@ -127,14 +126,14 @@ namespace GALVATRA.TemplateAction
                     string[] n = urls.Split('&');
                     if (!string.IsNullOrEmpty(m[0]))
                     {
-                        if ((urls.IndexOf(m[0])) > -1)
+                        if (Array.Exists(n, p => p.Split('=')[0] == m[0]))
                         {
                             for (int i = 0; i < n.Length; i++)
                             {
-                                if ((n[i].IndexOf(m[0]) > -1))
+                                if (n[i].Split('=')[0] == m[0])
                                 {
-                                    string Url = n[i].ToString();
-                                    urls = urls.Replace(Url, pra);
+                                    n[i] = pra;
+                                    urls = string.Join("&", n);
                                 }
                             }
                         }
@@ -147,7 +146,7 @@ namespace GALVATRA.TemplateAction
             }
             else
             {
-                urls = pra;
+                urls = pra ?? string.Empty;
             }
             #endregion
 
