@@ -214,9 +214,11 @@ namespace GALVATRA.TemplateAction
                 Count = bll.GetList(CurrClassId2).Count();
 
                 // Page n starts at offset PageNum * (n - 1). With 12 per page, page 2 reads items
-                // 12 to 23. The requested range has to lie within the class list, so a page number
-                // past the end of the list gives no valid range here.
-                var pageList = bll.GetList(CurrClassId2).GetRange((PageNum * (Pages - 1)), PageNum);
+                // 12 to 23. The range is clipped to the class list, so a page number past the end
+                // of the list gives an empty page.
+                var allList = bll.GetList(CurrClassId2);
+                int start = Math.Max(0, Math.Min(PageNum * (Pages - 1), allList.Count()));
+                var pageList = allList.GetRange(start, Math.Min(PageNum, allList.Count() - start));
 
                 #region 数据计算
                 //总行数
@@ -378,7 +380,7 @@ namespace GALVATRA.TemplateAction
                     #region 生成分页页码
                     // The pager is added only when pagination is on and the template holds a page
                     // sub-template.
-                    if (TypeCon.StrToInt(WhetherPagination) == 0 && Label_ChildPageContent.Length != 0)
+                    if (WhetherPagination == "0" && Label_ChildPageContent.Length != 0)
                     {
                         string PageTemplate = Label_ChildPageInserted;
                         if (CurrClassId2 != 0)
@@ -694,7 +696,7 @@ namespace GALVATRA.TemplateAction
                 #region 生成分页页码
                 // The pager is appended once, after all rows, and only when pagination is on and a
                 // page sub-template exists.
-                if (TypeCon.StrToInt(WhetherPagination) == 0 && Label_ChildPageContent.Length != 0)
+                if (WhetherPagination == "0" && Label_ChildPageContent.Length != 0)
                 {
                     string PageTemplate = Label_ChildPageInserted;
                     PageTemplate = StringHelper.GetReplace(PageTemplate, "[#PageUrl]", Common.UrlStr(currUrl, "Action=Page;pages=" + Pages, ""));
