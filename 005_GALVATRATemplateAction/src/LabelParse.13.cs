@@ -218,10 +218,10 @@ namespace GALVATRA.TemplateAction
                 counti = yc.GetList(varClassId).Count<GALVATRA.Model.NewClass>();
                 // Only the grid branch slices by page: it skips (page - 1) * TempShowI classes and
                 // keeps TempShowI of them. With 2 rows and 3 columns, page 2 keeps classes 6 to
-                // 11. GetRange on a list throws if the start is past the end or fewer items remain
-                // than requested, so a page beyond the last one or a short final page can fail
-                // here.
-                SourceList<GALVATRA.Model.NewClass> NClassList = yc.GetList(varClassId).GetRange(TempShowI * (page - 1), TempShowI);
+                // 11. The start and count are kept within the list, so a page beyond the last one
+                // yields no classes and a short final page keeps only what remains.
+                int startIndex = Math.Max(0, Math.Min(TempShowI * (page - 1), counti));
+                SourceList<GALVATRA.Model.NewClass> NClassList = yc.GetList(varClassId).GetRange(startIndex, Math.Min(TempShowI, counti - startIndex));
                 // Number of full rows on this page. Integer division drops any leftover classes,
                 // which the leftover-row block below handles. Seven classes in three columns give
                 // 2 full rows and 1 leftover. A ShowColumns of zero would divide by zero here.
@@ -385,7 +385,7 @@ namespace GALVATRA.TemplateAction
                     // The pager is added only in paging mode and only when the template defines a
                     // pager block. ClassId is carried in the links so page changes stay on the
                     // same class.
-                    if (ParseLabel_WhetherPagination.StrToInt() == 0 && Label_ChildPageContent.Length != 0)
+                    if (ParseLabel_WhetherPagination == "0" && Label_ChildPageContent.Length != 0)
                     {
                         string temppage = Label_ChildPageInserted;
                         if (varClassId != 0)
@@ -662,7 +662,7 @@ namespace GALVATRA.TemplateAction
                 Returnb = returna1;
                 if (FinalReturn1I.ToString().StrIsNullOrEmpty() == false) Returnb = FinalReturn1I;
 
-                if (ParseLabel_WhetherPagination.StrToInt() == 0 && Label_ChildPageContent.Length != 0)
+                if (ParseLabel_WhetherPagination == "0" && Label_ChildPageContent.Length != 0)
                 {
                     string temppage = Label_ChildPageInserted;
                     temppage = StringHelper.GetReplace(temppage, "[#PageUrl]", Common.UrlStr(pageurl, "Action=Page;pages=" + page));
