@@ -231,7 +231,9 @@ namespace GALVATRA.TemplateAction
                 // The total count feeds the pager; the slice of one page comes from a second fetch
                 // of the same list.
                 iCount = EnNewClassClass.GetList(iDefaultClassId).Count();
-                SourceList<GALVATRA.Model.EnNewClass> NewClassBindChild = EnNewClassClass.GetList(iDefaultClassId).GetRange(iPageSize * (iRecords - 1), iPageSize);
+                SourceList<GALVATRA.Model.EnNewClass> NewClassAll = EnNewClassClass.GetList(iDefaultClassId);
+                int iStart = Math.Max(0, Math.Min(iPageSize * (iRecords - 1), NewClassAll.Count));
+                SourceList<GALVATRA.Model.EnNewClass> NewClassBindChild = NewClassAll.GetRange(iStart, Math.Min(iPageSize, NewClassAll.Count - iStart));
 
                 // The number of full rows on this page. For example, 10 classes in 4 columns give
                 // 2 full rows with 2 classes left over.
@@ -379,7 +381,7 @@ namespace GALVATRA.TemplateAction
 
                     // The pager is added only when paging is on and the template had a pager
                     // block. Its links carry ClassId only when a class is selected.
-                    if ((GALVATRA.Common.TypeCon.StrToInt(WhetherPagination) == 0) && Label_ChildPageContent.Length != 0)
+                    if (WhetherPagination == "0" && Label_ChildPageContent.Length != 0)
                     {
                         string strPages = Label_ChildPageInserted;
                         if (iDefaultClassId != 0)
@@ -449,9 +451,10 @@ namespace GALVATRA.TemplateAction
                     Html = GALVATRA.Common.StringHelper.GetReplace(Html, "[#GALVATRA_Content]", Model1.OtherContent);
                 }
 
-                // The page title is "item title_class name". The class of the item is looked up to
-                // supply that name.
-                Html = GALVATRA.Common.StringHelper.GetReplace(Html, "[#GALVATRA_Title]", Model1.OtherTitle + "_" + OtherClass.GetModel(TypeCon.StrToInt(Model1.OtherClassId)).ClassName);
+                // The page title is "item title_class name", or the item title alone when its class
+                // is missing.
+                var titleClass = OtherClass.GetModel(TypeCon.StrToInt(Model1.OtherClassId));
+                Html = GALVATRA.Common.StringHelper.GetReplace(Html, "[#GALVATRA_Title]", titleClass != null ? Model1.OtherTitle + "_" + titleClass.ClassName : Model1.OtherTitle);
                 Html = GALVATRA.Common.StringHelper.GetReplace(Html, "[#Name]", Model1.OtherTitle);
                 Html = GALVATRA.Common.StringHelper.GetReplace(Html, "[#Date]", GALVATRA.Common.DTime.FormatDate((DateTime)Model1.AddDate, 0));
                 // Model1 was read before the update, so the shown count does not include this
