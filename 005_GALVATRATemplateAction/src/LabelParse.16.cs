@@ -299,7 +299,7 @@ namespace GALVATRA.TemplateAction
 
                 // The pager is appended only when paging is on and the template holds a paging
                 // sub-label; the class id is kept in the links so paging stays within the class.
-                if (TypeCon.StrToInt(paramWhetherPagination) == 0 && Label_ChildPageContent.Length != 0)//是否在外调用时进行分页
+                if (paramWhetherPagination == "0" && Label_ChildPageContent.Length != 0)//是否在外调用时进行分页
                 {
                     string tttt = Label_ChildPageInserted;
 
@@ -528,6 +528,7 @@ namespace GALVATRA.TemplateAction
                     // whole label template; only the alt text depends on State, and [#No] is
                     // filled the same either way.
                     GALVATRA.Model.QQContact tQC = new PRINOFEN.Web.GALVATRA_QQContact().GetAllIlist().Find(delegate(GALVATRA.Model.QQContact p) { return p.CType == 2; });
+                    if (tQC == null) return string.Empty;
 
                     tempStr = StringHelper.GetReplace(tempStr, "[#Name]", tQC.AsName);
                     if (tQC.State == 1)
@@ -543,6 +544,7 @@ namespace GALVATRA.TemplateAction
                     return tempStr;
                 case 3:
                     GALVATRA.Model.QQContact uQC = new PRINOFEN.Web.GALVATRA_QQContact().GetAllIlist().Find(delegate(GALVATRA.Model.QQContact p) { return p.CType == 3; });
+                    if (uQC == null) return string.Empty;
 
                     tempStr = StringHelper.GetReplace(tempStr, "[#Name]", uQC.AsName);
                     if (uQC.State == 1)
