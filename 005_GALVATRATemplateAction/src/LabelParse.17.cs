@@ -487,9 +487,9 @@ namespace GALVATRA.TemplateAction
                 if (!Utils.StrIsNullOrEmpty(strcontent1.ToString())) strcontent = strcontent1; // 分类内容优先
 
                 #region 分页并输入内容
-                // Here the paging flag is compared as a number, not as the text "0" used at line
+                // Here the paging flag is compared as the text "0", the same as at line
                 // 71.
-                if (TypeCon.StrToInt(whetherpagination) == 0)
+                if (whetherpagination == "0")
                 {
                     if (this.Label_ChildPageContent.Length != 0)
                     {
