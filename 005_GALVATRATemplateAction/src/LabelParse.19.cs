@@ -164,10 +164,10 @@ namespace GALVATRA.TemplateAction
             nShowType = TypeCon.StrToInt(strShowType, nShowType);
             int myPages = 1;
             string showClassUrl = UrlOper.GetUrlName();
-            // Only when WhetherPagination is not "0" are the page values read from the URL. Note
+            // Only when WhetherPagination is "0" are the page values read from the URL. Note
             // that "page" feeds the redirect, while "pages" selects the page that is actually
             // shown.
-            if (strWhetherPagination != "0")
+            if (strWhetherPagination == "0")
             {
                 int pagesIndex = UrlOper.GetInt("page", 1);
                 myPages = UrlOper.GetInt("pages", myPages);
@@ -384,7 +384,7 @@ namespace GALVATRA.TemplateAction
                     if (!Utils.StrIsNullOrEmpty(sb.ToString())) tmpsb = sb;
                     // The pager is appended only when WhetherPagination parses to 0 and the label
                     // has a pager block. Links keep ClassId when a class is selected.
-                    if (TypeCon.StrToInt(strWhetherPagination) == 0 && Label_ChildPageContent.Length > 0)
+                    if (strWhetherPagination == "0" && Label_ChildPageContent.Length > 0)
                     {
                         string tmpStr = Label_ChildPageInserted;
                         if (nClassID != 0)
