@@ -882,7 +882,7 @@ namespace GALVATRA.TemplateAction
                         strt = StringHelper.GetReplace(strt, "[#PNum]", ((j + 1)).ToString());
                         strt = StringHelper.GetReplace(strt, "[#PNumjs]", j.ToString());
                         strp = strp + "<IMG src=\"" + strpPhoto[j].ToString() + "\">";
-                        strb = strb + "<IMG src=\"" + strbPhoto[j].ToString() + "\">";
+                        strb = strb + "<IMG src=\"" + (j < strbPhoto.Length ? strbPhoto[j].ToString() : string.Empty) + "\">";
                     }
 
                     strt = StringHelper.GetReplace(strt, "[#ColorPSPhoto]", strp);
@@ -925,7 +925,7 @@ namespace GALVATRA.TemplateAction
                                 strP = StringHelper.GetReplace(strP, "[#PNum]", ((j + 1)).ToString());
                                 strP = StringHelper.GetReplace(strP, "[#PNumjs]", j.ToString());
                                 strP = StringHelper.GetReplace(strP, "[#ColorPSPhoto]", strpPhoto[j].ToString());
-                                strP = StringHelper.GetReplace(strP, "[#ColorPBPhoto]", strbPhoto[j].ToString());
+                                strP = StringHelper.GetReplace(strP, "[#ColorPBPhoto]", j < strbPhoto.Length ? strbPhoto[j].ToString() : string.Empty);
                             }
                         }
                         else
@@ -1002,7 +1002,7 @@ namespace GALVATRA.TemplateAction
                                 strP = StringHelper.GetReplace(strP, "[#PNum]", ((j + 1)).ToString());
                                 strP = StringHelper.GetReplace(strP, "[#PNumjs]", j.ToString());
                                 strP = StringHelper.GetReplace(strP, "[#ColorPSPhoto]", strpPhoto[j].ToString());
-                                strP = StringHelper.GetReplace(strP, "[#ColorPBPhoto]", strbPhoto[j].ToString());
+                                strP = StringHelper.GetReplace(strP, "[#ColorPBPhoto]", j < strbPhoto.Length ? strbPhoto[j].ToString() : string.Empty);
 
                                 sb.Append(strP);
                             }
