@@ -155,7 +155,7 @@ namespace GALVATRA.TemplateAction
 
                                     }
                                     else
-                                        return string.Empty;
+                                        continue;
                                 }
                                 else
                                 {
@@ -172,7 +172,7 @@ namespace GALVATRA.TemplateAction
 
                                     }
                                     else
-                                        return string.Empty;
+                                        continue;
                                 }
                                 bodySub = GALVATRA.Common.StringHelper.GetReplace(bodySub, "[#Color]", HttpUtility.HtmlEncode(shopsplit[2]));
                                 bodySub = GALVATRA.Common.StringHelper.GetReplace(bodySub, "[#Size]", HttpUtility.HtmlEncode(shopsplit[3]));
@@ -282,7 +282,7 @@ namespace GALVATRA.TemplateAction
 
                                     }
                                     else
-                                        return string.Empty;
+                                        continue;
                                 }
                                 else
                                 {
@@ -299,7 +299,7 @@ namespace GALVATRA.TemplateAction
 
                                     }
                                     else
-                                        return string.Empty;
+                                        continue;
                                 }
 
                                 bodySub = GALVATRA.Common.StringHelper.GetReplace(bodySub, "[#Color]", HttpUtility.HtmlEncode(shopsplit[2]));
@@ -602,7 +602,7 @@ namespace GALVATRA.TemplateAction
                     LabelOut = BodySb;
                 // Paging links are added only when paging is on and the label defines a paging
                 // template.
-                if (GALVATRA.Common.TypeCon.StrToInt(WhetherPagination) == 0)
+                if (WhetherPagination == "0")
                 {
                     if (Label_ChildPageContent.Length != 0)
                     {
