@@ -285,7 +285,7 @@ namespace GALVATRA.TemplateAction
                 // The pager block is appended only when pagination is on and the template has a
                 // pager section. That section was cut out of tempStr earlier so it wouldn't repeat
                 // for every row.
-                if (TypeCon.StrToInt(whetherPagination) == 0 && this.Label_ChildPageContent.Length != 0)
+                if (whetherPagination == "0" && this.Label_ChildPageContent.Length != 0)
                 {
                     string tempPageStr = Label_ChildPageInserted;
                     if (_classId != 0)
@@ -501,7 +501,7 @@ namespace GALVATRA.TemplateAction
                     sbuilder = builderList;
                 else
                     sbuilder = builder;
-                if (TypeCon.StrToInt(whetherPagination) == 0 && this.Label_ChildPageContent.Length != 0)
+                if (whetherPagination == "0" && this.Label_ChildPageContent.Length != 0)
                 {
                     string tempPageStr = Label_ChildPageInserted;                  
                     tempPageStr = StringHelper.GetReplace(tempPageStr, "[#PageUrl]", Common.UrlStr(UrlOper.GetUrlName(), "pages=" + _pages, ""));
