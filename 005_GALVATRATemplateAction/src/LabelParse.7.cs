@@ -53,10 +53,10 @@ namespace GALVATRA.TemplateAction
                     DbSession.Default.Update<EnOtherInfo>(EnOtherInfo._.EnHits, EnOtherInfo._.EnHits + 1, EnOtherInfo._.ID == Id);
                     LabelCode = StringHelper.GetReplace(LabelCode, "[#GALVATRA_Content]", Model.EnOtherContent);
                 }
-                // This dereferences EnOtherClassId.Value and the looked-up class without a null
-                // check, so an article needs a class id that resolves to a class. The title
-                // becomes "article_class", for example "Intro_News".
-                LabelCode = StringHelper.GetReplace(LabelCode, "[#GALVATRA_Title]", Model.EnOtherTitle + "_" + EnOtherClass.GetModel(Model.EnOtherClassId.Value).EnClassName);
+                // When the article's class id resolves to a class, the title becomes
+                // "article_class", for example "Intro_News"; otherwise it is the article title alone.
+                var OtherClassModel = Model.EnOtherClassId.HasValue ? EnOtherClass.GetModel(Model.EnOtherClassId.Value) : null;
+                LabelCode = StringHelper.GetReplace(LabelCode, "[#GALVATRA_Title]", Model.EnOtherTitle + (OtherClassModel != null ? "_" + OtherClassModel.EnClassName : ""));
                 LabelCode = StringHelper.GetReplace(LabelCode, "[#Name]", Model.EnOtherTitle);
                 LabelCode = StringHelper.GetReplace(LabelCode, "[#Date]", DTime.FormatDate(Model.EnAddDate.Value,0));
                 LabelCode = StringHelper.GetReplace(LabelCode, "[#Hits]", Model.EnHits.ToString());
@@ -400,7 +400,7 @@ namespace GALVATRA.TemplateAction
                 if (!Utils.StrIsNullOrEmpty(sb.ToString()))
                     sbAll = sb;
 
-                if (TypeCon.StrToInt(WhetherPagination) == 0)
+                if (WhetherPagination == "0")
                 {
                     // Pager markup is only appended when the template defines a paging region. The
                     // ClassId is carried in its links so the filter survives page changes.
