@@ -37,9 +37,10 @@ namespace GALVATRA.TemplateAction
                 strInserted = StringHelper.GetReplace(strInserted, "[#GALVATRA_Content]", model.EnProContent);
                 strInserted = StringHelper.GetReplace(strInserted, "[#GALVATRA_Features]", StringHelper.DelHtml(model.EnProFeatures));
                 strInserted = StringHelper.GetReplace(strInserted, "[#GALVATRA_Technical]", StringHelper.DelHtml(model.EnProTechnical));
-                // This assumes the product's class still exists. A missing class gives a null
-                // model here, and reading its name throws.
-                strInserted = StringHelper.GetReplace(strInserted, "[#GALVATRA_Title]", model.EnProShortName+"_"+bll.GetModel(model.EnProClassId).EnClassName);
+                // A missing class gives a null model here, and the title then shows only the
+                // product name.
+                var titleClass = bll.GetModel(model.EnProClassId);
+                strInserted = StringHelper.GetReplace(strInserted, "[#GALVATRA_Title]", titleClass != null ? model.EnProShortName+"_"+titleClass.EnClassName : model.EnProShortName);
                 strInserted = StringHelper.GetReplace(strInserted, "[#Name]", model.EnProShortName);
                 // The cast assumes the add date is set. A null date throws here.
                 strInserted = StringHelper.GetReplace(strInserted, "[#Date]", DTime.FormatDate((DateTime)model.EnProAddDate, 0));
@@ -217,7 +218,9 @@ namespace GALVATRA.TemplateAction
             // Paging is 1-based: with 3 rows by 4 columns (12 per page) and pages=2, the range
             // starts at 12 and takes up to 12 classes. The page number comes from "pages" in the
             // URL, not from "page", which only feeds the redirect above.
-            SourceList<GALVATRA.Model.EnProClass> dt = bll.GetList(PClassId).GetRange(intShowCount * (intPages - 1), intShowCount);
+            SourceList<GALVATRA.Model.EnProClass> dtAll = bll.GetList(PClassId);
+            int start = Math.Max(0, Math.Min(intShowCount * (intPages - 1), dtAll.Count));
+            SourceList<GALVATRA.Model.EnProClass> dt = dtAll.GetRange(start, Math.Min(intShowCount, dtAll.Count - start));
             int n = 0;
             // Integer division counts the full rows only. A column count of 0 in the template
             // would throw here.
@@ -332,7 +335,7 @@ namespace GALVATRA.TemplateAction
                 StrHtml1 = strChildHtml;
                 if (!Utils.StrIsNullOrEmpty(strHtml.ToString()))
                     StrHtml1 = strHtml;
-                if (TypeCon.StrToInt(whetherPagination) == 0)
+                if (whetherPagination == "0")
                 {
                     if (Label_ChildPageContent.Length != 0)
                     {
