@@ -473,7 +473,7 @@ namespace GALVATRA.TemplateAction
                 listRetSB = htmlElementSB;
                 if (!Utils.StrIsNullOrEmpty(templeteSB.ToString()))
                     listRetSB = templeteSB;
-                if (TypeCon.StrToInt(strWhetherPagination) == 0)
+                if (strWhetherPagination == "0")
                 {
                     // Page links are added only when the label has a paging child block.
                     if (Label_ChildPageContent.Length != 0)//说明是有子标签的
