@@ -69,7 +69,7 @@ namespace PRINOFEN.Web
         /// <returns></returns>
         public int Delete(string Ids)
         {
-             DbSession.Default.Delete<NewComment>(NewComment._.NNewId.In(Ids)&NewComment._.NLanguang==0);
+             DbSession.Default.Delete<NewComment>(NewComment._.NNewId.In(Ids.SplitString(","))&NewComment._.NLanguang==0);
             string[] NArray = Ids.SplitString(",");
             return DbSession.Default.Delete<EnNews>(EnNews._.ID.In(NArray));
         }
