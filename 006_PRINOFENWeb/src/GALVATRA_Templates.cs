@@ -364,6 +364,7 @@ namespace PRINOFEN.Web
                 if (str.ToString().Substring(begin, end - begin).ToString() != null)
                 {
                     string item = str.ToString().Substring(begin, end - begin);
+                    strb.Length = 0;
                     // The menu tag body is split on "_" as
                     // Type_File_FirstCss_FirstSelectedCss_OtherCss_OtherSelectedCss_SelectedId.
                     // Fewer than seven parts throws IndexOutOfRange.
@@ -471,7 +472,7 @@ namespace PRINOFEN.Web
                         }
                     }
                     // The tag is replaced by the text built up in strb. strb is created once
-                    // before the loop.
+                    // before the loop and emptied for each tag.
                     _pagestr = StringHelper.GetReplace(_pagestr, "{$GALVATRA_Menu_" + item + "}", strb.ToString());
                 }
             }
@@ -522,9 +523,8 @@ namespace PRINOFEN.Web
                     if (about != null)
                     {
                         Content = StringHelper.GetReplace(Content, "{$GALVATRA_Contont_" + strt + "}", StringHelper.subStringHTML(about.AContent, TypeCon.StrToInt(parts[1]), "..."));
-                        // The method returns after the first tag that resolves, so any later
-                        // content tags in the same text stay unreplaced.
-                        return Content;
+                        // Every content tag that resolves is replaced, including later ones in the
+                        // same text.
                     }
                 }
             }
@@ -852,9 +852,8 @@ namespace PRINOFEN.Web
             }
             classModel = bllClass.GetModel(ClassId);
             string ClassChildren = string.Empty;
-            // classModel is used without a null check, so an unknown ClassId throws here after the
-            // body is already filled.
-            ClassChildren = "<a href=\"/\">首页</a> >> <a href=\"News.aspx\">新闻中心</a> >> <a href=\"News.aspx?ClassId=" + ClassId.ToString() + "\">" + classModel.ClassName + "</a>";
+            // An unknown ClassId leaves the class name in the crumb empty.
+            ClassChildren = "<a href=\"/\">首页</a> >> <a href=\"News.aspx\">新闻中心</a> >> <a href=\"News.aspx?ClassId=" + ClassId.ToString() + "\">" + (classModel != null ? classModel.ClassName : "") + "</a>";
             _pagestr = StringHelper.GetReplace(_pagestr, "{PageLinks}", ClassChildren);
             // Menus are built last, after the list replacements, so menu tags are resolved in the
             // final page.
@@ -1038,7 +1037,7 @@ namespace PRINOFEN.Web
             classModel = bllClass.GetModel(ClassId);
             string ClassChildren = string.Empty;
             // The breadcrumb always links to the product centre, then to this class.
-            ClassChildren = "<a href=\"/\">首页</a> >> <a href=\"ProductsClass.aspx\">产品中心</a> >> <a href=\"Pro.aspx?ClassId=" + ClassId.ToString() + "\">" + classModel.ClassName + "</a>";
+            ClassChildren = "<a href=\"/\">首页</a> >> <a href=\"ProductsClass.aspx\">产品中心</a> >> <a href=\"Pro.aspx?ClassId=" + ClassId.ToString() + "\">" + (classModel != null ? classModel.ClassName : "") + "</a>";
             _pagestr = StringHelper.GetReplace(_pagestr, "{PageLinks}", ClassChildren);
             this.GetMenu(ref _pagestr);
         }
@@ -1144,7 +1143,7 @@ namespace PRINOFEN.Web
             }
             classModel = bllClass.GetModel(ClassId);
             string ClassChildren = string.Empty;
-            ClassChildren = "<a href=\"/\">首页</a> >> <a href=\"ProductsClass.aspx\">产品中心</a> >> <a href=\"ProductsClass.aspx?ClassId=" + ClassId.ToString() + "\">" + classModel.ClassName + "</a>";
+            ClassChildren = "<a href=\"/\">首页</a> >> <a href=\"ProductsClass.aspx\">产品中心</a> >> <a href=\"ProductsClass.aspx?ClassId=" + ClassId.ToString() + "\">" + (classModel != null ? classModel.ClassName : "") + "</a>";
             _pagestr = StringHelper.GetReplace(_pagestr, "{PageLinks}", ClassChildren);
             this.GetMenu(ref _pagestr);
         }
