@@ -52,7 +52,7 @@ namespace PRINOFEN.Web
 
                 var nowTime = System.DateTime.Now.ToLocalTime();
                 fileSName = nowTime.ToString().Replace(":", "").Replace("-", "").Replace(" ", "").Replace("/", "") +
-                            exName;
+                            fm + exName;
 
                 fileName0 = "s_" + fileSName;
                 fileName1 = fileSName;
@@ -427,6 +427,7 @@ namespace PRINOFEN.Web
 
             g.DrawImage(copyImage, new Rectangle(image.Width - copyImage.Width, image.Height - copyImage.Height, copyImage.Width, copyImage.Height), 0, 0, copyImage.Width, copyImage.Height, GraphicsUnit.Pixel);
             g.Dispose();
+            copyImage.Dispose();
 
             image.Save(Path_syp);
             image.Dispose();
