@@ -54,7 +54,7 @@ namespace PRINOFEN.Web
             // loaded from an indexed-colour file.
             Bitmap tPhoto = new Bitmap(img.Width, img.Height);
             Graphics picture = Graphics.FromImage(tPhoto);
-            picture.Clear(System.Drawing.Color.Green);//设置背景的透明色
+            picture.Clear(System.Drawing.Color.White);//设置背景的透明色
             picture.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;//使绘图质量最高，即消除锯齿
             picture.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;//插值模式为高质量
             picture.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;//复合模式设置为，对颜色进行合成（即将源颜色和背景颜色合成后产生第三种颜色，结果图像是指原图像中的像素被替换的那部分区域的颜色与背景颜色进行合成的结果）
@@ -96,9 +96,8 @@ namespace PRINOFEN.Web
 
             //对水印优化，使只产生一张图
             FileSystemObject.Delete(originalImagePath, FsoMethod.File);
-            // Strips "WaterMark" from the whole path, so any other "WaterMark" text in a folder or
-            // file name is removed as well.
-            string thumbnailPathNew = thumbnailPath.Replace("WaterMark", "");
+            // The stamped copy takes the original's path and name.
+            string thumbnailPathNew = originalImagePath;
             FileSystemObject.Move(thumbnailPath, thumbnailPathNew, FsoMethod.File);
 
 
