@@ -101,6 +101,7 @@ public partial class Admin_zh_Abouts_AdminAbouts : AdminPage
     //子标签操作
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0020", (int)PopedomType.Delete);
         string CBID = GALVATRA.Pager.GALVATRAPage.GetString("CheckBox");
         if (DbSession.Default.Delete<Abouts>(Abouts._.ID.In(StringHelper.SplitString(CBID, ","))) > 0)
         {
