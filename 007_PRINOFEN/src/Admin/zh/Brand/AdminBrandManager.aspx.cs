@@ -32,6 +32,7 @@ public partial class Admin_zh_Brand_AdminBrandManager : AdminPage
             switch (CMD)
             {
                 case "New":
+                    bllAdmin.CheckIsLogin("LJ0050", (int)PopedomType.Add);
                     this.AddDate_Input.Text = GALVATRA.Common.DTime.FormatDate(GALVATRA.Pager.GALVATRAPage.Now(), 0);
                     break;
                 case "Delete":
@@ -121,6 +122,7 @@ public partial class Admin_zh_Brand_AdminBrandManager : AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0050", (int)PopedomType.Add);
                 if (Utils.StrIsNullOrEmpty(this.HFBrandClassId.Value)) PRINOFEN.Web.BasicPage.AdminMsg(0, "请选择分类！");
                 modelBrand.BClassID = GALVATRA.Common.TypeCon.StrToInt(this.HFBrandClassId.Value);
                 modelBrand.BClasspath = this.bllBrandClass.GetModel(GALVATRA.Common.TypeCon.StrToInt(this.HFBrandClassId.Value)).ClassPath;
@@ -146,6 +148,7 @@ public partial class Admin_zh_Brand_AdminBrandManager : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0050", (int)PopedomType.Modify);
                 if (Utils.StrIsNullOrEmpty(this.HFBrandClassId.Value)) PRINOFEN.Web.BasicPage.AdminMsg(0, "请选择分类！");
                 modelBrand.BClassID = GALVATRA.Common.TypeCon.StrToInt(this.HFBrandClassId.Value);
                 modelBrand.BClasspath = this.bllBrandClass.GetModel(GALVATRA.Common.TypeCon.StrToInt(this.HFBrandClassId.Value)).ClassPath;
