@@ -145,6 +145,7 @@ public partial class Admin_zh_Abouts_AdminEditAbouts : AdminPage
         switch (CMD)
         {
             case "New"://添加操作
+                bllAdmin.CheckIsLogin("LJ0020", (int)PopedomType.Add);
                 #region modelAbouts
                 modelAbouts = new Abouts();
                 modelAbouts.Title = Title_Input.Text;
@@ -195,6 +196,7 @@ public partial class Admin_zh_Abouts_AdminEditAbouts : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0020", (int)PopedomType.Edit);
                 #region modelAbouts
                 modelAbouts = new GALVATRA.Model.Abouts();
                 modelAbouts.Title = Title_Input.Text;
