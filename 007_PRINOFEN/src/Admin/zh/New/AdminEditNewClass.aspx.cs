@@ -144,6 +144,7 @@ public partial class Admin_zh_New_AdminEditNewClass : AdminPage
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0001", (int)PopedomType.edit);
         modelNewClass = new NewClass();
         modelNewClass.ClassName = ClassName_Input.Text;
         modelNewClass.ClassKey = ClassKey_Input.Text;
