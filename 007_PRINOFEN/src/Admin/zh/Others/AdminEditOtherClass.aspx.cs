@@ -93,7 +93,7 @@ public partial class Admin_zh_Others_AdminEditOtherClass : AdminPage
                                 OtherClass modelOtherTempClass = bllOtherClass.GetModel(TempPath);
                                 if (!(modelOtherTempClass == null))
                                 {
-                                    TempStr = TempStr + "<a href='AddOtherClass.aspx?OtherClassID=" + modelOtherTempClass.ID + "'>" + modelOtherTempClass.ClassName + "</a>>";
+                                    TempStr = TempStr + "<a href='AddOtherClass.aspx?OtherClassID=" + modelOtherTempClass.ID + "'>" + HttpUtility.HtmlEncode(modelOtherTempClass.ClassName) + "</a>>";
                                     if (i == GALVATRAPage.UBound(temppath) - 3) ClassParentName.Text = modelOtherTempClass.ClassName;
                                 }
                             }
@@ -115,6 +115,7 @@ public partial class Admin_zh_Others_AdminEditOtherClass : AdminPage
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0016", (int)PopedomType.Edit);
         modelOtherClass = new OtherClass();
         modelOtherClass.ClassName = ClassName_Input.Text;
         modelOtherClass.ClassKey = ClassKey_Input.Text;
