@@ -111,6 +111,7 @@ public partial class Admin_zh_Jobs_AdminJobManager : AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0044", (int)DataLayer.Components.PopedomType.Write);
                 modelJobs.JobPosition = JobPosition_Input.Text;
                 modelJobs.JobNumber = TypeCon.StrToInt(JobNumber_Input.Text);
                 modelJobs.AddDate = TypeCon.CDate(AddDate_Input.Text);
@@ -129,6 +130,7 @@ public partial class Admin_zh_Jobs_AdminJobManager : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0044", (int)DataLayer.Components.PopedomType.Modify);
                 modelJobs.JobPosition = JobPosition_Input.Text;
                 modelJobs.JobNumber = TypeCon.StrToInt(JobNumber_Input.Text);
                 modelJobs.AddDate = TypeCon.CDate(AddDate_Input.Text);
