@@ -58,7 +58,8 @@ public partial class Admin_zh_Jobs_InJobManger : AdminPage
                     modelJobsAccept = bllJobsAccept.GetModel(JobsId);
                     if (modelJobsAccept != null)
                     {
-                        Post_Input.Text=bllJobs.GetModel(modelJobsAccept.Postid.Value).JobPosition;
+                        modelJobs = bllJobs.GetModel(modelJobsAccept.Postid.Value);
+                        if (modelJobs != null) Post_Input.Text=modelJobs.JobPosition;
                         UserName_Input.Text=modelJobsAccept.UserName;
                         Sex_Input.Text=modelJobsAccept.Sex;
                         Birthday_Input.Text=modelJobsAccept.Birthday.ToString();
