@@ -209,6 +209,7 @@ public partial class Admin_zh_New_AdminNewManger : PRINOFEN.Web.AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0003", 4);
                 if (GALVATRA.Common.Utils.StrIsNullOrEmpty(HFClassId.Value)) PRINOFEN.Web.BasicPage.AdminMsg(0, "请选择分类!");
                 modelNews.ClassId = TypeCon.StrToInt(HFClassId.Value);
                 // ClassPath is copied from the chosen category at save time. If the category is
@@ -244,6 +245,7 @@ public partial class Admin_zh_New_AdminNewManger : PRINOFEN.Web.AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0003", 8);
                 if (GALVATRA.Common.Utils.StrIsNullOrEmpty(HFClassId.Value)) PRINOFEN.Web.BasicPage.AdminMsg(0, "请选择分类!");
                 modelNews.ClassId = TypeCon.StrToInt(HFClassId.Value);
                 modelNews.ClassPath = bllNewClass.GetModel(TypeCon.StrToInt(HFClassId.Value)).ClassPath;
