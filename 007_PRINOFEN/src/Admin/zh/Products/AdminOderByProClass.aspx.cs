@@ -58,7 +58,7 @@ public partial class Admin_zh_Products_AdminOderByProClass : PRINOFEN.Web.AdminP
                         ProClass pathClass = bllProClass.GetModel(Temp_Loop);
                         if (pathClass != null)
                         {
-                            Temp_Link = Temp_Link + "<a href='AdminOderByProClass.aspx?ProClassId=" + pathClass.ID + "'>" + pathClass.ClassName + "</a>>";
+                            Temp_Link = Temp_Link + "<a href='AdminOderByProClass.aspx?ProClassId=" + pathClass.ID + "'>" + HttpUtility.HtmlEncode(pathClass.ClassName) + "</a>>";
                         }
                     }
                 }
