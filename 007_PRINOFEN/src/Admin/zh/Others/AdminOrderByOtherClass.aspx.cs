@@ -52,7 +52,7 @@ public partial class Admin_zh_Others_AdminOrderByOtherClass : PRINOFEN.Web.Admin
                         OtherClass ModelOtherClass = bllOtherClass.GetModel(ClassPath);
                         if (ModelOtherClass != null)
                         {
-                            CatListTitleStr = CatListTitleStr + "<a href='AdminOrderByOtherClass.aspx?OtherClassId=" + ModelOtherClass.ID + "'>" + ModelOtherClass.ClassName + "</a>>";
+                            CatListTitleStr = CatListTitleStr + "<a href='AdminOrderByOtherClass.aspx?OtherClassId=" + ModelOtherClass.ID + "'>" + HttpUtility.HtmlEncode(ModelOtherClass.ClassName) + "</a>>";
                         }
                     }
                 }
