@@ -72,6 +72,7 @@ public partial class Admin_SysSetting_AdminUser_AdminPremissionManger : PRINOFEN
                     header2.ButtonIcon = "../../images/ICON/back.gif";
                     HeadMenuWebControls1.ButtonList.Add(header2);
 
+                    modelAdminRoles = bllAdminRoles.GetModel(RoleId);
                     if (modelAdminRoles != null)
                         RoleName_Txt.Text = modelAdminRoles.RoleName;
                     break;
