@@ -163,6 +163,8 @@ public partial class Admin_zh_Products_AdminProColorManager : AdminPage
         switch (CMD)
         {
             case "New":
+                //权限检查
+                bllAdmin.CheckIsLogin("lj0013", 4);
                 modelProColor.ProId = this.ProId;
                 modelProColor.ColorName = ColorName_Input.Text;
                 modelProColor.ColorPhotoUrl = txtColorPhotoUrl.Text;
@@ -179,6 +181,8 @@ public partial class Admin_zh_Products_AdminProColorManager : AdminPage
                 break;
 
             case "Edit":
+                //权限检查
+                bllAdmin.CheckIsLogin("lj0013", 8);
                 modelProColor.ProId = this.ProId;
                 modelProColor.ColorName = ColorName_Input.Text;
                 modelProColor.ColorPhotoUrl = txtColorPhotoUrl.Text;
