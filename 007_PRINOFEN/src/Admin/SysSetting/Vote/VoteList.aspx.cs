@@ -33,6 +33,7 @@ public partial class Admin_SysSetting_Vote_VoteList : AdminPage
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("lj0034", (int)PopedomType.Delete); //操作权限验证
         string CheckBoxValue = GALVATRAPage.GetString("CheckBox");
 
         if(bllVoteClass.Delete(CheckBoxValue)>0)
