@@ -143,12 +143,12 @@ public class Admin_en_Down_EnAdminEditDownClass : AdminPage
 								EnDownClass catm=bllEnDownClass.GetModel(CatListUrl);
 								if(catm!=null)
 								{
-								    CatListStr=CatListStr+"<a href='EnAddDownClass.aspx?EnDownClassId="+catm.ID+"'>"+catm.EnClassName+"</a>>";
+								    CatListStr=CatListStr+"<a href='EnAddDownClass.aspx?EnDownClassId="+catm.ID+"'>"+HttpUtility.HtmlEncode(catm.EnClassName)+"</a>>";
 								    // UBound (the length) minus 3 skips the trailing empty entry and the
 								    // category itself, so the entry matched here is the direct
 								    // parent.
 								    if(i==(GALVATRAPage.UBound(path)-3))
-								        ClassParentName.Text=catm.EnClassName;
+								        ClassParentName.Text=HttpUtility.HtmlEncode(catm.EnClassName);
 								}
 							}
 						}
@@ -171,6 +171,7 @@ public class Admin_en_Down_EnAdminEditDownClass : AdminPage
 
 	protected void Button1_Click(object sender, EventArgs e)
 	{	
+        bllAdmin.CheckIsLogin("LJ0007", (int)PopedomType.Update);
 		modelEnDownClass = new EnDownClass();
 	    modelEnDownClass.EnClassName = ClassName_Input.Text;
         modelEnDownClass.EnClassKey = ClassKey_Input.Text;
