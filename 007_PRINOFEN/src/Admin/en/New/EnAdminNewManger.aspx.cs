@@ -254,6 +254,7 @@ public partial class Admin_en_New_EnAdminNewManger : AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0004", 4);
 
                 // If no category is chosen, a message is shown. After that the code goes on to
                 // read HFClassId.Value all the same.
@@ -294,6 +295,7 @@ public partial class Admin_en_New_EnAdminNewManger : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0004", 8);
                 if (Utils.StrIsNullOrEmpty(HFClassId.Value)) AdminMsg(0, "请选择分类!");
 
                 modelNews.EnClassId = TypeCon.StrToInt(HFClassId.Value);
