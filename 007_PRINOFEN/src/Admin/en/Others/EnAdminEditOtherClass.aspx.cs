@@ -96,8 +96,8 @@ public partial class Admin_en_Others_EnAdminEditOtherClass :PRINOFEN.Web.AdminPa
                                     if (listmodel != null) 
                                     {
 
-                                        temptop = temptop + "<a href='EnAddOtherClass.aspx?EnOtherClassID=" + listmodel.ID + "'>" + listmodel.EnClassName + "</a>>";
-                                        if (i == GALVATRAPage.UBound(pathname) - 3) ClassParentName.Text = listmodel.EnClassName; 
+                                        temptop = temptop + "<a href='EnAddOtherClass.aspx?EnOtherClassID=" + listmodel.ID + "'>" + HttpUtility.HtmlEncode(listmodel.EnClassName) + "</a>>";
+                                        if (i == GALVATRAPage.UBound(pathname) - 3) ClassParentName.Text = HttpUtility.HtmlEncode(listmodel.EnClassName); 
                                     }
                                 }
                             }
@@ -118,6 +118,7 @@ public partial class Admin_en_Others_EnAdminEditOtherClass :PRINOFEN.Web.AdminPa
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0017", 8);
         modelEnOtherClass = new EnOtherClass();
             modelEnOtherClass.EnClassName = ClassName_Input.Text;modelEnOtherClass.EnClassKey = ClassKey_Input.Text;modelEnOtherClass.EnClassDescp = ClassDescp_Input.Text;
         modelEnOtherClass.Attach(); modelEnOtherClass.ID = EnOtherClassID;
