@@ -129,6 +129,7 @@ public partial class Admin_zh_Down_AdminEditDownClass : AdminPage
     #region 更新分类
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0006", (int)PopedomType.Modify); //操作权限验证
         modelDownClass = new GALVATRA.Model.DownClass();
         //数据赋值
         modelDownClass.ClassName = ClassName_Input.Text;
