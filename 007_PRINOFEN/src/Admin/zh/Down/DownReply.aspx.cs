@@ -52,7 +52,7 @@ public partial class Admin_zh_Down_DownReply : AdminPage
                     header1.ButtonUrl = "DelData('?CMD=Delete&CommId=" + CommId + "')";
                     header1.ButtonUrlType = UrlType.Javascript;
                     header1.ButtonVisible = true;
-                    header1.ButtonName = "回复";
+                    header1.ButtonName = "删除";
                     HeadMenuWebControls1.ButtonList.Add(header1);
 
                     header2.ButtonUrl = "?CMD=List&CommId=" + CommId;
@@ -119,6 +119,7 @@ public partial class Admin_zh_Down_DownReply : AdminPage
     #region 回复
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0010", (int)PopedomType.Modify); //操作权限验证
         modelDownComment = new GALVATRA.Model.DownComment();
         modelDownComment.DReContent = DReContent_Input.Text;
 
