@@ -34,22 +34,22 @@ public partial class Admin_zh_Brand_BrandTree : AdminPage
                 {
                     if (modelc.ClassParentId == 0)
                     {
-                        str.AppendLine("N" + modelc.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" + modelc.ClassName + "\",\"\",\"" + modelc.ID + "\"))");
+                        str.AppendLine("N" + modelc.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(modelc.ClassName) + "\",\"\",\"" + modelc.ID + "\"))");
                     }
                     else
                     {
-                        str.AppendLine("N" + modelc.ID + "=insFld(N" + modelc.ClassParentId + ",gFld(\"mainbody\",\"" + modelc.ClassName + "\",\"\",\"" + modelc.ID + "\"))");
+                        str.AppendLine("N" + modelc.ID + "=insFld(N" + modelc.ClassParentId + ",gFld(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(modelc.ClassName) + "\",\"\",\"" + modelc.ID + "\"))");
                     }
                 }
                 else
                 {
                     if (modelc.ClassParentId == 0)
                     {
-                        str.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + modelc.ClassName + "\",\"\",\"" + modelc.ID + "\"))");
+                        str.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(modelc.ClassName) + "\",\"\",\"" + modelc.ID + "\"))");
                     }
                     else
                     {
-                        str.AppendLine("insDoc(N" + modelc.ClassParentId + ",gLnk(\"mainbody\",\"" + modelc.ClassName + "\",\"\",\"" + modelc.ID + "\"))");
+                        str.AppendLine("insDoc(N" + modelc.ClassParentId + ",gLnk(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(modelc.ClassName) + "\",\"\",\"" + modelc.ID + "\"))");
                     }
                 }
             }
