@@ -40,7 +40,7 @@ public partial class Admin_SysSetting_UploadPic_DeleteFile : GALVATRAPage
             {
                 throw new ArgumentException("fullname");
             }
-            FileSystemObject.Delete(fullname, FsoMethod.File);
+            FileSystemObject.Delete(Path.GetFullPath(Server.MapPath(fullname.Substring(fullname.IndexOf("/UploadFiles/")))), FsoMethod.File);
             Response.Write("<script language='javascript'>alert(\"删除成功\"); window.returnVal=\"yes\";window.parent.hidePopWin(true);</script>");
         }
         catch
