@@ -23,7 +23,7 @@ public partial class Admin_zh_Down_Down : PRINOFEN.Web.AdminPage //Admin_zh_Down
         if (!Page.IsPostBack)
         {
             Button2.Visible = true;
-            // The pager total counts every entry. A title search does not change it.
+            // The pager total counts every entry until a title search narrows it.
             AspNetPager1.RecordCount = bllDowns.Count(WhereClip.All);
             // The stored direction is applied again on the first load; it defaults to descending
             // on Id.
@@ -51,6 +51,9 @@ public partial class Admin_zh_Down_Down : PRINOFEN.Web.AdminPage //Admin_zh_Down
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        SearchTitle = query_input.Text;
+        AspNetPager1.RecordCount = SearchTitle == "" ? bllDowns.Count(WhereClip.All) : bllDowns.Count(Downs._.DName.Contains(SearchTitle));
         if (GridViewSortDirection == SortDirection.Descending)
             BindData(SortOrder, "desc", query_input.Text);
         else
@@ -120,7 +123,7 @@ public partial class Admin_zh_Down_Down : PRINOFEN.Web.AdminPage //Admin_zh_Down
 
     /// <summary>
     /// Search variant: the title filter is applied through Contains on DName, with the same sort
-    /// and paging. Page changes afterwards use the unfiltered overload.
+    /// and paging. Page changes and sorting afterwards reuse the stored title.
     /// </summary>
     protected void BindData(string SortOrder, string OrderDire, string Title)
     {
@@ -134,6 +137,7 @@ public partial class Admin_zh_Down_Down : PRINOFEN.Web.AdminPage //Admin_zh_Down
 
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (SearchTitle != "") { BindData(SortOrder, OrderDire, SearchTitle); return; }
         int CurrentPageIndex = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
         SourceList<Downs> strArray = DbSession.Default.From<Downs>().OrderBy(new OrderByClip(SortOrder + " " + OrderDire)).ToListPage(PageSize, CurrentPageIndex);
