@@ -140,6 +140,7 @@ public partial class Admin_zh_Down_AdminDownManger : PRINOFEN.Web.AdminPage //Ad
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0008", 4);
                 // HFClassID holds the selected category id. The category must exist, because its
                 // ClassPath is copied onto the entry.
                 if (Utils.StrIsNullOrEmpty(HFClassID.Value)) PRINOFEN.Web.BasicPage.AdminMsg(0, "请选择分类!");
@@ -173,6 +174,7 @@ public partial class Admin_zh_Down_AdminDownManger : PRINOFEN.Web.AdminPage //Ad
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0008", 8);
                 if (Utils.StrIsNullOrEmpty(HFClassID.Value)) PRINOFEN.Web.BasicPage.AdminMsg(0, "请选择分类!");
 
                 modelDowns.DClassID = TypeCon.StrToInt(HFClassID.Value);
