@@ -71,7 +71,7 @@ public partial class Admin_en_New_EnAddNewClass : PRINOFEN.Web.AdminPage
                             global::GALVATRA.Model.EnNewClass model = bllNewClass.GetModel(path2);
                             if (model != null)
                             {
-                                path += "<a href='EnAddNewClass.aspx?EnNewClassId=" + model.ID + "'>" + model.EnClassName + "</a>>";
+                                path += "<a href='EnAddNewClass.aspx?EnNewClassId=" + model.ID + "'>" + HttpUtility.HtmlEncode(model.EnClassName) + "</a>>";
                             }
                         }
                     }
@@ -86,7 +86,7 @@ public partial class Admin_en_New_EnAddNewClass : PRINOFEN.Web.AdminPage
                     HFClassID.Value = modelNewClass.ID.ToString();
                     // Overrides the top-level caption set just above, so the parent's own name is
                     // always shown.
-                    ClassParentName.Text = modelNewClass.EnClassName;
+                    ClassParentName.Text = HttpUtility.HtmlEncode(modelNewClass.EnClassName);
                 }
             }
         }
