@@ -130,6 +130,7 @@ public partial class Admin_en_Abouts_EnAdminEditAbouts : AdminPage
         {
 
             case "New":
+                bllAdmin.CheckIsLogin("LJ0021", 4);
                 modelEnAbouts = new GALVATRA.Model.EnAbouts();
                 modelEnAbouts.EnTitle = Title_Input.Text;
                 modelEnAbouts.EnAddDate = TypeCon.CDate(AddDate_Input.Text);
@@ -167,6 +168,7 @@ public partial class Admin_en_Abouts_EnAdminEditAbouts : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0021", 8);
                 modelEnAbouts = new GALVATRA.Model.EnAbouts();
                 modelEnAbouts.EnTitle = Title_Input.Text;
                 modelEnAbouts.EnAddDate = TypeCon.CDate(AddDate_Input.Text);
