@@ -109,11 +109,11 @@ public partial class Admin_en_Products_EnAdminEditProClass : PRINOFEN.Web.AdminP
                                 GALVATRA.Model.EnProClass catamodel = bllEnProClass.GetModel(classpath);
                                 if (catamodel != null)
                                 {
-                                    snavigator += "<a href='EnAddProClass.aspx?ProClassID=" + catamodel.ID + "'>" + catamodel.EnClassName + "</a>>";
+                                    snavigator += "<a href='EnAddProClass.aspx?ProClassID=" + catamodel.ID + "'>" + HttpUtility.HtmlEncode(catamodel.EnClassName) + "</a>>";
                                     // Takes the segment three below the upper bound (the length) as the
                                     // parent: the path has empty entries at both ends and ends with the category.
                                     if (i == GALVATRAPage.UBound(catamatch) - 3)
-                                        ClassParentName.Text = catamodel.EnClassName;
+                                        ClassParentName.Text = HttpUtility.HtmlEncode(catamodel.EnClassName);
                                 }
                             }
                         }
@@ -134,6 +134,7 @@ public partial class Admin_en_Products_EnAdminEditProClass : PRINOFEN.Web.AdminP
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0012", 8);
         modelEnProClass = new EnProClass();
         modelEnProClass.EnClassName = ClassName_Input.Text;
         modelEnProClass.EnClassKey = ClassKey_Input.Text;
