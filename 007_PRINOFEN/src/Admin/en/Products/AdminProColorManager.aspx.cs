@@ -34,7 +34,7 @@ public partial class Admin_en_Products_AdminProColorManager : PRINOFEN.Web.Admin
     protected void Page_Load(object sender, EventArgs e)
     {
         // Unlike the other pages, the permission check sits inside each CMD branch, so postbacks
-        // run Button1_Click with no check here.
+        // reach Button1_Click, which runs its own check.
         Admin_CSSOrJS();
         if (!Page.IsPostBack)
         {
@@ -127,6 +127,7 @@ public partial class Admin_en_Products_AdminProColorManager : PRINOFEN.Web.Admin
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("lj0014", 4);
                 modelEnProColor.ProId = EnProId;
                 modelEnProColor.ColorName = ColorName_Input.Text;
                 modelEnProColor.ColorPhotoUrl = txtColorPhotoUrl.Text;
@@ -142,6 +143,7 @@ public partial class Admin_en_Products_AdminProColorManager : PRINOFEN.Web.Admin
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("lj0014", 8);
                 modelEnProColor.ProId = EnProId;
                 modelEnProColor.ColorName = ColorName_Input.Text;
                 modelEnProColor.ColorPhotoUrl = txtColorPhotoUrl.Text;
