@@ -121,6 +121,7 @@ public partial class Admin_en_Video_EnAdminVideoManager : AdminPage
         switch ((CMD))
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0042", (int)DataLayer.Components.PopedomType.Add);
                 if (GALVATRA.Common.Utils.StrIsNullOrEmpty(HFClassID.Value)) PRINOFEN.Web.BasicPage.AdminMsg(0, "请选择分类！");
                 modelEnVideos.VClassID = GALVATRA.Common.TypeCon.StrToInt(HFClassID.Value);
                 modelEnVideos.VClasspath = bllEnVideoClass.GetModel(GALVATRA.Common.TypeCon.StrToInt(HFClassID.Value)).ClassPath;
@@ -149,6 +150,7 @@ public partial class Admin_en_Video_EnAdminVideoManager : AdminPage
                 }
                 break;
             case "Edit":                    
+                bllAdmin.CheckIsLogin("LJ0042", (int)DataLayer.Components.PopedomType.Modify);
               if (GALVATRA.Common.Utils.StrIsNullOrEmpty(HFClassID.Value)) PRINOFEN.Web.BasicPage.AdminMsg(0, "请选择分类！");
                 modelEnVideos.VClassID = GALVATRA.Common.TypeCon.StrToInt(HFClassID.Value);
                 modelEnVideos.VClasspath = bllEnVideoClass.GetModel(GALVATRA.Common.TypeCon.StrToInt(HFClassID.Value)).ClassPath;
