@@ -58,16 +58,19 @@ public partial class Admin_en_Down_EnDown : AdminPage
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = bllEnDowns.Count(GALVATRA.Model.EnDowns._.EnDName.Contains(query_input.Text));
         if (GridViewSortDirection == SortDirection.Descending)
         {
-            // The search text is applied only for this request; it is not kept in SearchTitle, so
-            // paging or sorting afterwards shows the unfiltered list.
+            // The search text is kept in SearchTitle, so paging or sorting afterwards keeps the
+            // filter.
             BindData(SortOrder, "desc", query_input.Text);
         }
         else
         {
             BindData(SortOrder, "asc", query_input.Text);
         }
+        SearchTitle = query_input.Text;
         // Switch back to the first tab so the results are visible after a search.
         TabOptionWebControls1.SelectIndex = 0;
     }
@@ -153,6 +156,11 @@ public partial class Admin_en_Down_EnDown : AdminPage
     /// <param name="OrderDire"></param>
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (SearchTitle != "")
+        {
+            BindData(SortOrder, OrderDire, SearchTitle);
+            return;
+        }
         //获取分页设置
         int PageNumber = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
