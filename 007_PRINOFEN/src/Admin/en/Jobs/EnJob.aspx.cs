@@ -82,6 +82,8 @@ public partial class Admin_en_Jobs_EnJob : AdminPage
     /// </summary>
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = bllEnJobs.Count(EnJobs._.JobPosition.Contains(query_input.Text));
 
         if (GridViewSortDirection == SortDirection.Descending)//1代表desc,否则asc
         {
@@ -154,6 +156,11 @@ public partial class Admin_en_Jobs_EnJob : AdminPage
     }
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (query_input.Text != "")
+        {
+            BindData(SortOrder, OrderDire, query_input.Text);
+            return;
+        }
         int CurrentPageIndex = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
         GridView1.DataSource = DbSession.Default.From<EnJobs>().OrderBy(new OrderByClip(SortOrder + " " + OrderDire)).ToListPage(PageSize, CurrentPageIndex).DataSource;
