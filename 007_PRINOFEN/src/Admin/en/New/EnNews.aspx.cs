@@ -62,6 +62,7 @@ public partial class Admin_en_New_EnNews : PRINOFEN.Web.AdminPage
     /// <param name="e"></param>
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0004", 16);
         // Reads the ticked CheckBox values from the posted form and passes them to Delete as one
         // string.
         string id = GALVATRA.Pager.GALVATRAPage.GetString("CheckBox");
@@ -84,10 +85,12 @@ public partial class Admin_en_New_EnNews : PRINOFEN.Web.AdminPage
     /// <param name="e"></param>
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        SearchTitle = query_input.Text;
         if (GridViewSortDirection == SortDirection.Descending)
         {
-           // The search text is applied only on this bind; paging and sorting rebind without it,
-           // so they drop the filter. SearchTitle is never set.
+           // The search text is kept in SearchTitle so that paging and sorting rebind with the
+           // same filter.
            BindData(SortOrder, "desc", query_input.Text);
 
         }
@@ -167,6 +170,7 @@ public partial class Admin_en_New_EnNews : PRINOFEN.Web.AdminPage
         // The current page index is used as given, even when a search leaves fewer pages.
         int pageindex = AspNetPager1.CurrentPageIndex;
         int pagesize = AspNetPager1.PageSize;
+        AspNetPager1.RecordCount = bllNews.Count(GALVATRA.Model.EnNews._.EnTitle.Contains(Title));
 
         // The sort column and direction are joined into raw order text. SortOrder comes from the
         // grid's SortExpression values or the default "Id".
@@ -178,6 +182,11 @@ public partial class Admin_en_New_EnNews : PRINOFEN.Web.AdminPage
     }
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (SearchTitle != "")
+        {
+            BindData(SortOrder, OrderDire, SearchTitle);
+            return;
+        }
         int pageindex = AspNetPager1.CurrentPageIndex;
         int pagesize = AspNetPager1.PageSize;
 
