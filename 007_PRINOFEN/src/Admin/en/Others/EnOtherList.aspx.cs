@@ -58,6 +58,8 @@ public partial class Admin_en_Others_EnOtherList : AdminPage
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = bllEnOtherInfo.Count(EnOtherInfo._.EnOtherTitle.Contains(query_input.Text) && EnOtherInfo._.EnOtherType == 1);
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc", query_input.Text);
@@ -139,6 +141,11 @@ public partial class Admin_en_Others_EnOtherList : AdminPage
     }
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (!string.IsNullOrEmpty(query_input.Text))
+        {
+            BindData(SortOrder, OrderDire, query_input.Text);
+            return;
+        }
         int CurrentPageIndex = AspNetPager1.CurrentPageIndex;//当前页数
         int PageSize = AspNetPager1.PageSize;//每页显示条数
         GridView1.DataSource = DbSession.Default.From<EnOtherInfo>().Where(EnOtherInfo._.EnOtherType == 1).OrderBy(new OrderByClip(SortOrder + " " + OrderDire))
