@@ -51,6 +51,7 @@ public partial class Admin_en_Others_EnOtherManger : AdminPage
                     }
                     break;
                 case "New":
+                    bllAdmin.CheckIsLogin("LJ0019", ActionPower.AddAction);
                     EnAddDate_Input.Text = DTime.FormatDate(GALVATRAPage.Now(), 0);
                     break;
                 case "Edit":
@@ -126,6 +127,7 @@ public partial class Admin_en_Others_EnOtherManger : AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0019", ActionPower.AddAction);
                 if (Utils.StrIsNullOrEmpty(HFOtherClassId.Value))
                     BasicPage.AdminMsg(AdminMsgType.Error, "请选择分类！");
                 modelEnOtherInfo.EnOtherClassId = TypeCon.StrToInt(HFOtherClassId.Value);
@@ -150,6 +152,7 @@ public partial class Admin_en_Others_EnOtherManger : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0019", GALVATRA_Power.PowerEdit);
                 if (Utils.StrIsNullOrEmpty(HFOtherClassId.Value))
                     BasicPage.AdminMsg(AdminMsgType.Error, "请选择分类！");
                 modelEnOtherInfo.EnOtherClassId = TypeCon.StrToInt(HFOtherClassId.Value);
