@@ -49,6 +49,7 @@ public partial class Admin_en_Others_EnOtherPicManger : AdminPage
                     }
                     break;
                 case "New":
+                    bllAdmin.CheckIsLogin("LJ0019", ActionPower.AddAction);
                     AddDate_Input.Text = DTime.FormatDate(GALVATRAPage.Now(), 0);
                     break;
                 case "Edit":
@@ -120,6 +121,7 @@ public partial class Admin_en_Others_EnOtherPicManger : AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0019", ActionPower.AddAction);
                 if (Utils.StrIsNullOrEmpty(HFOtherClassId.Value))
                     BasicPage.AdminMsg(AdminMsgType.Error, "请选择分类！");
                 modelEnOtherInfo.EnOtherClassId = TypeCon.StrToInt(HFOtherClassId.Value);
@@ -141,6 +143,7 @@ public partial class Admin_en_Others_EnOtherPicManger : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0019", GALVATRA_Power.PowerEdit);
                 if (Utils.StrIsNullOrEmpty(HFOtherClassId.Value))
                     BasicPage.AdminMsg(AdminMsgType.Error, "请选择分类！");
                 modelEnOtherInfo.EnOtherClassId = TypeCon.StrToInt(HFOtherClassId.Value);
