@@ -28,19 +28,19 @@ public partial class Admin_en_Others_EnOtherTree : AdminPage
 				{
 					if (model.EnClassParentId == 0)
 						ShowStr.AppendLine("N" + model.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" +
-						   model.EnClassName + "\",\"\",\"" + model.ID + "\"))");
+						   System.Web.HttpUtility.JavaScriptStringEncode(model.EnClassName) + "\",\"\",\"" + model.ID + "\"))");
 					else
 						ShowStr.AppendLine("N" + model.ID + "=insFld(N" + model.EnClassParentId + ",gFld(\"mainbody\",\"" +
-						model.EnClassName + "\",\"\",\"" + model.ID + "\"))");
+						System.Web.HttpUtility.JavaScriptStringEncode(model.EnClassName) + "\",\"\",\"" + model.ID + "\"))");
 				}
 				else
 				{
 					if (model.EnClassParentId == 0)
-						ShowStr.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + model.EnClassName +
+						ShowStr.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + System.Web.HttpUtility.JavaScriptStringEncode(model.EnClassName) +
 						"\",\"\",\"" + model.ID + "\"))");
 					else
 						ShowStr.AppendLine("insDoc(N" + model.EnClassParentId + ",gLnk(\"mainbody\",\"" +
-						model.EnClassName + "\",\"\",\"" + model.ID + "\"))");
+						System.Web.HttpUtility.JavaScriptStringEncode(model.EnClassName) + "\",\"\",\"" + model.ID + "\"))");
 				}
 			}
 
