@@ -74,8 +74,7 @@ public partial class Admin_en_Products_EnPro : PRINOFEN.Web.AdminPage
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        // Search keeps the current sort column and direction from view state, and only this path
-        // adds the name filter.
+        // Search keeps the current sort column and direction from view state.
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc", query_input.Text);
@@ -144,8 +143,6 @@ public partial class Admin_en_Products_EnPro : PRINOFEN.Web.AdminPage
     /// <param name="e"></param>
     protected void AspNetPager1_PageChanged(object sender, EventArgs e)
     {
-        // Paging rebinds without search text, so a page change after a search drops the name
-        // filter.
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc");
@@ -178,6 +175,7 @@ public partial class Admin_en_Products_EnPro : PRINOFEN.Web.AdminPage
     }
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         int pageIndex = AspNetPager1.CurrentPageIndex;
         int pageSize = AspNetPager1.PageSize;
         MySoft.Data.WhereClip where = MySoft.Data.WhereClip.All;
