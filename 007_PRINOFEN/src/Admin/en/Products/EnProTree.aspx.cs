@@ -34,24 +34,24 @@ public partial class Admin_en_Products_EnProTree : PRINOFEN.Web.AdminPage
                 {
                     if (item.EnClassParentId == 0)
                     {
-                        // Category names go into the script text with nothing added, so a name
-                        // containing a quote breaks the generated script.
-                        Str.AppendLine("N" + item.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" + item.EnClassName + "\",\"\",\"" + item.ID + "\"))");
+                        // Category names are escaped for a script string literal before they go
+                        // into the script text.
+                        Str.AppendLine("N" + item.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(item.EnClassName) + "\",\"\",\"" + item.ID + "\"))");
                     }
                     else
                     {
-                        Str.AppendLine("N" + item.ID + "=insFld(N" + item.EnClassParentId + ",gFld(\"mainbody\",\"" + item.EnClassName + "\",\"\",\"" + item.ID + "\"))");
+                        Str.AppendLine("N" + item.ID + "=insFld(N" + item.EnClassParentId + ",gFld(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(item.EnClassName) + "\",\"\",\"" + item.ID + "\"))");
                     }
                 }
                 else
                 {
                     if (item.EnClassParentId == 0)
                     {
-                        Str.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + item.EnClassName + "\",\"\",\"" + item.ID + "\"))");
+                        Str.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(item.EnClassName) + "\",\"\",\"" + item.ID + "\"))");
                     }
                     else
                     {
-                        Str.AppendLine("insDoc(N" + item.EnClassParentId + ",gLnk(\"mainbody\",\"" + item.EnClassName + "\",\"\",\"" + item.ID + "\"))");
+                        Str.AppendLine("insDoc(N" + item.EnClassParentId + ",gLnk(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(item.EnClassName) + "\",\"\",\"" + item.ID + "\"))");
                     }
                 }
             }
