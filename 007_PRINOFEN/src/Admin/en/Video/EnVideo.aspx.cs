@@ -60,6 +60,8 @@ public partial class Admin_en_Video_EnVideo : AdminPage
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = bllEnVideos.Count(EnVideos._.VName.Contains(query_input.Text));
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc", query_input.Text);
@@ -134,6 +136,7 @@ public partial class Admin_en_Video_EnVideo : AdminPage
 
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         int pagecurrent = AspNetPager1.CurrentPageIndex;
         int pagesize = AspNetPager1.PageSize;
 
