@@ -25,6 +25,7 @@ public partial class Common_FeedBackAdd : PRINOFEN.Web.BasicPage
         string Address = GALVATRA.Common.DataSecurity.InputTexts(GALVATRAPage.GetString("Address"));
         string Tel = GALVATRA.Common.DataSecurity.InputTexts(GALVATRAPage.GetString("Tel"));
         string CommUrl = GALVATRA.Common.DataSecurity.InputTexts(GALVATRAPage.GetString("CommUrl"));
+        if (!IsLocalUrl(CommUrl)) CommUrl = "";
         if (!Page.IsPostBack)
         {
             if (!CheckValidateCode(code)) GALVATRA.Common.MessageBox.Alert("验证码错误！" , 1);
@@ -78,5 +79,13 @@ public partial class Common_FeedBackAdd : PRINOFEN.Web.BasicPage
             }
             
         }
+    }
+
+    private static bool IsLocalUrl(string url)
+    {
+        if (string.IsNullOrEmpty(url)) return false;
+        foreach (char c in url) if (char.IsControl(c)) return false;
+        string path = url.Trim().Split('?', '#')[0].Replace('\\', '/');
+        return !path.StartsWith("//") && path.IndexOf(':') < 0;
     }
 }
