@@ -122,6 +122,11 @@ public partial class Admin_SysSetting_FontUser_FontRolesManger : AdminPage
         string RoleName = RoleName_Input.Text;
         string DescriptionName = RoleDiscp_Input.Text;
 
+        if (CMD == "New")
+            bllAdmin.CheckIsLogin("lj0026", 4);
+        else
+            bllAdmin.CheckIsLogin("lj0026", 8);
+
         // An empty role name only produces a message here.
         if (Utils.StrIsNullOrEmpty(RoleName))
             BasicPage.AdminMsg(0, "角色名称不允许为空！");
