@@ -34,6 +34,7 @@ public partial class Admin_SysSetting_FriendLink_FriendLinksList : AdminPage
 
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("lj0033", (int)PopedomType.Delete);
         string checkBoxValues = GALVATRAPage.GetString("CheckBox");
         if (this.bllFriendLink.Delete(checkBoxValues) > 0)
         {
