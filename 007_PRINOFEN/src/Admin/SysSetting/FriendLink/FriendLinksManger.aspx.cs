@@ -108,6 +108,7 @@ public partial class Admin_SysSetting_FriendLink_FriendLinksManger : AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("lj0033", (int)PopedomType.Add);
                 modelFriendLinks = new FriendLinks();
                 this.modelFriendLinks.Title = Title_Input.Text;
                 this.modelFriendLinks.Pic = Pic_Input.Text;
@@ -127,6 +128,7 @@ public partial class Admin_SysSetting_FriendLink_FriendLinksManger : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("lj0033", (int)PopedomType.Modify);
                 modelFriendLinks = new FriendLinks();
                 this.modelFriendLinks.Title = Title_Input.Text;
                 this.modelFriendLinks.Pic = Pic_Input.Text;
