@@ -24,7 +24,8 @@ public partial class Admin_en_Jobs_InJob : AdminPage
     /// </summary>
     public string ReturnJobName(int PostId)
     {
-        return bllEnJobs.GetModel(PostId).JobPosition;
+        var Job = bllEnJobs.GetModel(PostId);
+        return Job == null ? string.Empty : Job.JobPosition;
     }
     /// <summary>
     /// 返回简历状态
@@ -103,6 +104,7 @@ public partial class Admin_en_Jobs_InJob : AdminPage
     /// </summary>
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
 
         if (GridViewSortDirection == SortDirection.Descending)//1代表desc,否则asc
         {
@@ -178,11 +180,13 @@ public partial class Admin_en_Jobs_InJob : AdminPage
         }
         if (idlist.StartsWith(","))
             idlist = idlist.Remove(0, 1);
-        GridView1.DataSource = DbSession.Default.From<EnJobsAccept>().OrderBy(new OrderByClip(SortOrder + " " + OrderDire)).Where(EnJobsAccept._.ID.In(idlist)).ToListPage(PageSize, CurrentPageIndex).DataSource;
+        AspNetPager1.RecordCount = bllEnJobsAccept.Count(EnJobsAccept._.Postid.In(idlist));
+        GridView1.DataSource = DbSession.Default.From<EnJobsAccept>().OrderBy(new OrderByClip(SortOrder + " " + OrderDire)).Where(EnJobsAccept._.Postid.In(idlist)).ToListPage(PageSize, CurrentPageIndex).DataSource;
         GridView1.DataBind();
     }
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         int CurrentPageIndex = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
         GridView1.DataSource = DbSession.Default.From<EnJobsAccept>().OrderBy(new OrderByClip(SortOrder + " " + OrderDire)).ToListPage(PageSize, CurrentPageIndex).DataSource;
