@@ -56,7 +56,8 @@ public partial class Admin_en_Jobs_InJobManger : AdminPage
                     modelEnJobsAccept = bllEnJobsAccept.GetModel(JobsId);
                     if (modelEnJobsAccept != null)
                     {                       
-                        Post_Input.Text = bllEnJobs.GetModel(modelEnJobsAccept.Postid.Value).JobPosition;                     
+                        modelEnJobs = bllEnJobs.GetModel(modelEnJobsAccept.Postid.Value);
+                        Post_Input.Text = modelEnJobs != null ? modelEnJobs.JobPosition : string.Empty;
                         UserName_Input.Text=modelEnJobsAccept.UserName;
                         Sex_Input.Text = modelEnJobsAccept.Sex;
                         Birthday_Input.Text = modelEnJobsAccept.Birthday.ToString();
