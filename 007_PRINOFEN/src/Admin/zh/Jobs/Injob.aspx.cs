@@ -49,7 +49,8 @@ public partial class Admin_zh_Jobs_Injob : AdminPage
     }
     public string ReturnJobName(int PostId)
     {
-        return bllJobs.GetModel(PostId).JobPosition;
+        var job = bllJobs.GetModel(PostId);
+        return job == null ? string.Empty : job.JobPosition;
     }
     public string ReturnJobState(string State)
     {
@@ -96,6 +97,7 @@ public partial class Admin_zh_Jobs_Injob : AdminPage
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc", query_input.Text);
@@ -176,6 +178,7 @@ public partial class Admin_zh_Jobs_Injob : AdminPage
             wheresql += "," + job.ID;
         }
         if (wheresql.StartsWith(",")) wheresql = wheresql.Remove(0, 1);
+        AspNetPager1.RecordCount = bllJobsAccept.Count(JobsAccept._.Postid.In(wheresql));
 
         GridView1.DataSource = DbSession.Default.From<JobsAccept>()
                .OrderBy(new OrderByClip(SortOrder + " " + OrderDire))
@@ -190,6 +193,7 @@ public partial class Admin_zh_Jobs_Injob : AdminPage
     /// <param name="OrderDire">排序方式 desc asc</param>
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         int PageCurrent = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
 
