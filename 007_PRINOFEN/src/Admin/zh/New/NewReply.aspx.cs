@@ -52,7 +52,7 @@ public partial class Admin_zh_New_NewReply : AdminPage
                     header1.ButtonUrl = "DelData('?CMD=Delete&CommId=" + CommId + "')";
                     header1.ButtonUrlType = UrlType.Javascript;
                     header1.ButtonVisible = true;
-                    header1.ButtonName = "回复";
+                    header1.ButtonName = "删除";
                     HeadMenuWebControls1.ButtonList.Add(header1);
 
                     header2.ButtonUrl = "?CMD=List&CommId=" + CommId;
@@ -113,6 +113,7 @@ public partial class Admin_zh_New_NewReply : AdminPage
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0005", (int)ROLEType.修改);
         modelNewComment = new NewComment();
         modelNewComment.NReContent = NReContent_Input.Text;
         modelNewComment.Attach();
