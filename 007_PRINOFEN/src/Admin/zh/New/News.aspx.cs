@@ -72,6 +72,8 @@ public partial class Admin_zh_New_News : AdminPage
     //查询
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        SearchTitle = query_input.Text;
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc",query_input.Text);
@@ -146,6 +148,7 @@ public partial class Admin_zh_New_News : AdminPage
     {
         int PageIndex = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
+        AspNetPager1.RecordCount = bllNews.Count(GALVATRA.Model.News._.Title.Contains(Title));
 
         GridView1.DataSource = DbSession.Default.From<GALVATRA.Model.News>().OrderBy(new OrderByClip(SortOrder + " " + OrderDire)).Where(GALVATRA.Model.News._.Title.Contains(Title)).ToListPage(PageSize, PageIndex).DataSource;
         GridView1.DataBind();
@@ -157,6 +160,11 @@ public partial class Admin_zh_New_News : AdminPage
     /// <param name="OrderDire"></param>
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (SearchTitle != "")
+        {
+            BindData(SortOrder, OrderDire, SearchTitle);
+            return;
+        }
         int PageIndex = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
         GridView1.DataSource = (DbSession.Default.From<GALVATRA.Model.News>().OrderBy(new OrderByClip(SortOrder + " " + OrderDire)).ToListPage(PageSize, PageIndex).DataSource);
