@@ -55,6 +55,8 @@ public partial class Admin_zh_Others_OtherPicList : AdminPage
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = bllOtherInfo.Count(OtherInfo._.OtherTitle.Contains(query_input.Text) && OtherInfo._.OtherType == 2);
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc", query_input.Text);
@@ -122,6 +124,7 @@ public partial class Admin_zh_Others_OtherPicList : AdminPage
     }
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         int startIndex = AspNetPager1.CurrentPageIndex;
         int pageSize = AspNetPager1.PageSize;
         GridView1.DataSource = DbSession.Default.From<OtherInfo>()
