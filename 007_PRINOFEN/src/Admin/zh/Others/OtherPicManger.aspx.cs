@@ -47,6 +47,7 @@ public partial class Admin_zh_Others_OtherPicManger : AdminPage
                     break;
 
                 case "New":
+                    bllAdmin.CheckIsLogin("LJ0018", (int)PopedomType.Add);
                     AddDate_Input.Text = DTime.FormatDate(GALVATRAPage.Now(), 0);
                     break;
                 case "Edit":
@@ -113,6 +114,7 @@ public partial class Admin_zh_Others_OtherPicManger : AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0018", (int)PopedomType.Add);
                 if (Utils.StrIsNullOrEmpty(HFOtherClassId.Value)) AdminMsg(0, "请选择分类！");
                 modelOtherInfo.OtherClassId = HFOtherClassId.Value;
                 modelOtherInfo.OtherClassPath = bllOtherClass.GetModel(TypeCon.StrToInt(HFOtherClassId.Value)).ClassPath;
@@ -133,6 +135,7 @@ public partial class Admin_zh_Others_OtherPicManger : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0018", (int)PopedomType.Edit);
                 if (Utils.StrIsNullOrEmpty(HFOtherClassId.Value)) AdminMsg(0, "请选择分类！");
                 modelOtherInfo.OtherClassId = HFOtherClassId.Value;
                 modelOtherInfo.OtherClassPath = bllOtherClass.GetModel(TypeCon.StrToInt(HFOtherClassId.Value)).ClassPath;
