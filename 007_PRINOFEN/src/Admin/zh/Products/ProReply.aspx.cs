@@ -64,8 +64,8 @@ public partial class Admin_zh_Products_ProReply : PRINOFEN.Web.AdminPage
                 case "Edit":
                     bllAdmin.CheckIsLogin("LJ0015", 8);
 
-                    header1.ButtonPopedom = DataLayer.Components.PopedomType.UpDate;
-                    // This button runs the delete script on this comment despite its reply label.
+                    header1.ButtonPopedom = DataLayer.Components.PopedomType.Delete;
+                    // This button runs the delete script on this comment.
                     header1.ButtonUrl = "DelData('?CMD=Delete&CommId=" + CommId + "')";
                     header1.ButtonUrlType = DataLayer.Components.UrlType.JsFunction;
                     header1.ButtonVisible = true;
@@ -130,6 +130,7 @@ public partial class Admin_zh_Products_ProReply : PRINOFEN.Web.AdminPage
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0015", 8);
         // A fresh attached entity with only PReContent set and the ID assigned makes Save update
         // just the reply text of that comment.
         modelProComment = new ProComment();
