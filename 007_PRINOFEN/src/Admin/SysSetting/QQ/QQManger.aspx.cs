@@ -120,6 +120,7 @@ public partial class Admin_SysSetting_QQ_QQManger : AdminPage
         {
             case ("New"):
                 #region 添加客服
+                bllAdmin.CheckIsLogin("lj0032", 4);
                 modelQQContact = new QQContact();
                 modelQQContact.Num = Num_Input.Text;
                 modelQQContact.AsName = AsName_Input.Text;
@@ -142,6 +143,7 @@ public partial class Admin_SysSetting_QQ_QQManger : AdminPage
             #endregion
             case ("Edit"):
                 #region 编辑客服
+                bllAdmin.CheckIsLogin("lj0032", 8);
                 modelQQContact = new QQContact();
                 modelQQContact.Num = Num_Input.Text;
                 modelQQContact.AsName = AsName_Input.Text;
