@@ -119,6 +119,7 @@ public partial class Admin_SysSetting_Comm_Reply : AdminPage
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0022", (int)PopedomType.UPD);
         modelComment = new Comment();
         modelComment.ReContent = ReContent_Input.Text;
 
@@ -136,6 +137,7 @@ public partial class Admin_SysSetting_Comm_Reply : AdminPage
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0022", (int)PopedomType.UPD);
         int state = 0;
         if (DbSession.Default.Update<Comment>(Comment._.State, state, Comment._.ID == CommId) > 0)
         {
