@@ -33,7 +33,7 @@ public class Admin_zh_Video_VideoReply : PRINOFEN.Web.AdminPage {
                     header1.ButtonUrl = "DelData('?CMD=Delete&CommId="+CommId+"')";
                     header1.ButtonUrlType = DataLayer.Components.UrlType.RunScript;
                     header1.ButtonVisible = true;
-                    header1.ButtonName = "回复";
+                    header1.ButtonName = "删除";
                     HeadMenuWebControls1.ButtonList.Add(header1);
                     header2.ButtonUrl = "?CMD=List&CommId=" + CommId;
                     header2.ButtonUrlType = DataLayer.Components.UrlType.Custom;
