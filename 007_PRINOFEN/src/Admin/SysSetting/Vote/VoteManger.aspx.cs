@@ -130,6 +130,7 @@ public partial class Admin_SysSetting_Vote_VoteManger : AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("lj0034", Convert.ToInt32(PopedomType.SAVE));
                 modelVoteClass = new VoteClass();
                 modelVoteClass.VoteTitle = VoteTitle_Input.Text;
                 if (VoteType_1.Checked) { modelVoteClass.VoteType = 1; } else { modelVoteClass.VoteType = 0; }
@@ -157,6 +158,7 @@ public partial class Admin_SysSetting_Vote_VoteManger : AdminPage
                 BasicPage.AdminMsg(1, "添加成功！@SysSetting/Vote/VoteList.aspx|返回调查管理",1);
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("lj0034", Convert.ToInt32(PopedomType.EDIT));
                 modelVoteClass = new VoteClass();
                 modelVoteClass.VoteTitle = VoteTitle_Input.Text;
                 if (VoteType_1.Checked) { modelVoteClass.VoteType = 1; } else { modelVoteClass.VoteType = 0; } 
