@@ -76,6 +76,7 @@ public partial class Admin_zh_Jobs_job : AdminPage
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc", query_input.Text);
@@ -146,6 +147,7 @@ public partial class Admin_zh_Jobs_job : AdminPage
     /// <param name="OrderDire"></param>
     protected void BindData(string SortOrder, string OrderDire, string Title)
     {
+        AspNetPager1.RecordCount = bllJobs.Count(Jobs._.JobPosition.Contains(Title));
         int PageCurrent = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
 
@@ -162,6 +164,11 @@ public partial class Admin_zh_Jobs_job : AdminPage
     /// <param name="OrderDire">排序方式 desc asc</param>
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (!string.IsNullOrEmpty(query_input.Text))
+        {
+            BindData(SortOrder, OrderDire, query_input.Text);
+            return;
+        }
         int PageCurrent = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
 
