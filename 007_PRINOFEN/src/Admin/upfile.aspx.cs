@@ -71,6 +71,7 @@ public partial class Admin_upfile : PRINOFEN.Web.AdminPage
                     }
                     else
                     {
+                        File.Delete(UrlOper.GetMapPath(filepath));
                         SaveVisitLog(2, 0);
                         Response.Write("不安全的图片格式，换一张吧。");
                         return;
