@@ -49,6 +49,7 @@ public partial class Admin_SysSetting_FlashIndex_FlashList : PRINOFEN.Web.AdminP
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("lj0031", 16);
         // The CheckBox form field holds the ticked IDs as one comma-separated string, passed whole
         // to Delete.
         string IdList = GALVATRA.Pager.GALVATRAPage.GetString("CheckBox");
