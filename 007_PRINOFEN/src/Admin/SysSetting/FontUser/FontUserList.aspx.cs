@@ -140,6 +140,7 @@ public partial class Admin_SysSetting_FontUser_FontUserList : PRINOFEN.Web.Admin
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("lj0027", 16);
         // The checked boxes post their values as one comma-separated string in the "CheckBox"
         // field.
         string InputCheckBoxValues = GALVATRAPage.GetString("CheckBox");
