@@ -47,6 +47,7 @@ public partial class Admin_SysSetting_Menu_MenuList : PRINOFEN.Web.AdminPage
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("lj0035", 16);
         string str = GetString("CheckBox");
         if (bllMenuClass.Delete(str) > 0)
         {
