@@ -124,6 +124,7 @@ public partial class Admin_SysSetting_Menu_MenuManger : PRINOFEN.Web.AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("lj0035", 4);
                 //添加
                 modelMenuClass = new GALVATRA.Model.MenuClass();
                 modelMenuClass.Title = Title_Input.Text;
@@ -154,6 +155,7 @@ public partial class Admin_SysSetting_Menu_MenuManger : PRINOFEN.Web.AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("lj0035", 8);
                 //修改    
                 modelMenuClass = new GALVATRA.Model.MenuClass();
                 modelMenuClass.Title = Title_Input.Text;
