@@ -100,6 +100,7 @@ public partial class Admin_SysSetting_QQ_QQList : AdminPage
     /// </summary>
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("lj0032", 16);
         string Ids = GALVATRAPage.GetString("CheckBox");
         if (bllQQContact.Delete(Ids) > 0)
             AdminMsg(1, "删除成功！@SysSetting/QQ/QQList.aspx|返回列表", 1);
