@@ -53,6 +53,7 @@ public partial class Admin_en_Abouts_EnAdminAbouts : AdminPage
     /// </summary>
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0021", 16);
         string CheckBoxList = GALVATRAPage.GetString("CheckBox");
         if (DbSession.Default.Delete<GALVATRA.Model.EnAbouts>(GALVATRA.Model.EnAbouts._.ID.In(CheckBoxList.SplitString(","))) > 0)
         {
