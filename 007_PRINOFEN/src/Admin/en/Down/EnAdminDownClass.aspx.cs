@@ -113,6 +113,7 @@ public class Admin_en_Down_EnAdminDownClass : AdminPage
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0007", (int)PopedomType.Delete);
         int del = 0;
         string aaa = GALVATRAPage.GetString("CheckBox");
         // The posted CheckBox value is a comma-separated list of the selected ids.
