@@ -103,6 +103,7 @@ public partial class Admin_en_Jobs_EnAdminJobManager : AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0045", Convert.ToInt32(PopedomType.SAVE));
                 modelEnJobs.JobPosition = JobPosition_Input.Text;
                 modelEnJobs.JobNumber = TypeCon.StrToInt(JobNumber_Input.Text);
                 modelEnJobs.AddDate = TypeCon.CDate(AddDate_Input.Text);
@@ -120,6 +121,7 @@ public partial class Admin_en_Jobs_EnAdminJobManager : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0045", Convert.ToInt32(PopedomType.EDIT));
                 modelEnJobs.JobPosition = JobPosition_Input.Text;
                 modelEnJobs.JobNumber = TypeCon.StrToInt(JobNumber_Input.Text);
                 modelEnJobs.AddDate = TypeCon.CDate(AddDate_Input.Text);
