@@ -147,6 +147,7 @@ public partial class Admin_en_New_EnAdminEditNewClass : AdminPage, IRequiresSess
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0002", (int)PopedomType.修改);
         modelNewClass = new EnNewClass();
 
         modelNewClass.EnClassName = this.ClassName_Input.Text;
