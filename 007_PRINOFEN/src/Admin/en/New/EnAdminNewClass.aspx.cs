@@ -117,6 +117,7 @@ public partial class Admin_en_New_EnAdminNewClass : PRINOFEN.Web.AdminPage
     /// <param name="e"></param>
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0002", 16);
         int sunnum = 0;
         string id = GALVATRA.Pager.GALVATRAPage.GetString("CheckBox");
         MySoft.Data.SourceList<global::GALVATRA.Model.EnNewClass> classlist = bllEnNewClass.GetList(id);
