@@ -114,7 +114,7 @@ public partial class Admin_en_Video_EnAdminEditVideoClass : PRINOFEN.Web.AdminPa
                                     // The entry three places before the upper bound of the split
                                     // path is taken as the parent's name.
                                     if (i == GALVATRAPage.UBound(ClassPath) - 3)
-                                        ClassParentName.Text = subclassinfo.ClassName;
+                                        ClassParentName.Text = System.Web.HttpUtility.HtmlEncode(subclassinfo.ClassName);
                                 }
                             }
                         }
@@ -146,6 +146,7 @@ public partial class Admin_en_Video_EnAdminEditVideoClass : PRINOFEN.Web.AdminPa
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0039", 8);
         modelEnVideoClass = new EnVideoClass();
         modelEnVideoClass.ClassName = ClassName_Input.Text;
         modelEnVideoClass.ClassKey = ClassKey_Input.Text;
