@@ -46,6 +46,7 @@ public partial class Admin_zh_Others_OtherManger : AdminPage
                     }
                     break;
                 case "New":
+                    bllAdmin.CheckIsLogin("LJ0018", (int)PopedomType.Add);
                     AddDate_Input.Text = DTime.FormatDate(GALVATRAPage.Now());
                     break;
                 case "Edit":
@@ -109,6 +110,7 @@ public partial class Admin_zh_Others_OtherManger : AdminPage
         switch (CMD)
         {
             case "New":
+                bllAdmin.CheckIsLogin("LJ0018", (int)PopedomType.Add);
                 //必填带验证
                 if (Utils.StrIsNullOrEmpty(HFOtherClassId.Value)) BasicPage.AdminMsg(MessageLevel.Error, "请选择分类！");
                 modelOtherInfo.OtherClassId = HFOtherClassId.Value;
@@ -134,6 +136,7 @@ public partial class Admin_zh_Others_OtherManger : AdminPage
                 }
                 break;
             case "Edit":
+                bllAdmin.CheckIsLogin("LJ0018", (int)PopedomType.CanEdit);
                 //必填带验证
                 if (Utils.StrIsNullOrEmpty(HFOtherClassId.Value)) BasicPage.AdminMsg(MessageLevel.Error, "请选择分类！");
                 modelOtherInfo.OtherClassId = HFOtherClassId.Value;
