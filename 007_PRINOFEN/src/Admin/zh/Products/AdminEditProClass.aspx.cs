@@ -120,11 +120,11 @@ public partial class Admin_zh_Products_AdminEditProClass : AdminPage
                                 GALVATRA.Model.ProClass model = bllProClass.GetModel(strNav);
                                 if (model!=null)
                                 {
-                                    sarticleCat = sarticleCat + "<a href='AddProClass.aspx?ProClassID=" + model.ID + "'>" + model.ClassName + "</a>>";
+                                    sarticleCat = sarticleCat + "<a href='AddProClass.aspx?ProClassID=" + model.ID + "'>" + HttpUtility.HtmlEncode(model.ClassName) + "</a>>";
                                     // The entry three below the upper bound of the split path is
                                     // taken as the parent, so its name fills ClassParentName.
                                     if (i == GALVATRAPage.UBound(arrParentId) - 3)
-                                        ClassParentName.Text = model.ClassName;
+                                        ClassParentName.Text = HttpUtility.HtmlEncode(model.ClassName);
                                 }
                             }
                         }
@@ -148,6 +148,7 @@ public partial class Admin_zh_Products_AdminEditProClass : AdminPage
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0011", (int)PopedomType.修改);
         modelProClass = new GALVATRA.Model.ProClass();
         modelProClass.ClassName = ClassName_Input.Text.ToString();
         modelProClass.ClassKey = ClassKey_Input.Text.ToString();
