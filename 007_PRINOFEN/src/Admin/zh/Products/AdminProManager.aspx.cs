@@ -392,6 +392,7 @@ public class Admin_zh_Products_AdminProManager : PRINOFEN.Web.AdminPage
         {
             case "New":
                 {
+                    bllAdmin.CheckIsLogin("LJ0013", 4);
                     // The category is required because line 346 loads it to read ClassPath.
                     if (GALVATRA.Common.Utils.StrIsNullOrEmpty(HFProClassId.Value)) { PRINOFEN.Web.BasicPage.AdminMsg(0, "请选择分类！"); }
                     modelProducts.ProClassId = GALVATRA.Common.TypeCon.StrToInt(HFProClassId.Value);
@@ -495,6 +496,7 @@ public class Admin_zh_Products_AdminProManager : PRINOFEN.Web.AdminPage
                 break;
             case "Edit":
                 {
+                    bllAdmin.CheckIsLogin("LJ0013", 8);
                     if (GALVATRA.Common.Utils.StrIsNullOrEmpty(HFProClassId.Value)) { PRINOFEN.Web.BasicPage.AdminMsg(0, "请选择分类！"); }
                     modelProducts.ProClassId = GALVATRA.Common.TypeCon.StrToInt(HFProClassId.Value);
                     modelProducts.ProClassPath = bllProClass.GetModel(GALVATRA.Common.TypeCon.StrToInt(HFProClassId.Value)).ClassPath;
