@@ -45,6 +45,7 @@ public partial class Admin_zh_Products_Pro : AdminPage
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0013", 16);
         string CheckBox = GALVATRAPage.GetString("CheckBox");
 
         if (bllProducts.Delete(CheckBox)>0)
@@ -105,6 +106,8 @@ public partial class Admin_zh_Products_Pro : AdminPage
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = bllProducts.Count(Products._.ProShortName.Contains(query_input.Text));
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc", query_input.Text);
@@ -208,6 +211,7 @@ public partial class Admin_zh_Products_Pro : AdminPage
     }
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         int pageNumber = AspNetPager1.CurrentPageIndex;
         int pageSize = AspNetPager1.PageSize;
 
