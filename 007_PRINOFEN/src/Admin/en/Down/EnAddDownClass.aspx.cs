@@ -60,7 +60,7 @@ public partial class Admin_en_Down_EnAddDownClass : AdminPage
                             GALVATRA.Model.EnDownClass modelEnDownClass1 = bllEnDownClass.GetModel(PathID);
                             if (modelEnDownClass1 != null)
                             {
-                                Path = Path + "<a href='EnAddDownClass.aspx?EnDownClassId=" + modelEnDownClass1.ID+ "'>" + modelEnDownClass1.EnClassName + "</a>>";
+                                Path = Path + "<a href='EnAddDownClass.aspx?EnDownClassId=" + modelEnDownClass1.ID+ "'>" + System.Web.HttpUtility.HtmlEncode(modelEnDownClass1.EnClassName) + "</a>>";
                             }
                         }
                     }
@@ -76,7 +76,7 @@ public partial class Admin_en_Down_EnAddDownClass : AdminPage
                     HFClassID.Value = modelEnDownClass.ID.ToString();
                     // This always overrides the value set for a top-level class above, so the
                     // parent label ends up showing the class's own name.
-                    ClassParentName.Text = modelEnDownClass.EnClassName;
+                    ClassParentName.Text = System.Web.HttpUtility.HtmlEncode(modelEnDownClass.EnClassName);
                 }
             }
         }
