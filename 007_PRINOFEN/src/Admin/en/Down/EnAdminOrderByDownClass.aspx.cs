@@ -70,7 +70,7 @@ public class Admin_en_Down_EnAdminOrderByDownClass : AdminPage
                             EnDownClass catm = bllEnDownClass.GetModel(CatListUrl);
                             if (catm != null)
                             {
-                                CatListStr = CatListStr + "<a href='EnAdminOrderByDownClass.aspx?EnDownClassId=" + catm.ID + "'>" + catm.EnClassName + "</a>>";
+                                CatListStr = CatListStr + "<a href='EnAdminOrderByDownClass.aspx?EnDownClassId=" + catm.ID + "'>" + HttpUtility.HtmlEncode(catm.EnClassName) + "</a>>";
                             }
                         }
                     }
