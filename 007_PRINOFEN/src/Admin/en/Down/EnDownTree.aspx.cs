@@ -33,24 +33,24 @@ public partial class Admin_en_Down_EnDownTree : AdminPage
                 {
                     if (item.EnClassParentId == 0)
                     {
-                        // Class names are written between double quotes inside the script as they
-                        // stand.
-                        tree.AppendLine("N" + item.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" + item.EnClassName + "\",\"\",\"" + item.ID + "\"))");
+                        // Class names are escaped for the double-quoted script string they are
+                        // written into.
+                        tree.AppendLine("N" + item.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" + System.Web.HttpUtility.JavaScriptStringEncode(item.EnClassName) + "\",\"\",\"" + item.ID + "\"))");
                     }
                     else
                     {
-                        tree.AppendLine("N" + item.ID + "=insFld(N" + item.EnClassParentId + ",gFld(\"mainbody\",\"" + item.EnClassName + "\",\"\",\"" + item.ID + "\"))");
+                        tree.AppendLine("N" + item.ID + "=insFld(N" + item.EnClassParentId + ",gFld(\"mainbody\",\"" + System.Web.HttpUtility.JavaScriptStringEncode(item.EnClassName) + "\",\"\",\"" + item.ID + "\"))");
                     }
                 }
                 else
                 {
                     if (item.EnClassParentId == 0)
                     {
-                        tree.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + item.EnClassName + "\",\"\",\"" + item.ID + "\"))");
+                        tree.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + System.Web.HttpUtility.JavaScriptStringEncode(item.EnClassName) + "\",\"\",\"" + item.ID + "\"))");
                     }
                     else
                     {
-                        tree.AppendLine("insDoc(N" + item.EnClassParentId + ",gLnk(\"mainbody\",\"" + item.EnClassName + "\",\"\",\"" + item.ID + "\"))");
+                        tree.AppendLine("insDoc(N" + item.EnClassParentId + ",gLnk(\"mainbody\",\"" + System.Web.HttpUtility.JavaScriptStringEncode(item.EnClassName) + "\",\"\",\"" + item.ID + "\"))");
                     }
                 }
             }
