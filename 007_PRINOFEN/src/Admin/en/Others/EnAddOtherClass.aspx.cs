@@ -55,7 +55,7 @@ public partial class Admin_en_Others_EnAddOtherClass : PRINOFEN.Web.AdminPage
                         EnOtherClass listmodel = bllEnOtherClass.GetModel(loc); 
                         if (listmodel != null) 
                         {
-                            temptop = temptop + "<a href='EnAddOtherClass.aspx?EnOtherClassID=" + listmodel.ID + "'>" + listmodel.EnClassName + "</a>>"; 
+                            temptop = temptop + "<a href='EnAddOtherClass.aspx?EnOtherClassID=" + listmodel.ID + "'>" + HttpUtility.HtmlEncode(listmodel.EnClassName) + "</a>>"; 
                         }
                     }
                 }
@@ -65,7 +65,7 @@ public partial class Admin_en_Others_EnAddOtherClass : PRINOFEN.Web.AdminPage
                 }
                 CatListTitle.Text = temptop.Remove(temptop.Length - 1); 
                 HFClassID.Value = modelEnOtherClass.ID.ToString();
-                ClassParentName.Text = modelEnOtherClass.EnClassName;
+                ClassParentName.Text = HttpUtility.HtmlEncode(modelEnOtherClass.EnClassName);
             }
         }	
         }
