@@ -45,7 +45,7 @@ public partial class Admin_en_Others_EnAdminOrderByOtherClass : PRINOFEN.Web.Adm
                         if (modelEnOtherClass != null)
                         {
 
-                            headerTitle += "<a href='EnAdminOrderByOtherClass.aspx?EnOtherClassId=" + modelEnOtherClass.ID + "'>" + modelEnOtherClass.EnClassName + "</a>>";
+                            headerTitle += "<a href='EnAdminOrderByOtherClass.aspx?EnOtherClassId=" + modelEnOtherClass.ID + "'>" + System.Web.HttpUtility.HtmlEncode(modelEnOtherClass.EnClassName) + "</a>>";
 
                         }
                     }
