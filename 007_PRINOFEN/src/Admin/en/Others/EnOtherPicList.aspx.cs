@@ -56,6 +56,8 @@ public partial class Admin_en_Others_EnOtherPicList : PRINOFEN.Web.AdminPage
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = bllEnOtherInfo.Count(EnOtherInfo._.EnOtherTitle.Contains(query_input.Text) && EnOtherInfo._.EnOtherType == 2);
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc",  query_input.Text);
@@ -131,6 +133,7 @@ public partial class Admin_en_Others_EnOtherPicList : PRINOFEN.Web.AdminPage
 
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         int PageIndex = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
 
