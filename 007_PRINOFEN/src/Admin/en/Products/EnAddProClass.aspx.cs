@@ -68,7 +68,7 @@ namespace PRINOFEN.Web
                                 // category.
                                 GALVATRA.Model.EnProClass pm = bllEnProClass.GetModel(strPath);
                                 if (pm != null)
-                                    CatList = CatList + "<a href='EnAddProClass.aspx?ProClassID=" + pm.ID + "'>" + pm.EnClassName + "</a>>";
+                                    CatList = CatList + "<a href='EnAddProClass.aspx?ProClassID=" + pm.ID + "'>" + HttpUtility.HtmlEncode(pm.EnClassName) + "</a>>";
 
                             }
                         }
@@ -86,7 +86,7 @@ namespace PRINOFEN.Web
                         HFClassID.Value = modelEnProClass.ID.ToString();
                         // This overwrites the root label set just above, so the parent's name is
                         // what is shown.
-                        ClassParentName.Text = modelEnProClass.EnClassName;
+                        ClassParentName.Text = HttpUtility.HtmlEncode(modelEnProClass.EnClassName);
                     }
                 }
             }
