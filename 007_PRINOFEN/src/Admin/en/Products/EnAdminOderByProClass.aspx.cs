@@ -54,7 +54,7 @@ namespace PRINOFEN.Web
                             strPath = strPath + EnClassPaths[i] + ",";
                             GALVATRA.Model.EnProClass pm = bllEnProClass.GetModel(strPath);
                             if (pm != null)
-                                CatList = CatList + "<a href='AdminOderByEnProClass.aspx?ProClassID=" + pm.ID + "'>" + pm.EnClassName + "</a>>";
+                                CatList = CatList + "<a href='AdminOderByEnProClass.aspx?ProClassID=" + pm.ID + "'>" + HttpUtility.HtmlEncode(pm.EnClassName) + "</a>>";
 
                         }
                     }
