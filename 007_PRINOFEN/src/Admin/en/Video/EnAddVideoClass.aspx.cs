@@ -44,7 +44,7 @@ public partial class Admin_en_Video_EnAddVideoClass : AdminPage
                             GALVATRA.Model.EnVideoClass xtm = bllEnVideoClass.GetModel(webUrl);
                             if (xtm != null)
                             {
-                                sPp = sPp + "<a href='EnAddVideoClass.aspx?VideoClassID=" + xtm.ID + "'>" + xtm.ClassName + "</a>>";
+                                sPp = sPp + "<a href='EnAddVideoClass.aspx?VideoClassID=" + xtm.ID + "'>" + System.Web.HttpUtility.HtmlEncode(xtm.ClassName) + "</a>>";
                             }                            
                         }
 
