@@ -55,7 +55,7 @@ public partial class Admin_en_Video_EnAdminOderByVideoClass : AdminPage
                         EnVideoClass modelCat1 = bllEnVideoClass.GetModel(words);
                         if (modelCat1 != null)
                         {
-                            CatPath = CatPath + "<a href='EnAdminOderByVideoClass.aspx?VideoClassID=" + modelCat1.ID + "'>" + modelCat1.ClassName + "</a>>";
+                            CatPath = CatPath + "<a href='EnAdminOderByVideoClass.aspx?VideoClassID=" + modelCat1.ID + "'>" + HttpUtility.HtmlEncode(modelCat1.ClassName) + "</a>>";
                         }
                     }
                     else
