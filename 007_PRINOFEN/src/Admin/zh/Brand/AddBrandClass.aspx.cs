@@ -72,7 +72,7 @@ public partial class Admin_zh_Brand_AddBrandClass : PRINOFEN.Web.AdminPage
                              BrandClass mBrandClass = bllBrandClass.GetModel(navLinks);
                              if (mBrandClass != null)
                              {
-                                 navTxt += "<a href='AddBrandClass.aspx?BrandClassID=" + mBrandClass.ID + "'>" + mBrandClass.ClassName + "</a>>";
+                                 navTxt += "<a href='AddBrandClass.aspx?BrandClassID=" + mBrandClass.ID + "'>" + HttpUtility.HtmlEncode(mBrandClass.ClassName) + "</a>>";
                              }
                          }
                      }
