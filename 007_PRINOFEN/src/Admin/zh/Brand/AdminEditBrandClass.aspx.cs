@@ -99,7 +99,7 @@ public partial class Admin_zh_Brand_AdminEditBrandClass : AdminPage
                                     BrandClass cmodel = bllBrandClass.GetModel(sonclass);
                                     if (cmodel != null)
                                     {
-                                        catlist_ = catlist_ + "<a href='AddBrandClass.aspx?BrandClassId=" + cmodel.ID + "'>" + cmodel.ClassName + "</a>>";
+                                        catlist_ = catlist_ + "<a href='AddBrandClass.aspx?BrandClassId=" + cmodel.ID + "'>" + HttpUtility.HtmlEncode(cmodel.ClassName) + "</a>>";
                                         if (i == GALVATRAPage.UBound(path) - 3)
                                             ClassParentName.Text = cmodel.ClassName;
                                     }
