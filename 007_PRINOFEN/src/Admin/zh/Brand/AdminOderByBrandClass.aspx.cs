@@ -46,7 +46,7 @@ public partial class Admin_zh_Brand_AdminOderByBrandClass : AdminPage
                         GALVATRA.Model.BrandClass mNodeCurrent = this.bllBrandClass.GetModel(p);
                         if (mNodeCurrent != null)
                         {
-                            title = title + "<a href='AdminOderByBrandClass.aspx?BrandClassId=" + mNodeCurrent.ID + "'>" + mNodeCurrent.ClassName + "</a>>";
+                            title = title + "<a href='AdminOderByBrandClass.aspx?BrandClassId=" + mNodeCurrent.ID + "'>" + HttpUtility.HtmlEncode(mNodeCurrent.ClassName) + "</a>>";
                         }
                     }
                 }
