@@ -58,6 +58,8 @@ public partial class Admin_zh_Brand_Brand : PRINOFEN.Web.AdminPage
 
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = bllBrand.Count(Brand._.BName.Contains(query_input.Text));
         if (GridViewSortDirection == SortDirection.Descending)
         {
             // Search keeps the current sort column and direction, and filters names containing the
@@ -142,6 +144,7 @@ public partial class Admin_zh_Brand_Brand : PRINOFEN.Web.AdminPage
 
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         int pageIndex = AspNetPager1.CurrentPageIndex;
         int pageSize = AspNetPager1.PageSize;
         GridView1.DataSource = DbSession.Default.From<Brand>()
