@@ -59,7 +59,7 @@ public partial class Admin_zh_Down_AddDownClass : PRINOFEN.Web.AdminPage, System
                             DownClass model = bllDownClass.GetModel(CatlogId);
                             if (model != null)
                             {
-                                strOut = strOut + "<a href='AddDownClass.aspx?DownClassId=" + model.ID + "'>" + model.ClassName + "</a>>";
+                                strOut = strOut + "<a href='AddDownClass.aspx?DownClassId=" + model.ID + "'>" + HttpUtility.HtmlEncode(model.ClassName) + "</a>>";
                             }
                         }
                     }
@@ -75,7 +75,7 @@ public partial class Admin_zh_Down_AddDownClass : PRINOFEN.Web.AdminPage, System
                     CatListTitle.Text = strOut.Remove(strOut.Length - 1);
                     HFClassID.Value = modelDownClass.ID.ToString();
 
-                    ClassParentName.Text = modelDownClass.ClassName;
+                    ClassParentName.Text = HttpUtility.HtmlEncode(modelDownClass.ClassName);
                 }
             }
         }
