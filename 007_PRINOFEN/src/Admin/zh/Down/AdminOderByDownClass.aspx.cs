@@ -57,7 +57,7 @@ public partial class Admin_zh_Down_AdminOderByDownClass : PRINOFEN.Web.AdminPage
                         DownClass model = bllDownClass.GetModel(CatlogId);
                         if (model != null)
                         {
-                            strOut = strOut + "<a href='AdminOderByDownClass.aspx?DownClassId=" + model.ID + "'>" + model.ClassName + "</a>>";
+                            strOut = strOut + "<a href='AdminOderByDownClass.aspx?DownClassId=" + model.ID + "'>" + HttpUtility.HtmlEncode(model.ClassName) + "</a>>";
                         }
                     }
                 }
