@@ -54,7 +54,7 @@ public partial class Admin_zh_New_AddNewClass : AdminPage
                             NewClass modelNewClassTemp = bllNewClass.GetModel(ClassListTemp);
                             if (modelNewClassTemp != null)
                             {
-                                ClassList = ClassList + "<a href='AddNewClass.aspx?NewClassId=" + modelNewClassTemp.ID + "'>" + modelNewClassTemp.ClassName + "</a>>";
+                                ClassList = ClassList + "<a href='AddNewClass.aspx?NewClassId=" + modelNewClassTemp.ID + "'>" + HttpUtility.HtmlEncode(modelNewClassTemp.ClassName) + "</a>>";
                             }
                         }
                     }
@@ -64,7 +64,7 @@ public partial class Admin_zh_New_AddNewClass : AdminPage
                     }
                     CatListTitle.Text = ClassList.Remove(ClassList.Length - 1);
                     HFClassID.Value = modelNewClass.ID.ToString();
-                    ClassParentName.Text = modelNewClass.ClassName;
+                    ClassParentName.Text = HttpUtility.HtmlEncode(modelNewClass.ClassName);
                 }
             }
         }
