@@ -45,7 +45,7 @@ public partial class Admin_zh_New_AdminOderByNewClass : AdminPage
                         NewClass modelNewClassTemp = bllNewClass.GetModel(ClassListTemp);
                         if (modelNewClassTemp != null)
                         {
-                            ClassList = ClassList + "<a href='AdminOderByNewClass.aspx?NewClassId=" + modelNewClassTemp.ID + "'>" + modelNewClassTemp.ClassName + "</a>>";
+                            ClassList = ClassList + "<a href='AdminOderByNewClass.aspx?NewClassId=" + modelNewClassTemp.ID + "'>" + HttpUtility.HtmlEncode(modelNewClassTemp.ClassName) + "</a>>";
                         }
                     }
                 }
