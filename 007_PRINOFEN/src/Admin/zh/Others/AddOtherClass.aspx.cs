@@ -58,7 +58,7 @@ public partial class Admin_zh_Others_AddOtherClass : PRINOFEN.Web.AdminPage
                             OtherClass modelOtherTempClass = bllOtherClass.GetModel(TempPath);
                             if (!(modelOtherTempClass == null))
                             {
-                                TempStr = TempStr + "<a href='AddOtherClass.aspx?OtherClassID=" + modelOtherTempClass.ID + "'>" + modelOtherTempClass.ClassName + "</a>>";
+                                TempStr = TempStr + "<a href='AddOtherClass.aspx?OtherClassID=" + modelOtherTempClass.ID + "'>" + HttpUtility.HtmlEncode(modelOtherTempClass.ClassName) + "</a>>";
 
                             }
                         }
