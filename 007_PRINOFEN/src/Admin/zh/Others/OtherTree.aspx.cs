@@ -32,22 +32,22 @@ public partial class Admin_zh_Others_OtherTree : AdminPage
                 {
                     if (bid.ClassParentId == 0)
                     {
-                        sb.AppendLine("N" + bid.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" + bid.ClassName + "\",\"\",\"" + bid.ID + "\"))");
+                        sb.AppendLine("N" + bid.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(bid.ClassName) + "\",\"\",\"" + bid.ID + "\"))");
                     }
                     else
                     {
-                        sb.AppendLine("N" + bid.ID + "=insFld(N" + bid.ClassParentId + ",gFld(\"mainbody\",\"" + bid.ClassName + "\",\"\",\"" + bid.ID + "\"))");
+                        sb.AppendLine("N" + bid.ID + "=insFld(N" + bid.ClassParentId + ",gFld(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(bid.ClassName) + "\",\"\",\"" + bid.ID + "\"))");
                     }
                 }
                 else
                 {
                     if (bid.ClassParentId == 0)
                     {
-                        sb.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + bid.ClassName + "\",\"\",\"" + bid.ID + "\"))");
+                        sb.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(bid.ClassName) + "\",\"\",\"" + bid.ID + "\"))");
                     }
                     else
                     {
-                        sb.AppendLine("insDoc(N" + bid.ClassParentId + ",gLnk(\"mainbody\",\"" + bid.ClassName + "\",\"\",\"" + bid.ID + "\"))");
+                        sb.AppendLine("insDoc(N" + bid.ClassParentId + ",gLnk(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(bid.ClassName) + "\",\"\",\"" + bid.ID + "\"))");
                     }
                 }
             }
