@@ -67,7 +67,7 @@ public partial class Admin_zh_Products_AddProClass : AdminPage
 
                             if (cltmp != null)
                             {
-                                sCatListTitle = sCatListTitle + "<a href='AddProClass.aspx?ProClassID=" + cltmp.ID + "'>" + cltmp.ClassName + "</a>>";
+                                sCatListTitle = sCatListTitle + "<a href='AddProClass.aspx?ProClassID=" + cltmp.ID + "'>" + HttpUtility.HtmlEncode(cltmp.ClassName) + "</a>>";
                             }
                         }
                     }
@@ -85,7 +85,7 @@ public partial class Admin_zh_Products_AddProClass : AdminPage
                     HFClassID.Value = modelProClass.ID.ToString();
                     // Overwrites the value set just above, so the parent's own name is always
                     // shown.
-                    ClassParentName.Text = modelProClass.ClassName; 
+                    ClassParentName.Text = HttpUtility.HtmlEncode(modelProClass.ClassName); 
                 }
             }
         }
