@@ -38,23 +38,23 @@ public partial class Admin_zh_Products_ProTree : AdminPage
                 // its id, for example N12.
                 if (info.ClassChildCount > 0 && info.ClassParentId == 0)
                 {
-                    ScriptString.AppendLine("N" + info.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" + info.ClassName + "\",\"\",\"" + info.ID + "\"))");
+                    ScriptString.AppendLine("N" + info.ID + "=insFld(treeRoot,gFld(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(info.ClassName) + "\",\"\",\"" + info.ID + "\"))");
                 }
                 else if (info.ClassChildCount > 0 && info.ClassParentId != 0)
                 {
                     // A child folder refers to its parent's variable, so the parent must come
                     // earlier in the list than its children.
-                    ScriptString.AppendLine("N" + info.ID + "=insFld(N" + info.ClassParentId + ",gFld(\"mainbody\",\"" + info.ClassName + "\",\"\",\"" + info.ID + "\"))");
+                    ScriptString.AppendLine("N" + info.ID + "=insFld(N" + info.ClassParentId + ",gFld(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(info.ClassName) + "\",\"\",\"" + info.ID + "\"))");
                 }
                 else if (info.ClassParentId == 0)
                 {
                     // Leaf classes become plain links with no variable, since nothing is inserted
                     // under them.
-                    ScriptString.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + info.ClassName + "\",\"\",\"" + info.ID + "\"))");
+                    ScriptString.AppendLine("insDoc(treeRoot,gLnk(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(info.ClassName) + "\",\"\",\"" + info.ID + "\"))");
                 }
                 else
                 {
-                    ScriptString.AppendLine("insDoc(N" + info.ClassParentId + ",gLnk(\"mainbody\",\"" + info.ClassName + "\",\"\",\"" + info.ID + "\"))");
+                    ScriptString.AppendLine("insDoc(N" + info.ClassParentId + ",gLnk(\"mainbody\",\"" + HttpUtility.JavaScriptStringEncode(info.ClassName) + "\",\"\",\"" + info.ID + "\"))");
                 }
             }
             // initializeDocument runs only after every node has been inserted.
