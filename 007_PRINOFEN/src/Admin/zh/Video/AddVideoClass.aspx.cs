@@ -80,7 +80,7 @@ public partial class Admin_zh_Video_AddVideoClass : AdminPage
                     // HFClassID holds the parent of the new class and travels with the postback to
                     // Button1_Click.
                     HFClassID.Value = modelVideoClass.ID.ToString();
-                    ClassParentName.Text = modelVideoClass.ClassName;
+                    ClassParentName.Text = HttpUtility.HtmlEncode(modelVideoClass.ClassName);
                 }
             }
         }
