@@ -85,8 +85,8 @@ public class Admin_zh_Video_AdminEditVideoClass : PRINOFEN.Web.AdminPage {
                                 GALVATRA.Model.VideoClass modelClass = bllVideoClass.GetModel(SPath);
                                 if (modelClass != null)
                                 {
-                                    CatList = CatList + "<a href='AddVideoClass.aspx?VideoClassId=" + modelClass.ID + "'>" + modelClass.ClassName + "</a>>";
-                                    if (ISp == GALVATRA.Pager.GALVATRAPage.UBound(strLevel) - 3) ClassParentName.Text = modelClass.ClassName;
+                                    CatList = CatList + "<a href='AddVideoClass.aspx?VideoClassId=" + modelClass.ID + "'>" + System.Web.HttpUtility.HtmlEncode(modelClass.ClassName) + "</a>>";
+                                    if (ISp == GALVATRA.Pager.GALVATRAPage.UBound(strLevel) - 3) ClassParentName.Text = System.Web.HttpUtility.HtmlEncode(modelClass.ClassName);
                                 }
                             }
                         }
