@@ -70,6 +70,8 @@ public partial class Admin_zh_Video_Video : PRINOFEN.Web.AdminPage
     #region 搜索事件
     protected void Button1_Click(object sender, EventArgs e)
     {
+        AspNetPager1.CurrentPageIndex = 1;
+        AspNetPager1.RecordCount = bllVideos.Count(Videos._.VName.Contains(query_input.Text));
         // Search binds with the current sort field and direction plus a name filter on VName.
         if (GridViewSortDirection == SortDirection.Descending)
         {
@@ -168,6 +170,7 @@ public partial class Admin_zh_Video_Video : PRINOFEN.Web.AdminPage
 
     protected void BindData(string SortOrder, string OrderDire)
     {
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         #region
         //处理分页页数与条数
         int pageIndex = AspNetPager1.CurrentPageIndex;
