@@ -36,6 +36,7 @@ namespace GALVATRA.Common
             BackupDeviceItem bdi = new BackupDeviceItem(destinationPath, DeviceType.File);
             Database db = sqlServer.Databases[databaseName];
             bk.Initialize = true;
+            bk.SkipTapeHeader = true;
             bk.Checksum = true;
             bk.ContinueAfterError = true;
             bk.Devices.Add(bdi);
