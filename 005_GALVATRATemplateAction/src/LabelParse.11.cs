@@ -282,7 +282,7 @@ namespace GALVATRA.TemplateAction
                 inlineStr = SonDetailStr;
                 if (!Utils.StrIsNullOrEmpty(DetailStr.ToString()))
                     inlineStr = DetailStr;
-                if (TypeCon.StrToInt(WhetherPagination) == 0)
+                if (WhetherPagination == "0")
                 {
                     if (Label_ChildPageContent.Length != 0)
                     {
