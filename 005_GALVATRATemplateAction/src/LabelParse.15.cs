@@ -275,7 +275,7 @@ namespace GALVATRA.TemplateAction
                 if (!Utils.StrIsNullOrEmpty(sbTempletLayout_0.ToString())) sbTempletLayout = sbTempletLayout_0;
                 // Page links are added only when pagination is 0 and the label has a paging child.
                 // That child was cut out of Text earlier, so it is not repeated in each row.
-                if (TypeCon.StrToInt(WhetherPagination) == 0 && Label_ChildPageContent.Length != 0)
+                if (WhetherPagination == "0" && Label_ChildPageContent.Length != 0)
                 {
                     string WebPage = Label_ChildPageInserted;
                     if (ClassId_Int != 0)
@@ -475,7 +475,7 @@ namespace GALVATRA.TemplateAction
                 StringBuilder sbTempletLayout = new StringBuilder();
                 sbTempletLayout = sbTempletLayout_1;
                 if (!Utils.StrIsNullOrEmpty(sbTempletLayout_0.ToString())) sbTempletLayout = sbTempletLayout_0;
-                if (TypeCon.StrToInt(WhetherPagination) == 0 && Label_ChildPageContent.Length != 0)
+                if (WhetherPagination == "0" && Label_ChildPageContent.Length != 0)
                 {
                     string WebPage = Label_ChildPageInserted;
                     WebPage = StringHelper.GetReplace(WebPage, "[#PageUrl]", Common.UrlStr(UrlName, "Action=Page;pages=" + pages, ""));
