@@ -601,7 +601,7 @@ namespace GALVATRA.TemplateAction {
                         _strhtml = _strhtml.GetReplace("[#PNum]", (_i + 1).ToString());
                         _strhtml = _strhtml.GetReplace("[#PNumjs]", _i.ToString());
                         _ps += "<IMG src=\"" + _sArrayPs[_i].ToString() + "\">";
-                        _pb += "<IMG src=\"" + _sArrayPb[_i].ToString() + "\">";
+                        _pb += "<IMG src=\"" + (_i < _sArrayPb.Length ? _sArrayPb[_i].ToString() : string.Empty) + "\">";
                     }
                     _strhtml = _strhtml.GetReplace("[#ColorPSPhoto]", _ps);
                     _strhtml = _strhtml.GetReplace("[#ColorPBPhoto]", _pb);
@@ -624,7 +624,7 @@ namespace GALVATRA.TemplateAction {
                             _strhtml = _strhtml.GetReplace("[#PNum]", (_i + 1).ToString());
                             _strhtml = _strhtml.GetReplace("[#PNumjs]", _i.ToString());
                             _strhtml = _strhtml.GetReplace("[#ColorPSPhoto]", _sArrayPs[_i].ToString());
-                            _strhtml = _strhtml.GetReplace("[#ColorPBPhoto]", _sArrayPb[_i].ToString());
+                            _strhtml = _strhtml.GetReplace("[#ColorPBPhoto]", _i < _sArrayPb.Length ? _sArrayPb[_i].ToString() : string.Empty);
                         }
                     }
                     else {
@@ -666,7 +666,7 @@ namespace GALVATRA.TemplateAction {
                             _strPhoto = _strPhoto.GetReplace("[#PNum]", (_i + 1).ToString());
                             _strPhoto = _strPhoto.GetReplace("[#PNumjs]", _i.ToString());
                             _strPhoto = _strPhoto.GetReplace("[#ColorPSPhoto]", _sArrayPs[_i].ToString());
-                            _strPhoto = _strPhoto.GetReplace("[#ColorPBPhoto]", _sArrayPb[_i].ToString());
+                            _strPhoto = _strPhoto.GetReplace("[#ColorPBPhoto]", _i < _sArrayPb.Length ? _sArrayPb[_i].ToString() : string.Empty);
                             _childSb.Append(_strPhoto);
                         }
                     }
