@@ -206,7 +206,7 @@ namespace GALVATRA.TemplateAction
                 // The pager is added only when paging is on ("0") and the template has a page
                 // child block. StrToInt is called here without a fallback, unlike the plain string
                 // compare at the top.
-                if (GALVATRA.Common.TypeCon.StrToInt(WhetherPagination) == 0 && Label_ChildPageContent.Length != 0)
+                if (WhetherPagination == "0" && Label_ChildPageContent.Length != 0)
                 {
                     string ChildPageInsertedContent = Label_ChildPageInserted;
                     // The page link sets Action=Page, which on the next request triggers the
