@@ -352,7 +352,7 @@ namespace GALVATRA.TemplateAction
                 if (!Utils.StrIsNullOrEmpty(parselist.ToString()))
                     parseStr1 = parselist;
                 // The pager is added only when paging is on and the template has a paging block.
-                if (TypeCon.StrToInt(str_WhetherPagination) == 0 && Label_ChildPageContent.Length > 0)
+                if (str_WhetherPagination == "0" && Label_ChildPageContent.Length > 0)
                 {
                     string ff = Label_ChildPageInserted;
                     if (ProId != 0)
