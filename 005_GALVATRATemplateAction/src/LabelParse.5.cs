@@ -431,7 +431,7 @@ namespace GALVATRA.TemplateAction
 
                 // The pager is appended only when paging is on and the template defined a paging
                 // block.
-                if (TypeCon.StrToInt(WhetherPagination) == 0 && this.Label_ChildPageContent.Length > 0)//分页面输出
+                if (WhetherPagination == "0" && this.Label_ChildPageContent.Length > 0)//分页面输出
                 {
                     string str;
                     str = Label_ChildPageInserted;
