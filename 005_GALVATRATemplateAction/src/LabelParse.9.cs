@@ -439,7 +439,7 @@ namespace GALVATRA.TemplateAction
                     sbContents = sbcontent;
                 // Pagination is enabled only when WhetherPagination is "0". An empty value also
                 // parses to 0 here, which differs from the string check earlier.
-                if (TypeCon.StrToInt(WhetherPagination) == 0)
+                if (WhetherPagination == "0")
                 {
                     if (Label_ChildPageContent.Length != 0)
                     {
@@ -515,8 +515,9 @@ namespace GALVATRA.TemplateAction
                 Parend = StringHelper.GetReplace(Parend, "[#GALVATRA_Features]", StringHelper.DelHtml(ItemModel.ProFeatures));//排除html特征选项
                 Parend = StringHelper.GetReplace(Parend, "[#GALVATRA_Technical]", StringHelper.DelHtml(ItemModel.ProTechnical));//排除html技术参数
                 // The page title is made from the short name and the category name, joined with an
-                // underscore.
-                Parend = StringHelper.GetReplace(Parend, "[#GALVATRA_Title]", ItemModel.ProShortName + "_" + bc.GetModel(ItemModel.ProClassId).ClassName);//标题title
+                // underscore; a missing category leaves the short name alone.
+                var titleClass = bc.GetModel(ItemModel.ProClassId);
+                Parend = StringHelper.GetReplace(Parend, "[#GALVATRA_Title]", titleClass != null ? ItemModel.ProShortName + "_" + titleClass.ClassName : ItemModel.ProShortName);//标题title
 
                 Parend = StringHelper.GetReplace(Parend, "[#Name]", ItemModel.ProShortName);//名称
                 Parend = StringHelper.GetReplace(Parend, "[#Date]", DTime.FormatDate(ItemModel.ProAddDate.Value, 0));//时间
