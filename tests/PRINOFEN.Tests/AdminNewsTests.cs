@@ -89,6 +89,8 @@ namespace PRINOFEN.Tests
             string rows = admin.Get("/Admin/zh/New/AdminNewComment.aspx").Body;
             Assert.Contains("N8被评新闻", rows);
             Assert.Contains("NewReply.aspx?CMD=Edit&CommId=" + id, rows);
+            // the header button deletes the comment and says so
+            Assert.Contains("删除</a>", admin.Get("/Admin/zh/New/NewReply.aspx?CMD=Edit&CommId=" + id).Body);
             Assert.Contains("Flag=1", admin.PostBack("/Admin/zh/New/NewReply.aspx?CMD=Edit&CommId=" + id, P + "NReContent_Input", "N8回复", P + "Button1", "x").Location);
             Assert.Equal("N8回复", site.Scalar("SELECT NReContent FROM NewComment WHERE ID=@p0", id));
             Assert.Contains("Flag=1", admin.Get("/Admin/zh/New/NewReply.aspx?CMD=Delete&CommId=" + id).Location);

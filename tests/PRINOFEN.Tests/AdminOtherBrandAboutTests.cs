@@ -81,6 +81,19 @@ namespace PRINOFEN.Tests
         }
 
         [Fact]
+        public void SearchIsKeptWhenTheListChangesPage()
+        {
+            for (int i = 0; i < 11; i++)
+            {
+                site.Insert("INSERT INTO OtherInfo (OtherTitle, OtherType, AddDate) VALUES (@p0, 1, datetime('now'))", "S-hit" + i);
+                site.Insert("INSERT INTO OtherInfo (OtherTitle, OtherType, AddDate) VALUES (@p0, 1, datetime('now'))", "S-miss" + i);
+            }
+            string page2 = admin.PostBack("/Admin/zh/Others/OtherList.aspx", P + "query_input", "S-hit", "__EVENTTARGET", P + "AspNetPager1", "__EVENTARGUMENT", "2").Body;
+            Assert.Contains("S-hit", page2);
+            Assert.DoesNotContain("S-miss", page2);
+        }
+
+        [Fact]
         public void PictureItemPageShowsAndCountsItsHits()
         {
             string cls = admin.AddClass("/Admin/zh/Others/AddOtherClass.aspx?OtherClassID=0", "OtherClass", "ClassName", "H-Class");

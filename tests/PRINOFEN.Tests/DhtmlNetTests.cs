@@ -25,6 +25,12 @@ namespace PRINOFEN.Tests
             Assert.Equal("true", doc.GetElementsByName("keep")[0].Attributes["checked"].Value);
             Assert.Equal("logo.png", doc.Images[0].Src);
             Assert.Equal("120", doc.Images[0].Width);
+
+            Document nested = new Document("<div><p><b>x</b></p><span>y</span></div>");
+            Element p = nested.GetElementsByTagName("p")[0];
+            Assert.Equal("span", p.NextSibling.TagName.ToLower());
+            Assert.Equal("p", nested.GetElementsByTagName("span")[0].PreviousSibling.TagName.ToLower());
+            Assert.Equal(0, nested.Search("#none").Length);
         }
     }
 }
