@@ -3,7 +3,7 @@ using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 10: download and video categories, downloads, videos and their comments (zh and en).</summary>
+    /// <summary>Download and video categories, downloads, videos and their comments (zh and en).</summary>
     [Collection("Site")]
     public class AdminDownloadsVideosTests
     {

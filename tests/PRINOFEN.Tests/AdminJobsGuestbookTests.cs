@@ -2,7 +2,7 @@ using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 12: job postings, job applications and the guestbook (zh and en).</summary>
+    /// <summary>Job postings, job applications and the guestbook (zh and en).</summary>
     [Collection("Site")]
     public class AdminJobsGuestbookTests
     {

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 8: news categories, news articles and news comments (zh and en).</summary>
+    /// <summary>News categories, news articles and news comments (zh and en).</summary>
     [Collection("Site")]
     public class AdminNewsTests
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 11: other-info categories and items, brand categories and brands, about pages, the announcement.</summary>
+    /// <summary>Other-info categories and items, brand categories and brands, about pages, the announcement.</summary>
     [Collection("Site")]
     public class AdminOtherBrandAboutTests
     {

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 9: product categories, products, colours, comments, orders and customers.</summary>
+    /// <summary>Product categories, products, colours, comments, orders and customers.</summary>
     [Collection("Site")]
     public class AdminProductsTests
     {

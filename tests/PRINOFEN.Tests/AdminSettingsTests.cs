@@ -4,7 +4,7 @@ using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 14: site settings, footer, backup, static home pages, flash pictures, links, menu, QQ, polls.</summary>
+    /// <summary>Site settings, footer, backup, static home pages, flash pictures, links, menu, QQ, polls.</summary>
     [Collection("Site")]
     public class AdminSettingsTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 15: picture and file uploads, the uploaded-image browser and delete.</summary>
+    /// <summary>Picture and file uploads, the uploaded-image browser and delete.</summary>
     [Collection("Site")]
     public class AdminUploadsTests
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 13: admin users, roles and permissions; front members and member roles.</summary>
+    /// <summary>Admin users, roles and permissions; front members and member roles.</summary>
     [Collection("Site")]
     public class AdminUsersTests
     {

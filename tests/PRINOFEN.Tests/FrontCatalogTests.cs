@@ -4,7 +4,7 @@ using Xunit;
 namespace PRINOFEN.Tests
 {
     /// <summary>
-    /// The zh and en front pages of issue 6 (news, products, cart and order) as a visitor uses
+    /// The zh and en front pages (news, products, cart and order) as a visitor uses
     /// them. The front end only reads the catalogue, so the tests seed its rows straight into the
     /// database and then read the rendered templates.
     /// </summary>

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 7: guestbook, jobs and applications and the pages the labels link to (about pages: AdminOtherBrandAboutTests).</summary>
+    /// <summary>Guestbook, jobs and applications and the pages the labels link to (about pages: AdminOtherBrandAboutTests).</summary>
     [Collection("FrontGuestbook")]
     public class FrontGuestbookJobsTests
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace PRINOFEN.Tests
 {
-    /// <summary>Issue 5: admin login and logout, the admin shell (frameset, menu, dashboard) and the cache clear.</summary>
+    /// <summary>Admin login and logout, the admin shell (frameset, menu, dashboard) and the cache clear.</summary>
     [Collection("Site")]
     public class SiteShellTests
     {
