@@ -487,8 +487,8 @@ namespace GALVATRA.TemplateAction
                 if (!Utils.StrIsNullOrEmpty(strcontent1.ToString())) strcontent = strcontent1; // 分类内容优先
 
                 #region 分页并输入内容
-                // Here the paging flag is compared as the text "0", the same as at line
-                // 71.
+                // Here the paging flag is compared as the text "0", as where the page number is
+                // read.
                 if (whetherpagination == "0")
                 {
                     if (this.Label_ChildPageContent.Length != 0)
