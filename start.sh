@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts the site on 127.0.0.1: fastcgi-mono-server4 behind nginx.
-#   ./start.sh [PORT] [SITE_ROOT]   start (PORT defaults to 8080, SITE_ROOT to 007_PRINOFEN/src)
+#   ./start.sh [PORT] [SITE_ROOT]   start (PORT defaults to 8080, SITE_ROOT to PRINOFEN/src)
 #   ./start.sh stop [PORT]          stop the processes that start launched on that port
 # Builds the site when bin/ is missing and creates App_Data/ybbqycms.mdb when it is missing.
 set -e
@@ -14,7 +14,7 @@ if [ "$1" = stop ]; then
   exit 0
 fi
 PORT=${1:-8080}
-ROOT="$(cd "${2:-$HERE/007_PRINOFEN/src}" && pwd)"
+ROOT="$(cd "${2:-$HERE/PRINOFEN/src}" && pwd)"
 FCGI=$((PORT + 10000))
 RUN="$HERE/.run/$PORT"
 mkdir -p "$RUN/tmp"

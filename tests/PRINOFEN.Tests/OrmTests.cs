@@ -31,7 +31,7 @@ namespace PRINOFEN.Tests
 
         private static void CreateDb(string file, [CallerFilePath] string here = "")
         {
-            string script = Path.Combine(Path.GetDirectoryName(here), "../../007_PRINOFEN/src/App_Data/createdb.sh");
+            string script = Path.Combine(Path.GetDirectoryName(here), "../../PRINOFEN/src/App_Data/createdb.sh");
             using (Process p = Process.Start(new ProcessStartInfo("sh", "\"" + script + "\" \"" + file + "\"") { UseShellExecute = false }))
             {
                 p.WaitForExit();

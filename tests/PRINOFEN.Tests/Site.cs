@@ -17,7 +17,7 @@ using Xunit;
 namespace PRINOFEN.Tests
 {
     /// <summary>
-    /// The site as a user reaches it: a copy of 007_PRINOFEN/src started by start.sh on a free
+    /// The site as a user reaches it: a copy of PRINOFEN/src started by start.sh on a free
     /// port with a fresh database, driven over HTTP. Shared by every test of the "Site" collection.
     /// </summary>
     public class Site : IDisposable
@@ -32,7 +32,7 @@ namespace PRINOFEN.Tests
         private Site(string repo)
         {
             this.repo = repo;
-            Copy(Path.Combine(repo, "007_PRINOFEN/src"), Root);
+            Copy(Path.Combine(repo, "PRINOFEN/src"), Root);
             File.Delete(Path.Combine(Root, "App_Data/ybbqycms.mdb"));
             TcpListener l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

@@ -1,5 +1,5 @@
 -- The site's database (App_Data/ybbqycms.mdb, an Access file in the original) as SQLite: one
--- table per entity of 003_GALVATRAModel, with the table and column names of its GetTable() and
+-- table per entity of GALVATRA.Model, with the table and column names of its GetTable() and
 -- _ fields. ID is the identity. Text compares without regard to case, as Access does; the hit
 -- and count columns default to 0, as Access number fields did.
 
