@@ -26,8 +26,7 @@ public partial class Admin_en_Down_EnDown : AdminPage
         if (!Page.IsPostBack)
         {
             Button2.Visible = true;
-            // The pager's total counts all downloads, with no search filter, and is set only on
-            // the first load.
+            // The pager's total counts all downloads until a search narrows it.
             AspNetPager1.RecordCount = (int)bllEnDowns.Count(WhereClip.All);
             if (GridViewSortDirection == SortDirection.Descending)
             {

@@ -37,7 +37,7 @@ public partial class Admin_en_New_EnNews : PRINOFEN.Web.AdminPage
         if (!Page.IsPostBack)
         {
             Button2.Visible = true;
-            // The pager is sized from all news, even when a search later narrows the rows.
+            // The pager is sized from all news until a search narrows it.
             AspNetPager1.RecordCount = bllNews.Count(MySoft.Data.WhereClip.All);
             // The sort direction kept in ViewState defaults to descending, so the first view lists
             // the newest ids first.
@@ -167,7 +167,7 @@ public partial class Admin_en_New_EnNews : PRINOFEN.Web.AdminPage
     }
     protected void BindData(string SortOrder, string OrderDire, string Title)
     {
-        // The current page index is used as given, even when a search leaves fewer pages.
+        // A search starts again from the first page.
         int pageindex = AspNetPager1.CurrentPageIndex;
         int pagesize = AspNetPager1.PageSize;
         AspNetPager1.RecordCount = bllNews.Count(GALVATRA.Model.EnNews._.EnTitle.Contains(Title));

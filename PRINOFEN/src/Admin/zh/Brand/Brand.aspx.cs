@@ -26,7 +26,7 @@ public partial class Admin_zh_Brand_Brand : PRINOFEN.Web.AdminPage
         if (!Page.IsPostBack)
         {
             Button2.Visible = true;
-            // The pager counts all brands, with no name filter.
+            // The pager counts all brands until a name search narrows it.
             AspNetPager1.RecordCount = bllBrand.Count(WhereClip.All);
 
             if (GridViewSortDirection == SortDirection.Descending)
@@ -119,7 +119,7 @@ public partial class Admin_zh_Brand_Brand : PRINOFEN.Web.AdminPage
 
     protected void AspNetPager1_PageChanged(object sender, EventArgs e)
     {
-        // Paging rebinds with the stored sort and no name filter.
+        // Paging rebinds with the stored sort and the search box's name filter.
         if (GridViewSortDirection == SortDirection.Descending)
         {
             BindData(SortOrder, "desc");

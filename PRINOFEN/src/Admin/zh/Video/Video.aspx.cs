@@ -34,8 +34,7 @@ public partial class Admin_zh_Video_Video : PRINOFEN.Web.AdminPage
         {
             Button2.Visible = true;
 
-            // The record count covers all videos, including after a search, because the search
-            // binding does not update it.
+            // The record count covers all videos until a search narrows it.
             AspNetPager1.RecordCount = bllVideos.Count(WhereClip.All);
 
             // The stored direction is reapplied on every bind so paging keeps the order the user
