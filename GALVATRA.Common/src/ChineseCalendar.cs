@@ -775,10 +775,10 @@ namespace GALVATRA.Common
             SolarTerm[] solarTerms = new SolarTerm[2];
             // Each Gregorian month holds two terms, at indices 2m − 1 and 2m of this list. Month 1
             // gives 小寒 and 大寒, and month 3 gives 惊蛰 and 春分.
-            for (int asd = (month * 2) - 1; asd <= (month * 2); asd++)
+            for (int termIndex = (month * 2) - 1; termIndex <= (month * 2); termIndex++)
             {
                 SolarTerm m_Term = new SolarTerm();
-                double f = Term(year, asd, true);
+                double f = Term(year, termIndex, true);
                 // The day of year is split into month and day using that year's month lengths, so f1 is
                 // 100 * month + day.
                 double f1 = AntiDayDifference(year, Math.Floor(f));
@@ -788,12 +788,12 @@ namespace GALVATRA.Common
                 int m = (int)Math.Floor((Tail(f) * 24 - h) * 60);
                 // The month comes from the term index and always equals the month asked for. The
                 // day comes from f1, and new DateTime throws if it is 0 or past the month's end.
-                int mmm = (int)Math.Ceiling(asd / 2.0);
+                int termMonth = (int)Math.Ceiling(termIndex / 2.0);
                 int d = (int)f1 % 100;
 
-                m_Term.SolarTermDateTime = new DateTime(year, mmm, d, h, m, 0);
-                m_Term.Name = sName[asd - 1];
-                solarTerms[asd - (month * 2 - 1)] = m_Term;
+                m_Term.SolarTermDateTime = new DateTime(year, termMonth, d, h, m, 0);
+                m_Term.Name = sName[termIndex - 1];
+                solarTerms[termIndex - (month * 2 - 1)] = m_Term;
             }
             return solarTerms;
         }

@@ -160,7 +160,7 @@ namespace GALVATRA.TemplateAction
             // This fetches page pages with pagecount rows per page, in the order above.
             pc = DbSession.Default.From<ProComment>().Where(wc).OrderBy(ob).ToListPage(pagecount, pages).DataSource as SourceList<ProComment>;
 
-            int dd = 0;//用作后台排序列表
+            int rowNumber = 0;//用作后台排序列表
             // This is the number of full rows. For example, 10 comments in 4 columns give 2 full
             // rows, and the 2 left over go to the partial row below.
             int pagenum = pc.Count / showcolumns;
@@ -171,13 +171,13 @@ namespace GALVATRA.TemplateAction
                 foreach (GALVATRA.Model.ProComment pcs in pc)
                 {
                     GALVATRA.Model.ProComment Model = pcs;
-                    dd += 1;
+                    rowNumber += 1;
                     string parseStr1 = "";
                     parseStr1 = parseStr;
                     // Num counts from 1 and Numjs from 0. The count runs on across rows and
                     // restarts on every page.
-                    parseStr1 = StringHelper.GetReplace(parseStr1, "[#Num]", dd.ToString());
-                    parseStr1 = StringHelper.GetReplace(parseStr1, "[#Numjs]", (dd - 1).ToString());
+                    parseStr1 = StringHelper.GetReplace(parseStr1, "[#Num]", rowNumber.ToString());
+                    parseStr1 = StringHelper.GetReplace(parseStr1, "[#Numjs]", (rowNumber - 1).ToString());
                     parseStr1 = StringHelper.GetReplace(parseStr1, "[#UserName]", HttpUtility.HtmlEncode(Model.PUserName));
                     parseStr1 = StringHelper.GetReplace(parseStr1, "[#UsserIp]", HttpUtility.HtmlEncode(Model.PUsserIp));
                     if (!Utils.StrIsNullOrEmpty(Model.PReContent))
@@ -229,11 +229,11 @@ namespace GALVATRA.TemplateAction
                     foreach (GALVATRA.Model.ProComment pcs in aa)
                     {
                         GALVATRA.Model.ProComment Model = pcs;
-                        dd += 1;
+                        rowNumber += 1;
                         string parseStr2 = "";
                         parseStr2 = Label_ChildInserted;
-                        parseStr2 = StringHelper.GetReplace(parseStr2, "[#Num]", dd.ToString());
-                        parseStr2 = StringHelper.GetReplace(parseStr2, "[#Numjs]", (dd - 1).ToString());
+                        parseStr2 = StringHelper.GetReplace(parseStr2, "[#Num]", rowNumber.ToString());
+                        parseStr2 = StringHelper.GetReplace(parseStr2, "[#Numjs]", (rowNumber - 1).ToString());
                         parseStr2 = StringHelper.GetReplace(parseStr2, "[#UserName]", HttpUtility.HtmlEncode(Model.PUserName));
                         parseStr2 = StringHelper.GetReplace(parseStr2, "[#UsserIp]", HttpUtility.HtmlEncode(Model.PUsserIp));
                         if (!Utils.StrIsNullOrEmpty(Model.PReContent))
@@ -280,11 +280,11 @@ namespace GALVATRA.TemplateAction
                     foreach (GALVATRA.Model.ProComment pcs in aa)
                     {
                         GALVATRA.Model.ProComment Model = pcs;
-                        dd += 1;
+                        rowNumber += 1;
                         string parseStr2 = "";
                         parseStr2 = Label_ChildInserted;
-                        parseStr2 = StringHelper.GetReplace(parseStr2, "[#Num]", dd.ToString());
-                        parseStr2 = StringHelper.GetReplace(parseStr2, "[#Numjs]", (dd - 1).ToString());
+                        parseStr2 = StringHelper.GetReplace(parseStr2, "[#Num]", rowNumber.ToString());
+                        parseStr2 = StringHelper.GetReplace(parseStr2, "[#Numjs]", (rowNumber - 1).ToString());
                         parseStr2 = StringHelper.GetReplace(parseStr2, "[#UserName]", HttpUtility.HtmlEncode(Model.PUserName));
                         parseStr2 = StringHelper.GetReplace(parseStr2, "[#UsserIp]", HttpUtility.HtmlEncode(Model.PUsserIp));
                         if (!Utils.StrIsNullOrEmpty(Model.PReContent))

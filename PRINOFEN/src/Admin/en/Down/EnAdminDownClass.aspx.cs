@@ -115,9 +115,9 @@ public class Admin_en_Down_EnAdminDownClass : AdminPage
     {
         bllAdmin.CheckIsLogin("LJ0007", (int)PopedomType.Delete);
         int del = 0;
-        string aaa = GALVATRAPage.GetString("CheckBox");
+        string checkedIds = GALVATRAPage.GetString("CheckBox");
         // The posted CheckBox value is a comma-separated list of the selected ids.
-        SourceList<EnDownClass> enlist = bllEnDownClass.GetList(aaa);
+        SourceList<EnDownClass> enlist = bllEnDownClass.GetList(checkedIds);
         foreach (EnDownClass mod in enlist)
         {
             string[] path = StringHelper.SplitString(mod.EnClassPath, ",");

@@ -97,7 +97,6 @@ public class Admin_en_Down_EnAdminOrderByDownClass : AdminPage
     protected void Button2_Click(object sender, EventArgs e)
     {
         int gc = 0;
-        string aaa = string.Empty;
         // The posted ids arrive in the order the user arranged them.
         string[] aryList = StringHelper.SplitString(GALVATRAPage.GetString(OrderByListItems.UniqueID), ",");
         modelEnDownClass = bllEnDownClass.GetModel(EnDownClassID);
