@@ -52,6 +52,16 @@ namespace PRINOFEN.Web
             Cms = new GALVATRA_SystemData().GetAllIlist()[0];
             base.OnInit(e);
         }
+        /// <summary>
+        /// 是否本站地址：非空，无控制字符，不以 // 开头且不带协议
+        /// </summary>
+        public static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url)) return false;
+            foreach (char c in url) if (char.IsControl(c)) return false;
+            string path = url.Trim().Split('?', '#')[0].Replace('\\', '/');
+            return !path.StartsWith("//") && path.IndexOf(':') < 0;
+        }
         #region 后台跳转Js
         /// <summary>
         /// AdminMsg 的 flag：成功 / 失败

@@ -272,7 +272,7 @@ public partial class Common_Cart : BasicPage
                     {
                         Language = "zh";
                     }
-                    if (Utils.StrIsNullOrEmpty(ShopCarUrl) || !ShopCarUrl.StartsWith("/") || ShopCarUrl.StartsWith("//") || ShopCarUrl.StartsWith("/\\"))
+                    if (!IsLocalUrl(ShopCarUrl))
                     {
                         AdminMsg(0, "请在模板中写入购物车页面路径！ShopCarUrl");
                     }

@@ -80,12 +80,4 @@ public partial class Common_FeedBackAdd : PRINOFEN.Web.BasicPage
             
         }
     }
-
-    private static bool IsLocalUrl(string url)
-    {
-        if (string.IsNullOrEmpty(url)) return false;
-        foreach (char c in url) if (char.IsControl(c)) return false;
-        string path = url.Trim().Split('?', '#')[0].Replace('\\', '/');
-        return !path.StartsWith("//") && path.IndexOf(':') < 0;
-    }
 }

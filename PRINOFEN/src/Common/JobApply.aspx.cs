@@ -52,7 +52,7 @@ public partial class Common_JobApply : BasicPage
             modelJobsAccept.Add_date = GALVATRAPage.Now();
             if (DbSession.Default.Save(modelJobsAccept) > 0)
             {
-                if (Utils.StrIsNullOrEmpty(Url) || !IsLocalUrl(Url))
+                if (!IsLocalUrl(Url))
                 {
                     MessageBox.JsExe("简历提交成功！", Cms.Dir + "Job.aspx");
                 }
@@ -66,13 +66,5 @@ public partial class Common_JobApply : BasicPage
                 MessageBox.Alert("资料提交失败，请返回重新提交！");
             }
         }
-    }
-
-    private static bool IsLocalUrl(string url)
-    {
-        string u = url.Trim().Replace("\t", "").Replace("\r", "").Replace("\n", "");
-        if (u.StartsWith("//") || u.StartsWith("/\\") || u.StartsWith("\\")) return false;
-        Uri uri;
-        return Uri.TryCreate(u, UriKind.Relative, out uri);
     }
 }
