@@ -141,11 +141,7 @@ public partial class Admin_en_Others_EnOtherList : AdminPage
     }
     protected void BindData(string SortOrder, string OrderDire)
     {
-        if (!string.IsNullOrEmpty(query_input.Text))
-        {
-            BindData(SortOrder, OrderDire, query_input.Text);
-            return;
-        }
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         int CurrentPageIndex = AspNetPager1.CurrentPageIndex;//当前页数
         int PageSize = AspNetPager1.PageSize;//每页显示条数
         GridView1.DataSource = DbSession.Default.From<EnOtherInfo>().Where(EnOtherInfo._.EnOtherType == 1).OrderBy(new OrderByClip(SortOrder + " " + OrderDire))

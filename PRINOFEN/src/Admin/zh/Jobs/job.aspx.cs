@@ -164,11 +164,7 @@ public partial class Admin_zh_Jobs_job : AdminPage
     /// <param name="OrderDire">排序方式 desc asc</param>
     protected void BindData(string SortOrder, string OrderDire)
     {
-        if (!string.IsNullOrEmpty(query_input.Text))
-        {
-            BindData(SortOrder, OrderDire, query_input.Text);
-            return;
-        }
+        if (query_input.Text != "") { BindData(SortOrder, OrderDire, query_input.Text); return; }
         int PageCurrent = AspNetPager1.CurrentPageIndex;
         int PageSize = AspNetPager1.PageSize;
 
