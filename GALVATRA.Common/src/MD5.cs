@@ -10,7 +10,7 @@ namespace GALVATRA.Common
     /// </summary>
     public class MD5
     {
-        private static string DefaultKey = "CHANGEME";
+        private static string DefaultKey { get { return GALVATRA.Config.SiteConfigs.GetConfig().Passwordkey; } }
         public static string Decrypt(string String, string Key)
         {
             string key = (Key == null || Key.Length < 8 ? DefaultKey : Key).Substring(0, 8);
