@@ -76,6 +76,8 @@ namespace PRINOFEN.Tests
 
             Assert.Contains("WebComment.aspx", admin.Get("/Admin/SysSetting/Comm/State.aspx?CommId=" + id + "&State=0").Body);
             Assert.Equal("1", site.Scalar("SELECT State FROM Comment WHERE ID=@p0", id));
+            site.Get("/Admin/SysSetting/Comm/State.aspx?CommId=" + id + "&State=1"); // not logged in
+            Assert.Equal("1", site.Scalar("SELECT State FROM Comment WHERE ID=@p0", id));
             Assert.DoesNotContain("J12留言", site.Get("/FeedBackList.aspx").Body);
 
             Assert.Contains("Flag=1", admin.PostBack("/Admin/SysSetting/Comm/WebComment.aspx", "CheckBox", id, P + "Button2", "x").Location);

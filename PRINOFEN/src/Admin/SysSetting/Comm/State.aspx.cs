@@ -21,6 +21,7 @@ public partial class Admin_SysSetting_Comm_State : AdminPage
     protected int State = UrlOper.GetInt("State", 1);
     protected void Page_Load(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0022", (int)PopedomType.UPD); //操作权限验证
         if (!this.Page.IsPostBack)
         {
             if (State == 1)
