@@ -22,7 +22,7 @@ namespace PRINOFEN.Tests
             Assert.Contains("Flag=1", admin.PostBack("/Admin/SysSetting/AdminUser/RoleManger.aspx?CMD=New", P + "RoleName_Input", "ListOnly", P + "Button1", "x").Location);
             string role = site.Scalar("SELECT ID FROM AdminRoles WHERE RoleName='ListOnly'");
             // read (2) and edit (8) ticked for the admin-user pages: the grid stores their sum
-            Assert.Contains("Flag=1", admin.PostBack("/Admin/SysSetting/AdminUser/AdminPremissionManger.aspx?CMD=Edit&RoleId=" + role, "PageCodelj0024", "2,8", "PageCodelj0020", "2", P + "Button1", "x").Location);
+            Assert.Contains("Flag=1", admin.PostBack("/Admin/SysSetting/AdminUser/AdminPremissionManger.aspx?CMD=Edit&RoleId=" + role, "PageCodelj0024", "2,8", "PageCodelj0020", "2", "PageCodelj0013", "2", P + "Button1", "x").Location);
             Assert.Contains("RoleName_Txt\">ListOnly<", admin.Get("/Admin/SysSetting/AdminUser/AdminPremissionManger.aspx?CMD=Edit&RoleId=" + role).Body);
             Assert.Equal("10", site.Scalar("SELECT PValue FROM AdminPremission WHERE RoleID=@p0 AND PageCode='lj0024'", role));
             Assert.Contains("ok.gif", admin.Get("/Admin/SysSetting/AdminUser/AdminPremissionManger.aspx?CMD=List&RoleId=" + role).Body);
@@ -47,6 +47,12 @@ namespace PRINOFEN.Tests
             string about = site.Insert("INSERT INTO Abouts (Title) VALUES ('ReadOnlyAbout')");
             Assert.Contains("Flag=0", editor.PostBack("/Admin/zh/Abouts/AdminAbouts.aspx", "CheckBox", about, P + "Button2", "x").Location);
             Assert.Equal(about, site.Scalar("SELECT ID FROM Abouts WHERE ID=@p0", about));
+            // nor its sort, nor the product list's copy to English
+            Assert.Contains("Flag=0", editor.PostBack("/Admin/zh/Abouts/AdminAbouts.aspx", P + "OrderByListItems", about, P + "Button1", "x").Location);
+            string product = site.Insert("INSERT INTO Products (ProShortName, ProClassId) VALUES ('ReadOnlyPro', 0)");
+            Assert.Contains("Flag=0", editor.PostBack("/Admin/zh/Products/Pro.aspx", "CheckBox", product, P + "Button3", "x").Location);
+            Assert.Null(site.Scalar("SELECT ID FROM EnProducts WHERE EnProShortName='ReadOnlyPro'"));
+            site.Query("DELETE FROM Products WHERE ID=@p0", product); // no date: the front lists would not show it
 
             Assert.Contains("Flag=0", admin.PostBack("/Admin/SysSetting/AdminUser/AdminUserManger.aspx?CMD=Edit&AdminId=" + id, P + "PassWord_Old", "wrong", P + "PassWord_New1", "n", P + "PassWord_New2", "n", P + "Button1", "x").Location);
             Assert.Contains("Flag=1", admin.PostBack("/Admin/SysSetting/AdminUser/AdminUserManger.aspx?CMD=Edit&AdminId=" + id, P + "PassWord_Old", "s3cret", P + "PassWord_New1", "n", P + "PassWord_New2", "n", P + "Button1", "x").Location);

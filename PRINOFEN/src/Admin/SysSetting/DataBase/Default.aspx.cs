@@ -37,6 +37,7 @@ protected void Page_Load(object sender, EventArgs e)
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0053", 4);
         try
         {
             // Backups live in App_Data and are named by the short date alone, so a second backup
@@ -71,6 +72,7 @@ protected void Page_Load(object sender, EventArgs e)
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0053", 8);
         try
         {
             // Restore copies the backup of the day lblDate shows over the live database.

@@ -155,6 +155,7 @@ public partial class Admin_SysSetting_FontUser_FontUserList : PRINOFEN.Web.Admin
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("lj0027", 8);
         string InputCheckBoxValues = GALVATRAPage.GetString("CheckBox");
         // Each selected id is reloaded and passed to Update unchanged. The success message is
         // shown whatever the individual updates return.

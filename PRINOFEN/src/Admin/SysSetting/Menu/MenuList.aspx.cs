@@ -63,6 +63,7 @@ public partial class Admin_SysSetting_Menu_MenuList : PRINOFEN.Web.AdminPage
     /// </summary>
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("lj0035", 8);
         string[]  SortList = StringHelper.SplitString(GetString(OrderByListItems.UniqueID), ",");
         for (int i = 0; i < SortList.Length; i++)
         {

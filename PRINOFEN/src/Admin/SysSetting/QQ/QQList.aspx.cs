@@ -71,6 +71,7 @@ public partial class Admin_SysSetting_QQ_QQList : AdminPage
 
     protected void button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("lj0032", 8);
         Field[] str = { QQContact._.Num, QQContact._.AsName, QQContact._.OnLine, QQContact._.UnLine };
         object[] strValues = { Num_Input.Text, AsName_Input.Text, OnLine_Input.Text, UnLine_Input.Text };
         if (DbSession.Default.Update<QQContact>(str, strValues, QQContact._.CType == 2) > 0)
@@ -84,6 +85,7 @@ public partial class Admin_SysSetting_QQ_QQList : AdminPage
 
     protected void button3_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("lj0032", 8);
         Field[] str = { QQContact._.Num, QQContact._.AsName, QQContact._.OnLine, QQContact._.UnLine };
         object[] strValues = { WWNum_Input.Text, WWAsName_Input.Text, WWOnLine_Input.Text, WWUnLine_Input.Text };
         if (DbSession.Default.Update<QQContact>(str, strValues, QQContact._.CType == 3) > 0)

@@ -70,6 +70,7 @@ public partial class Admin_en_Abouts_EnAdminAbouts : AdminPage
     /// </summary>
     protected void Button3_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0021", 8);
         string CheckBoxList = GALVATRAPage.GetString("CheckBox");
         string[] CheckBoxListArr = CheckBoxList.SplitString(",");
         SourceList<GALVATRA.Model.EnAbouts> ints = bllEnAbouts.GetList(CheckBoxListArr);
@@ -99,6 +100,7 @@ public partial class Admin_en_Abouts_EnAdminAbouts : AdminPage
     /// </summary>
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0021", 8);
         string[] OrderByListItem = GALVATRAPage.GetString(OrderByListItems.UniqueID).SplitString(",");
         for (int i = 0; i < OrderByListItem.Length; i++)
         {

@@ -96,6 +96,7 @@ public class Admin_en_Down_EnAdminOrderByDownClass : AdminPage
 
     protected void Button2_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0009", (int)PopedomType.Modify);
         int gc = 0;
         // The posted ids arrive in the order the user arranged them.
         string[] aryList = StringHelper.SplitString(GALVATRAPage.GetString(OrderByListItems.UniqueID), ",");

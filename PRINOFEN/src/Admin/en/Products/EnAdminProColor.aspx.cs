@@ -44,6 +44,7 @@ namespace PRINOFEN.Web
         }
         protected void Button2_Click(object sender, EventArgs e)
         {
+            bllAdmin.CheckIsLogin("LJ0011", Popedom.EnableDel);
             // CheckBox holds the posted values of the checked rows, in the form Delete expects. If
             // nothing is checked, the failure message is shown.
             string CheckBox = GALVATRAPage.GetString("CheckBox");

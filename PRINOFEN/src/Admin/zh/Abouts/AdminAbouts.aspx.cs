@@ -119,6 +119,7 @@ public partial class Admin_zh_Abouts_AdminAbouts : AdminPage
 
     protected void Button3_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0020", (int)PopedomType.Modify);
         string CBID = GALVATRA.Pager.GALVATRAPage.GetString("CheckBox");
         string[] CBIDArr = StringHelper.SplitString(CBID, ",");
         SourceList<Abouts> modelList = bllAbouts.GetList(CBIDArr);
@@ -155,6 +156,7 @@ public partial class Admin_zh_Abouts_AdminAbouts : AdminPage
     //排序操作
     protected void Button1_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0020", (int)PopedomType.Modify);
         string[] CBXArr = StringHelper.SplitString(GALVATRA.Pager.GALVATRAPage.GetString(OrderByListItems.UniqueID), ",");
         for (int i = 0; i < CBXArr.Length; i++)
         {

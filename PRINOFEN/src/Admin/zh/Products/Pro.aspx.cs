@@ -60,6 +60,7 @@ public partial class Admin_zh_Products_Pro : AdminPage
 
     protected void Button3_Click(object sender, EventArgs e)
     {
+        bllAdmin.CheckIsLogin("LJ0014", 4);
         string CheckBox = GALVATRAPage.GetString("CheckBox");
         EnProducts model = new EnProducts();
         GoogleTranslate google = new GoogleTranslate();
