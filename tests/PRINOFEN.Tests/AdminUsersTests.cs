@@ -52,7 +52,7 @@ namespace PRINOFEN.Tests
             string product = site.Insert("INSERT INTO Products (ProShortName, ProClassId) VALUES ('ReadOnlyPro', 0)");
             Assert.Contains("Flag=0", editor.PostBack("/Admin/zh/Products/Pro.aspx", "CheckBox", product, P + "Button3", "x").Location);
             Assert.Null(site.Scalar("SELECT ID FROM EnProducts WHERE EnProShortName='ReadOnlyPro'"));
-            site.Query("DELETE FROM Products WHERE ID=@p0", product); // no date: the front lists would not show it
+            site.Query("DELETE FROM Products WHERE ID=@p0", product); // the home page's product list can't render this bare row
 
             Assert.Contains("Flag=0", admin.PostBack("/Admin/SysSetting/AdminUser/AdminUserManger.aspx?CMD=Edit&AdminId=" + id, P + "PassWord_Old", "wrong", P + "PassWord_New1", "n", P + "PassWord_New2", "n", P + "Button1", "x").Location);
             Assert.Contains("Flag=1", admin.PostBack("/Admin/SysSetting/AdminUser/AdminUserManger.aspx?CMD=Edit&AdminId=" + id, P + "PassWord_Old", "s3cret", P + "PassWord_New1", "n", P + "PassWord_New2", "n", P + "Button1", "x").Location);
