@@ -150,6 +150,9 @@ namespace PRINOFEN.Web
             Admin_Nav(false, "/Admin/Style/Css.css");
             Admin_Nav(true, "/Admin/js/checkform.js");
             Admin_Nav(true, "/Admin/js/date.js");
+            HtmlGenericControl token = new HtmlGenericControl("script");
+            token.InnerHtml = "var DelToken='" + new GALVATRA_Admin().DelToken() + "';";
+            Page.Header.Controls.Add(token);
         }
         protected void Admin_Nav(bool isJS, string virtualPath)
         {

@@ -93,6 +93,14 @@ namespace PRINOFEN.Web
             string PassWord = DataSecurity.UrlDecodes(GALVATRAPage.Decrypt(CookieHelper.GetCookie("Admin", "AdminPass")));
             return GetModel(Admin, PassWord);
         }
+        /// <summary>
+        /// The token DelData adds to a delete link. It is made from the login cookie, which a page
+        /// on another site can't read.
+        /// </summary>
+        public string DelToken()
+        {
+            return DESEncrypt.MD5(CookieHelper.GetCookie("Admin", "AdminPass") ?? string.Empty);
+        }
         public int Delete(string Id)
         {
             string[] Ids = StringHelper.SplitString(Id, ",");
@@ -103,6 +111,12 @@ namespace PRINOFEN.Web
             CheckIsLogin();
             Admin loginModel = GetLoginModel();
             if (null == loginModel)
+            {
+                BasicPage.AdminMsg(0, "你无权访问该页");
+                return;
+            }
+            // A delete runs from a GET link, so it must carry the token that DelData adds.
+            if (GALVATRAPage.GetString("CMD") == "Delete" && GALVATRAPage.GetString("Token") != DelToken())
             {
                 BasicPage.AdminMsg(0, "你无权访问该页");
                 return;

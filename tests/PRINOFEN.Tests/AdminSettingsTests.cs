@@ -33,13 +33,16 @@ namespace PRINOFEN.Tests
             Assert.Contains("<CurrentXY value=\"116.4,39.9\"", File.ReadAllText(Path.Combine(site.Root, "App_Data/SysSetting.xml")));
             string cls = admin.AddClass("/Admin/zh/New/AddNewClass.aspx", "NewClass", "ClassName", "S14 class");
             string zh = site.Insert("INSERT INTO News (Title, AddDate, NewContent, ClassId) VALUES ('S14 news', datetime('now'), 'x', @p0)", cls);
-            string en = site.Insert("INSERT INTO EnNews (EnTitle, EnAddDate, EnNewContent, EnClassId) VALUES ('S14 en news', datetime('now'), 'x', @p0)", cls);
+            string enCls = admin.AddClass("/Admin/en/New/EnAddNewClass.aspx", "EnNewClass", "EnClassName", "S14 en class");
+            string en = site.Insert("INSERT INTO EnNews (EnTitle, EnAddDate, EnNewContent, EnClassId) VALUES ('S14 en news', datetime('now'), 'x', @p0)", enCls);
             Assert.Contains("Flag=1", admin.PostBack(form, P + "cbrss", "on", P + "Button3", "x").Location);
             string feed = File.ReadAllText(Path.Combine(site.Root, "sitemap.xml"));
             Assert.Contains("<title>S14 Title</title>", feed);
             Assert.Contains("/NewsInfo.aspx?Id=" + zh + "</link>", feed);
             Assert.Contains("Flag=1", admin.PostBack(form, P + "Button3", "x").Location);
-            Assert.Contains("<link>En/NewsInfo.aspx?Id=" + en + "</link>", File.ReadAllText(Path.Combine(site.Root, "ensitemap.xml")));
+            string enFeed = File.ReadAllText(Path.Combine(site.Root, "ensitemap.xml"));
+            Assert.Contains("<link>En/NewsInfo.aspx?Id=" + en + "</link>", enFeed);
+            Assert.Contains("<![CDATA[S14 en class]]>", enFeed);
         }
 
         [Fact]
@@ -72,6 +75,7 @@ namespace PRINOFEN.Tests
             Assert.Contains("Flag=1", admin.PostBack(form + "?CMD=New", P + "PicTitle_Input", "S14 Banner", P + "PicUrl_Input", "UploadFiles/ProImage/b.jpg", P + "Button1", "x").Location);
             string id = site.Scalar("SELECT ID FROM FlashPic WHERE PicTitle='S14 Banner'");
             Assert.Contains("src=\"/UploadFiles/ProImage/b.jpg\"", admin.Get("/Admin/SysSetting/FlashIndex/FlashList.aspx").Body);
+            Assert.Contains("Flag=0", admin.Get(form + "?cmd=Delete&FlashId=" + id).Location); // a link without DelData's token
             Assert.Contains("Flag=1", admin.PostBack(form + "?CMD=Edit&FlashId=" + id, P + "PicTitle_Input", "S14 Banner2", P + "Button1", "x").Location);
             Assert.Equal("S14 Banner2", site.Scalar("SELECT PicTitle FROM FlashPic WHERE ID=@p0", id));
             Assert.Contains("Flag=1", admin.PostBack("/Admin/SysSetting/FlashIndex/FlashList.aspx", "CheckBox", id, P + "Button2", "x").Location);

@@ -206,6 +206,9 @@ namespace PRINOFEN.Tests
 
         public Response Get(string path)
         {
+            // as DelData does, a delete link gets the DelToken that the admin pages carry
+            if (path.Contains("CMD=Delete"))
+                path += "&Token=" + Regex.Match(Send(new HttpRequestMessage(HttpMethod.Get, Url("/Admin/UploadPic.aspx"))).Body, "DelToken='([^']*)'").Groups[1].Value;
             return Send(new HttpRequestMessage(HttpMethod.Get, Url(path)));
         }
 

@@ -1,9 +1,10 @@
 // Admin client functions that the admin pages and their code-behind call.
 
-// Delete button of the HeadMenu: asks first, then opens the page's ?CMD=Delete url.
+// Delete button of the HeadMenu: asks first, then opens the page's ?CMD=Delete url with the
+// page's DelToken (see BasicPage.Admin_CSSOrJS).
 function DelData(url) {
     if (confirm("确定要删除吗？删除后不能恢复！")) {
-        location.href = url;
+        location.href = url + "&Token=" + DelToken;
     }
 }
 

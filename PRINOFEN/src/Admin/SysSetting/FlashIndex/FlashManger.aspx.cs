@@ -32,8 +32,8 @@ public partial class Admin_SysSetting_FlashIndex_FlashManger : PRINOFEN.Web.Admi
                 case "New":
                     bllAdmin.CheckIsLogin("lj0031", 4);
                     break;
-                // Runs only on first load, so a plain GET link with CMD=Delete removes the
-                // picture.
+                // Runs only on first load, from the GET link with CMD=Delete and the token that
+                // DelData adds.
                 case "Delete":
                     //权限
                     bllAdmin.CheckIsLogin("lj0031", 16);

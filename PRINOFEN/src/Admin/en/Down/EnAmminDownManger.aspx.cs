@@ -29,7 +29,7 @@ public partial class Admin_en_Down_EnAmminDownManger : AdminPage
         {
             switch (CMD)
             {
-                // Delete runs on a plain GET with CMD=Delete, as sent by the DelData script on the
+                // Delete runs on a GET with CMD=Delete and a token, as sent by the DelData script on the
                 // edit page's toolbar button.
                 case "Delete":
                     bllAdmin.CheckIsLogin("LJ0009", (int)PopedomType.Delete);

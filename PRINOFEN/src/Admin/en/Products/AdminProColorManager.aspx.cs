@@ -51,7 +51,7 @@ public partial class Admin_en_Products_AdminProColorManager : PRINOFEN.Web.Admin
                     break;
                 case "Delete":
                     bllAdmin.CheckIsLogin("lj0014", 16);
-                    // Delete runs from a GET with CMD=Delete, on first load only.
+                    // Delete runs from a GET with CMD=Delete and DelData's token, on first load only.
                     if (bllEnProColor.Delete(Convert.ToString(ColId)) > 0)
                     {
                         BasicPage.AdminMsg(1, "删除成功！@en/Products/EnAdminProColor.aspx?EnProId=" + EnProId + "|返回产品颜色列表", 1);

@@ -58,8 +58,8 @@ public partial class Admin_zh_Products_AdminProColorManager : AdminPage
                     #endregion
                     break;
 
-                // Delete runs on a plain GET load. The link to it comes from the Edit header's
-                // DelData button.
+                // Delete runs on a GET load. The link to it comes from the Edit header's DelData
+                // button, which adds the token.
                 case "Delete":
                     //权限检查
                     bllAdmin.CheckIsLogin("lj0013", 16);

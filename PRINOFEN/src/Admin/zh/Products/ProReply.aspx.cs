@@ -48,8 +48,8 @@ public partial class Admin_zh_Products_ProReply : PRINOFEN.Web.AdminPage
         {
             switch (CMD)
             {
-                // Deleting happens on a plain GET with CMD=Delete and the CommId from the query
-                // string.
+                // Deleting happens on a GET with CMD=Delete, DelData's token and the CommId from the
+                // query string.
                 case "Delete":
                     bllAdmin.CheckIsLogin("LJ0015", 16);
                     if (bllProComment.Delete(CommId.ToString()) > 0)
