@@ -80,6 +80,7 @@ namespace GALVATRA.Common
             }
             FilenameString=FilenameString.TrimEnd(',');
             FilenameString="alter table "+TableName+" add "+FilenameString;
+            alFieldItems.Clear();
             return FilenameString;
         }
     }

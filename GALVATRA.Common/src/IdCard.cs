@@ -40,7 +40,7 @@ namespace GALVATRA.Common
             if (SFZH.Length == 15)
                 return int.Parse(StringHelper.Mid(SFZH, 14, 1)) % 2 == 1 ? "男" : "女";
             else if (SFZH.Length == 18)
-                return int.Parse(StringHelper.Mid(SFZH, 17, 1)) % 2 == 1 ? "男" : "女";
+                return int.Parse(StringHelper.Mid(SFZH, 16, 1)) % 2 == 1 ? "男" : "女";
             else
                 return "身份证号码错误！";
         }

@@ -72,7 +72,8 @@ namespace GALVATRA.Common
             restore.PercentComplete += new PercentCompleteEventHandler(sqlRestore_PercentComplete);
 
             restore.SqlRestore(sqlServer);
-            // Set the database online when finished.
+            // Set the database online when finished; the list is read again, as a new database is not in it yet.
+            sqlServer.Databases.Refresh();
             dbf = sqlServer.Databases[databaseName];
             dbf.SetOnline();
             sqlServer.Refresh();
@@ -112,7 +113,8 @@ namespace GALVATRA.Common
             restore.PercentComplete += new PercentCompleteEventHandler(sqlRestore_PercentComplete);
 
             restore.SqlRestore(sqlServer);
-            // Set the database online when finished.
+            // Set the database online when finished; the list is read again, as a new database is not in it yet.
+            sqlServer.Databases.Refresh();
             dbf = sqlServer.Databases[databaseName];
             dbf.SetOnline();
             sqlServer.Refresh();
@@ -180,7 +182,8 @@ namespace GALVATRA.Common
             sb.AppendLine();
             foreach (var tableName in tableNames)
             {
-                sb.AppendFormat("TRUNCATE TABLE {0}", QuoteName(tableName));
+                // Names are inserted as given: TruncateDatabase passes them quoted, with their schema.
+                sb.AppendFormat("TRUNCATE TABLE {0}", tableName);
                 sb.AppendLine();
             }
             Database db = sqlServer.Databases[databaseName];
@@ -199,7 +202,7 @@ namespace GALVATRA.Common
             List<string> tableNames = new List<string>();
             foreach (Table table in db.Tables)
             {
-                tableNames.Add(table.Name);
+                tableNames.Add(QuoteName(table.Schema) + "." + QuoteName(table.Name));
             }
             TrancateData(tableNames.ToArray(), databaseName);
         }

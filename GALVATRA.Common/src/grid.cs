@@ -78,11 +78,10 @@ namespace GALVATRA.Common
                    
                 }
 
-                }
-
-             // Two of the wrappers opened before the header are closed here only when rows exist.
-             // The final two are closed unconditionally.
+             // Each row closes the two divs it opened.
              build.Append("</div></div> \n");  
+
+                }
 
             }
             build.Append("</div></div> \n");  

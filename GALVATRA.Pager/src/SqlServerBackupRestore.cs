@@ -94,8 +94,9 @@ namespace GALVATRA.Pager
             
             sqlRestore.SqlRestore(sqlServer);
 
-            // The Databases collection is read again after the restore; a null here throws at
-            // SetOnline.
+            // The Databases collection is read again after the restore, so a database the restore
+            // created is found.
+            sqlServer.Databases.Refresh();
             db = sqlServer.Databases[databaseName];
             db.SetOnline();
 
@@ -135,6 +136,7 @@ namespace GALVATRA.Pager
             sqlRestore.PercentComplete += sqlRestore_PercentComplete;
             sqlRestore.SqlRestore(sqlServer);
 
+            sqlServer.Databases.Refresh();
             db = sqlServer.Databases[databaseName];
             db.SetOnline();
 

@@ -757,7 +757,7 @@ namespace GALVATRA.TemplateAction
                 // The title joins the brand name and its class name, so the brand must have a
                 // class ID and that class must exist.
                 p = StringHelper.GetReplace(p, "[#GALVATRA_Title]", modelpro.BName + "_" + bllClass.GetModel(modelpro.BClassID.Value).ClassName);
-                //[#BNo]: 品牌编号,[#BExpirationDate]: 品牌有效期至,[#Name]: 品牌名称,[#BServices]: 品牌服务项目,[#BPrice]: 加盟费用,[#BKey]: 品牌关键字,[#Name]: 品牌介绍信息,[#Date]: 发布时间,[#Hits]: 访问次数,[#PhotoB]: 品牌图片,[#PhotoS]: 品牌小图片
+                //[#BNo]: 品牌编号,[#BExpirationDate]: 品牌有效期至,[#Name]: 品牌名称,[#BServices]: 品牌服务项目,[#BPrice]: 加盟费用,[#BKey]: 品牌关键字,[#BDescp]: 品牌介绍信息,[#Date]: 发布时间,[#Hits]: 访问次数,[#PhotoB]: 品牌图片,[#PhotoS]: 品牌小图片
                 //[#NexName]: 下一篇品牌的名称 [#PreName]: 上一篇品牌的名称 [#NexUrl]: 下一篇品牌的URL [#PreUrl]: 上一篇品牌的URL
                 p = StringHelper.GetReplace(p, "[#BNo]", modelpro.BNo);
                 p = StringHelper.GetReplace(p, "[#BExpirationDate]", modelpro.BExpirationDate.ToString());
@@ -765,7 +765,7 @@ namespace GALVATRA.TemplateAction
                 p = StringHelper.GetReplace(p, "[#BServices]", modelpro.BServices);
                 p = StringHelper.GetReplace(p, "[#BPrice]", modelpro.BPrice);
                 p = StringHelper.GetReplace(p, "[#BKey]", modelpro.BKey);
-                p = StringHelper.GetReplace(p, "[#Name]", modelpro.BDescp);
+                p = StringHelper.GetReplace(p, "[#BDescp]", modelpro.BDescp);
                 p = StringHelper.GetReplace(p, "[#Date]", DTime.FormatDate(modelpro.AddDate.Value, 0));
                 p = StringHelper.GetReplace(p, "[#Hits]", modelpro.Hits.ToString());
                 p = StringHelper.GetReplace(p, "[#PhotoB]", GetPhoto(modelpro.BPhotoUrl, 1));

@@ -54,14 +54,16 @@ namespace PRINOFEN.Tests
             const string form = Zh + "AdminProManager.aspx";
             Assert.Contains("name=\"uprice" + role + "\"", admin.Get(form + "?CMD=New").Body);
             Assert.Contains("Flag=1", admin.PostBack(form + "?CMD=New", P + "HFProClassId", cls, P + "ProShortName_Input", "TP-Lathe", P + "ProPPice_Input", "12.50",
-                "checkbox1", "0," + role, "uprice" + role, "9.90", P + "Num", "2", "proAtt1", "Power", "proAttValue1", "5kW", "proAtt2", "", P + "Button1", "x").Location);
+                "checkbox1", "0," + role, "uprice" + role, "9.90", P + "Num", "2", "proAtt1", "Power's", "proAttValue1", "5kW", "proAtt2", "", P + "Button1", "x").Location);
             string id = site.Scalar("SELECT ID FROM Products WHERE ProShortName='TP-Lathe'");
-            Assert.Equal(",0," + role + ",|Power§|5kW§", site.Scalar("SELECT ProRole || '|' || ProAttName || '|' || ProAttValue FROM Products WHERE ID=@p0", id));
+            Assert.Equal(",0," + role + ",|Power's§|5kW§", site.Scalar("SELECT ProRole || '|' || ProAttName || '|' || ProAttValue FROM Products WHERE ID=@p0", id));
             Assert.Equal("9.9", site.Scalar("SELECT Price FROM RolesPrice WHERE ProId=@p0 AND RoleId=@p1", id, role));
 
             Assert.Contains("TP-Lathe", admin.Get(Zh + "Pro.aspx?ClassID=" + cls).Body);
             Assert.Contains("TP-Lathe", admin.PostBack(Zh + "Pro.aspx", P + "query_input", "TP-Lat", P + "Button1", "x").Body);
-            Assert.Contains("value=\"9.90\"", admin.Get(form + "?CMD=Edit&ProId=" + id).Body);
+            string edit = admin.Get(form + "?CMD=Edit&ProId=" + id).Body;
+            Assert.Contains("value=\"9.90\"", edit);
+            Assert.Contains("value='Power&#39;s'", edit);
             Assert.Contains("Flag=1", admin.PostBack(form + "?CMD=Edit&ProId=" + id, P + "ProShortName_Input", "TP-Lathe2", "uprice" + role, "8.00", P + "Button1", "x").Location);
             Assert.Equal("TP-Lathe2|8", site.Scalar("SELECT ProShortName || '|' || (SELECT Price FROM RolesPrice WHERE ProId=@p0) FROM Products WHERE ID=@p0", id));
 
@@ -97,8 +99,9 @@ namespace PRINOFEN.Tests
             Assert.Contains("TE-Tools", admin.Get(En + "EnAdminProClass.aspx").Body);
             Assert.Contains("TE-Tools", admin.Get(En + "EnProTree.aspx").Body);
 
-            Assert.Contains("Flag=1", admin.PostBack(En + "EnAdminProManager.aspx?CMD=New", P + "HFProClassId", cls, P + "ProShortName_Input", "TE-Drill", P + "Num", "1", "proAtt1", "Size", "proAttValue1", "XL", P + "Button1", "x").Location);
+            Assert.Contains("Flag=1", admin.PostBack(En + "EnAdminProManager.aspx?CMD=New", P + "HFProClassId", cls, P + "ProShortName_Input", "TE-Drill", P + "Num", "1", "proAtt1", "Size", "proAttValue1", "<XL>", P + "Button1", "x").Location);
             string id = site.Scalar("SELECT ID FROM EnProducts WHERE EnProShortName='TE-Drill' AND EnProAttName='Size§'");
+            Assert.Contains("value='&lt;XL&gt;'", admin.Get(En + "EnAdminProManager.aspx?CMD=Edit&EnProId=" + id).Body);
             Assert.Contains("TE-Drill", admin.Get(En + "EnPro.aspx?ClassID=" + cls).Body);
             Assert.Contains("Flag=1", admin.PostBack(En + "EnPro.aspx", "CheckBox", id, P + "Button2", "x").Location);
             Assert.Contains("Flag=1", admin.Get(En + "EnAdminEditProClass.aspx?CMD=Delete&ProClassID=" + cls).Location);

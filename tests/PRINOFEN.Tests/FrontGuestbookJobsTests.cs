@@ -72,7 +72,7 @@ namespace PRINOFEN.Tests
         public void VideoBrandDownloadAndOtherInfoItemsShowOnTheirPages()
         {
             string video = site.Insert("INSERT INTO Videos (VName, VClassID, VClasspath, AddDate, VContent, Hits) VALUES ('H3视频', 9107, ',9107,', datetime('now'), 'H3视频介绍', 0)");
-            string brand = site.Insert("INSERT INTO Brand (BName, BClassID, BClasspath, BContent, AddDate, Hits) VALUES ('H3品牌', 9107, ',9107,', 'H3品牌介绍', datetime('now'), 0)");
+            string brand = site.Insert("INSERT INTO Brand (BName, BClassID, BClasspath, BContent, BDescp, AddDate, Hits) VALUES ('H3品牌', 9107, ',9107,', 'H3品牌介绍', 'H3品牌简介', datetime('now'), 0)");
             string other = site.Insert("INSERT INTO OtherInfo (OtherClassId, OtherTitle, OtherContent, AddDate, OtherClassPath, OtherType, Hits) VALUES ('9107', 'H3信息', 'H3信息正文', datetime('now'), ',9107,', 1, 0)");
             string enOther = site.Insert("INSERT INTO EnOtherInfo (EnOtherClassId, EnOtherTitle, EnOtherContent, EnAddDate, EnOtherClassPath, EnOtherType, EnHits) VALUES (9107, 'H3 info', 'H3 info body', datetime('now'), ',9107,', 1, 0)");
             site.Query("INSERT INTO Downs (DName, DClassID, DownloadUrl, AddDate, Hits, DClassPath) VALUES ('H3手册', 9107, '/UploadFiles/h3.pdf', datetime('now'), 0, ',9107,')");
@@ -86,7 +86,9 @@ namespace PRINOFEN.Tests
             Assert.Contains("H3视频介绍", site.AfterRestart("/VideoInfo.aspx?Id=" + video, "H3视频介绍"));
             Assert.Contains("VideoInfo.aspx?Id=" + video, site.Get("/Video.aspx").Body);
             Assert.Contains("BrandInfo.aspx?Id=" + brand, site.Get("/Brand.aspx").Body);
-            Assert.Contains("H3品牌介绍", site.Get("/BrandInfo.aspx?Id=" + brand).Body);
+            string brandPage = site.Get("/BrandInfo.aspx?Id=" + brand).Body;
+            Assert.Contains("H3品牌介绍", brandPage);
+            Assert.Contains("H3品牌简介", brandPage);
             Assert.Contains("OtherInfo.aspx?Id=" + other, site.Get("/Others.aspx").Body);
             Assert.Contains("H3信息正文", site.Get("/OtherInfo.aspx?Id=" + other).Body);
             Assert.Contains("H3 info body", site.Get("/En/OtherInfo.aspx?Id=" + enOther).Body);

@@ -225,7 +225,7 @@ public partial class Admin_SysSetting_SysData_SystemDataSet : PRINOFEN.Web.Admin
                     returnStr.AppendLine("<category>");
                     // EnClassId.Value throws when the class is missing, the same as ClassId in the
                     // Chinese branch.
-                    returnStr.AppendLine("<![CDATA[" + GetNewsClassName(new1.EnClassId.Value) + "]]>");
+                    returnStr.AppendLine("<![CDATA[" + ((modelEnNewClass = bllEnNewClass.GetModel(new1.EnClassId.Value)) != null ? modelEnNewClass.EnClassName : string.Empty) + "]]>");
                     returnStr.AppendLine("</category>");
                     returnStr.AppendLine("<guid isPermaLink=\"true\">En/NewsInfo.aspx?Id=" + new1.ID + "</guid>");
                     returnStr.AppendLine("<description>");

@@ -170,7 +170,7 @@ public partial class Admin_en_Products_EnAdminProManager : AdminPage, System.Web
                             for (int i = 0; i < strAttName.Length; i++)
                             {
                                 int j = i + 1;
-                                strAtt.AppendLine("属性：<input type='text' id='proAtt" + j + "' name='proAtt" + j + "' value='" + strAttName[i] + "'/>值：<input type='text' id='proAttValue" + j + "' name='proAttValue" + j + "' value='" + strAttValue[i] + "'/><br/>");
+                                strAtt.AppendLine("属性：<input type='text' id='proAtt" + j + "' name='proAtt" + j + "' value='" + HttpUtility.HtmlEncode(strAttName[i]) + "'/>值：<input type='text' id='proAttValue" + j + "' name='proAttValue" + j + "' value='" + HttpUtility.HtmlEncode(strAttValue[i]) + "'/><br/>");
                             }
                         }
                         aspLit.Text = strAtt.ToString();
@@ -275,7 +275,7 @@ public partial class Admin_en_Products_EnAdminProManager : AdminPage, System.Web
                             for (int i = 0; i < strAttName.Length; i++)
                             {
                                 int j = i + 1;
-                                strAtt.AppendLine("属性：<input type='text' id='proAtt" + j + "' name='proAtt" + j + "' value='" + strAttName[i] + "'/>值：<input type='text' id='proAttValue" + j + "' name='proAttValue" + j + "' value='" + strAttValue[i] + "'/><br/>");
+                                strAtt.AppendLine("属性：<input type='text' id='proAtt" + j + "' name='proAtt" + j + "' value='" + HttpUtility.HtmlEncode(strAttName[i]) + "'/>值：<input type='text' id='proAttValue" + j + "' name='proAttValue" + j + "' value='" + HttpUtility.HtmlEncode(strAttValue[i]) + "'/><br/>");
                             }
                         }
                         aspLit.Text = strAtt.ToString();

@@ -255,7 +255,7 @@ public class Admin_zh_Products_AdminProManager : PRINOFEN.Web.AdminPage
                                     // Names and values are indexed in parallel. This relies on the
                                     // save code always appending both with a "§" in the same step,
                                     // so the two lists keep the same length.
-                                    strbAttr.AppendLine("属性：<input type='text' id='proAtt" + j + "' name='proAtt" + j + "' value='" + proArrAN[i] + "'/>" + "值：<input type='text' id='proAttValue" + j + "' name='proAttValue" + j + "' value='" + proArrAV[i] + "'/>" + "<br/>");
+                                    strbAttr.AppendLine("属性：<input type='text' id='proAtt" + j + "' name='proAtt" + j + "' value='" + HttpUtility.HtmlEncode(proArrAN[i]) + "'/>" + "值：<input type='text' id='proAttValue" + j + "' name='proAttValue" + j + "' value='" + HttpUtility.HtmlEncode(proArrAV[i]) + "'/>" + "<br/>");
                                 }
                             }
                             aspLit.Text = strbAttr.ToString();
@@ -361,7 +361,7 @@ public class Admin_zh_Products_AdminProManager : PRINOFEN.Web.AdminPage
                                 for (int i = 0; i < proArrAN.Length; i++)
                                 {
                                     int j = i + 1;
-                                    strbAttr.AppendLine("属性：<input type='text' id='proAtt" + j + "' name='proAtt" + j + "' value='" + proArrAN[i] + "'/>" + "值：<input type='text' id='proAttValue" + j + "' name='proAttValue" + j + "' value='" + proArrAV[i] + "'/>" + "<br/>");
+                                    strbAttr.AppendLine("属性：<input type='text' id='proAtt" + j + "' name='proAtt" + j + "' value='" + HttpUtility.HtmlEncode(proArrAN[i]) + "'/>" + "值：<input type='text' id='proAttValue" + j + "' name='proAttValue" + j + "' value='" + HttpUtility.HtmlEncode(proArrAV[i]) + "'/>" + "<br/>");
                                 }
                             }
                             aspLit.Text = strbAttr.ToString();
