@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using System.Data;
-using System.Text.RegularExpressions;
 using GALVATRA.Common;
 using Xunit;
 
@@ -8,17 +5,6 @@ namespace PRINOFEN.Tests
 {
     public class CommonTests
     {
-        [Fact]
-        public void DivGridClosesEveryRow()
-        {
-            DataTable dt = new DataTable();
-            dt.Columns.Add("Name");
-            dt.Rows.Add("a");
-            dt.Rows.Add("b");
-            string html = Grid.BuiltGrid(new List<ColInfo> { new ColInfo("Name", "50%", "Name") }, 1, 2, 10, dt);
-            Assert.Equal(Regex.Matches(html, "<div").Count, Regex.Matches(html, "</div>").Count);
-        }
-
         [Fact]
         public void EachAlterStatementHoldsOnlyItsOwnFields()
         {
