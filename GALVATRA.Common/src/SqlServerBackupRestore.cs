@@ -72,7 +72,8 @@ namespace GALVATRA.Common
             restore.PercentComplete += new PercentCompleteEventHandler(sqlRestore_PercentComplete);
 
             restore.SqlRestore(sqlServer);
-            // Set the database online when finished; the list is read again, as a new database is not in it yet.
+            // Set the database online when finished. The list is read again first, as a database
+            // the restore created is not in it yet.
             sqlServer.Databases.Refresh();
             dbf = sqlServer.Databases[databaseName];
             dbf.SetOnline();
@@ -113,7 +114,8 @@ namespace GALVATRA.Common
             restore.PercentComplete += new PercentCompleteEventHandler(sqlRestore_PercentComplete);
 
             restore.SqlRestore(sqlServer);
-            // Set the database online when finished; the list is read again, as a new database is not in it yet.
+            // Set the database online when finished. The list is read again first, as a database
+            // the restore created is not in it yet.
             sqlServer.Databases.Refresh();
             dbf = sqlServer.Databases[databaseName];
             dbf.SetOnline();
