@@ -258,10 +258,10 @@ namespace GALVATRA.Common
 
             if (Querys != null)
             {
-                // Pairs are joined as given, e.g. {a:1, b:2} becomes "a=1&b=2", then encoded with
-                // _Encoding, the system default.
+                // Pairs are URL-encoded in _Encoding, the system default, and joined, e.g. {a:1, b:2}
+                // becomes "a=1&b=2".
                 foreach (string item in Querys.Keys)
-                    PostData += (string.IsNullOrEmpty(PostData) ? "" : "&") + item + "=" + Querys.GetString(item);
+                    PostData += (string.IsNullOrEmpty(PostData) ? "" : "&") + HttpUtility.UrlEncode(item, _Encoding) + "=" + HttpUtility.UrlEncode(Querys.GetString(item), _Encoding);
             }
 
             byte[] DataArray = _Encoding.GetBytes(PostData);

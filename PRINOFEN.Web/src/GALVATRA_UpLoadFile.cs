@@ -58,35 +58,33 @@ namespace PRINOFEN.Web
                 fileName1 = fileSName;
 
                 fileName3 = fileSName;
-                #region 上传文件不带path时自动创建，并写入2Path文件夹
-                if (path == "")
+                #region 上传文件不带path时写入/UploadFiles/ProImage/，并自动创建各文件夹
+                var webPath = path == "" ? "/UploadFiles/ProImage/" : path;
+                path = UrlOper.GetMapPath(webPath);
+
+                if (!Directory.Exists(path))
                 {
-                    path = UrlOper.GetMapPath("/UploadFiles/ProImage/");
+                    Directory.CreateDirectory(path);
+                }
 
-                    if (!Directory.Exists(path))
-                    {
-                        Directory.CreateDirectory(path);
-                    }
+                if (!Directory.Exists(UrlOper.GetMapPath("/UploadFiles/ProImage/")))
+                {
+                    Directory.CreateDirectory(UrlOper.GetMapPath("/UploadFiles/ProImage/"));
+                }
 
-                    if (!Directory.Exists(UrlOper.GetMapPath("/UploadFiles/ProImage/")))
-                    {
-                        Directory.CreateDirectory(UrlOper.GetMapPath("/UploadFiles/ProImage/"));
-                    }
+                if (!Directory.Exists(UrlOper.GetMapPath("/UploadFiles/ProImage/s/")))
+                {
+                    Directory.CreateDirectory(UrlOper.GetMapPath("/UploadFiles/ProImage/s/"));
+                }
 
-                    if (!Directory.Exists(UrlOper.GetMapPath("/UploadFiles/ProImage/s/")))
-                    {
-                        Directory.CreateDirectory(UrlOper.GetMapPath("/UploadFiles/ProImage/s/"));
-                    }
+                if (!Directory.Exists(UrlOper.GetMapPath("/UploadFiles/ProImage/sy/")))
+                {
+                    Directory.CreateDirectory(UrlOper.GetMapPath("/UploadFiles/ProImage/sy/"));
+                }
 
-                    if (!Directory.Exists(UrlOper.GetMapPath("/UploadFiles/ProImage/sy/")))
-                    {
-                        Directory.CreateDirectory(UrlOper.GetMapPath("/UploadFiles/ProImage/sy/"));
-                    }
-
-                    if (!Directory.Exists(UrlOper.GetMapPath("/UploadFiles/ProImage/syp/")))
-                    {
-                        Directory.CreateDirectory(UrlOper.GetMapPath("/UploadFiles/ProImage/syp/"));
-                    }
+                if (!Directory.Exists(UrlOper.GetMapPath("/UploadFiles/ProImage/syp/")))
+                {
+                    Directory.CreateDirectory(UrlOper.GetMapPath("/UploadFiles/ProImage/syp/"));
                 }
                 #endregion
                 path2 = path + fileName1;
@@ -134,7 +132,7 @@ namespace PRINOFEN.Web
                         if (s == 1)
                         {
                             MakeThumbnail(path2, path2S, SWidth, SHeight, sType); //缩略图1，常态
-                            fileurl = "/UploadFiles/ProImage/" + fileSName;
+                            fileurl = webPath + fileSName;
                         }
 
                         #endregion
@@ -168,7 +166,7 @@ namespace PRINOFEN.Web
 
                     #region ContentUploadFile
 
-                    fileurl_noSize = "/UploadFiles/ProImage/" + fileSName;
+                    fileurl_noSize = webPath + fileSName;
 
                     #endregion
                 }

@@ -45,6 +45,12 @@ namespace PRINOFEN.Tests
             Assert.Equal("0", site.Scalar("SELECT COUNT(*) FROM ProClass WHERE ClassName LIKE 'TC-%'"));
         }
 
+        /// <summary>Inserts ten products of class 0 named TP-Other into the given table and columns.</summary>
+        private static string Others(string into)
+        {
+            return "WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 10) INSERT INTO " + into + " SELECT 'TP-Other', 0 FROM n";
+        }
+
         [Fact]
         public void ProductIsAddedWithRolePriceAndAttributesThenFoundEditedSortedAndDeleted()
         {
@@ -59,7 +65,12 @@ namespace PRINOFEN.Tests
             Assert.Equal(",0," + role + ",|Power's§|5kW§", site.Scalar("SELECT ProRole || '|' || ProAttName || '|' || ProAttValue FROM Products WHERE ID=@p0", id));
             Assert.Equal("9.9", site.Scalar("SELECT Price FROM RolesPrice WHERE ProId=@p0 AND RoleId=@p1", id, role));
 
-            Assert.Contains("TP-Lathe", admin.Get(Zh + "Pro.aspx?ClassID=" + cls).Body);
+            // Ten products of other classes give the unfiltered list a second page; the class's list has one.
+            site.Query(Others("Products (ProShortName, ProClassId)"));
+            string listed = admin.Get(Zh + "Pro.aspx?ClassID=" + cls).Body;
+            site.Query("DELETE FROM Products WHERE ProShortName='TP-Other'");
+            Assert.Contains("TP-Lathe", listed);
+            Assert.DoesNotContain("AspNetPager1','2')", listed);
             Assert.Contains("TP-Lathe", admin.PostBack(Zh + "Pro.aspx", P + "query_input", "TP-Lat", P + "Button1", "x").Body);
             string edit = admin.Get(form + "?CMD=Edit&ProId=" + id).Body;
             Assert.Contains("value=\"9.90\"", edit);
@@ -102,7 +113,11 @@ namespace PRINOFEN.Tests
             Assert.Contains("Flag=1", admin.PostBack(En + "EnAdminProManager.aspx?CMD=New", P + "HFProClassId", cls, P + "ProShortName_Input", "TE-Drill", P + "Num", "1", "proAtt1", "Size", "proAttValue1", "<XL>", P + "Button1", "x").Location);
             string id = site.Scalar("SELECT ID FROM EnProducts WHERE EnProShortName='TE-Drill' AND EnProAttName='Size§'");
             Assert.Contains("value='&lt;XL&gt;'", admin.Get(En + "EnAdminProManager.aspx?CMD=Edit&EnProId=" + id).Body);
-            Assert.Contains("TE-Drill", admin.Get(En + "EnPro.aspx?ClassID=" + cls).Body);
+            site.Query(Others("EnProducts (EnProShortName, EnProClassId)"));
+            string listed = admin.Get(En + "EnPro.aspx?ClassID=" + cls).Body;
+            site.Query("DELETE FROM EnProducts WHERE EnProShortName='TP-Other'");
+            Assert.Contains("TE-Drill", listed);
+            Assert.DoesNotContain("AspNetPager1','2')", listed);
             Assert.Contains("Flag=1", admin.PostBack(En + "EnPro.aspx", "CheckBox", id, P + "Button2", "x").Location);
             Assert.Contains("Flag=1", admin.Get(En + "EnAdminEditProClass.aspx?CMD=Delete&ProClassID=" + cls).Location);
             Assert.Equal("0", site.Scalar("SELECT (SELECT COUNT(*) FROM EnProducts WHERE ID=@p0) + (SELECT COUNT(*) FROM EnProClass WHERE ID=@p1)", id, cls));

@@ -35,14 +35,20 @@ namespace PRINOFEN.Tests
             string zh = site.Insert("INSERT INTO News (Title, AddDate, NewContent, ClassId) VALUES ('S14 news', datetime('now'), 'x', @p0)", cls);
             string enCls = admin.AddClass("/Admin/en/New/EnAddNewClass.aspx", "EnNewClass", "EnClassName", "S14 en class");
             string en = site.Insert("INSERT INTO EnNews (EnTitle, EnAddDate, EnNewContent, EnClassId) VALUES ('S14 en news', datetime('now'), 'x', @p0)", enCls);
+            // Items without a class still make the feeds, with an empty category.
+            string zhBare = site.Insert("INSERT INTO News (Title, AddDate, NewContent) VALUES ('S14 bare', datetime('now'), 'x')");
+            string enBare = site.Insert("INSERT INTO EnNews (EnTitle, EnAddDate, EnNewContent) VALUES ('S14 en bare', datetime('now'), 'x')");
             Assert.Contains("Flag=1", admin.PostBack(form, P + "cbrss", "on", P + "Button3", "x").Location);
             string feed = File.ReadAllText(Path.Combine(site.Root, "sitemap.xml"));
             Assert.Contains("<title>S14 Title</title>", feed);
             Assert.Contains("/NewsInfo.aspx?Id=" + zh + "</link>", feed);
+            Assert.Contains("/NewsInfo.aspx?Id=" + zhBare + "</link>", feed);
             Assert.Contains("Flag=1", admin.PostBack(form, P + "Button3", "x").Location);
             string enFeed = File.ReadAllText(Path.Combine(site.Root, "ensitemap.xml"));
             Assert.Contains("<link>En/NewsInfo.aspx?Id=" + en + "</link>", enFeed);
             Assert.Contains("<![CDATA[S14 en class]]>", enFeed);
+            Assert.Contains("<link>En/NewsInfo.aspx?Id=" + enBare + "</link>", enFeed);
+            site.Query("DELETE FROM News WHERE ClassId IS NULL; DELETE FROM EnNews WHERE EnClassId IS NULL");
         }
 
         [Fact]

@@ -191,9 +191,7 @@ public partial class Admin_SysSetting_SysData_SystemDataSet : PRINOFEN.Web.Admin
                     returnStr.AppendLine("<pubDate>" + new1.AddDate + "</pubDate>");
                     returnStr.AppendLine("<dc:creator>" + Cms.WSTitle + "</dc:creator>");
                     returnStr.AppendLine("<category>");
-                    // ClassId is nullable; reading Value on a news item with no class throws and
-                    // stops the whole feed.
-                    returnStr.AppendLine("<![CDATA[" + GetNewsClassName(new1.ClassId.Value) + "]]>");
+                    returnStr.AppendLine("<![CDATA[" + GetNewsClassName(new1.ClassId.GetValueOrDefault()) + "]]>");
                     returnStr.AppendLine("</category>");
                     returnStr.AppendLine("<guid isPermaLink=\"true\">" + Cms.DomainName + "/NewsInfo.aspx?Id=" + new1.ID + "</guid>");
                     returnStr.AppendLine("<description>");
@@ -223,9 +221,7 @@ public partial class Admin_SysSetting_SysData_SystemDataSet : PRINOFEN.Web.Admin
                     returnStr.AppendLine("<pubDate>" + new1.EnAddDate + "</pubDate>");
                     returnStr.AppendLine("<dc:creator>" + Cms.WSTitle + "</dc:creator>");
                     returnStr.AppendLine("<category>");
-                    // EnClassId.Value throws when the class is missing, the same as ClassId in the
-                    // Chinese branch.
-                    returnStr.AppendLine("<![CDATA[" + ((modelEnNewClass = bllEnNewClass.GetModel(new1.EnClassId.Value)) != null ? modelEnNewClass.EnClassName : string.Empty) + "]]>");
+                    returnStr.AppendLine("<![CDATA[" + ((modelEnNewClass = bllEnNewClass.GetModel(new1.EnClassId.GetValueOrDefault())) != null ? modelEnNewClass.EnClassName : string.Empty) + "]]>");
                     returnStr.AppendLine("</category>");
                     returnStr.AppendLine("<guid isPermaLink=\"true\">En/NewsInfo.aspx?Id=" + new1.ID + "</guid>");
                     returnStr.AppendLine("<description>");

@@ -39,8 +39,6 @@ public partial class Admin_en_Products_EnPro : PRINOFEN.Web.AdminPage
         if (!Page.IsPostBack)
         {
             Button2.Visible = true;
-            // The pager total counts all products, ignoring the ClassID filter and any search
-            // text, so with a filter the page count can exceed the rows shown.
             AspNetPager1.RecordCount = bllEnProducts.Count(MySoft.Data.WhereClip.All);
             if (GridViewSortDirection == SortDirection.Descending)
             {
@@ -168,6 +166,7 @@ public partial class Admin_en_Products_EnPro : PRINOFEN.Web.AdminPage
         {
             where = GALVATRA.Model.EnProducts._.EnProClassId == ClassId;
         }
+        AspNetPager1.RecordCount = bllEnProducts.Count(where & GALVATRA.Model.EnProducts._.EnProShortName.Contains(Title));
         // The sort column and direction are joined into raw order text; SortOrder comes from view
         // state or a grid column's sort expression.
         GridView1.DataSource = MySoft.Data.DbSession.Default.From<EnProducts>().Where(where).OrderBy(new MySoft.Data.OrderByClip(SortOrder + " " + OrderDire)).Where(GALVATRA.Model.EnProducts._.EnProShortName.Contains(Title)).ToListPage(pageSize, pageIndex).DataSource;
@@ -183,6 +182,7 @@ public partial class Admin_en_Products_EnPro : PRINOFEN.Web.AdminPage
         {
             where = GALVATRA.Model.EnProducts._.EnProClassId == ClassId;
         }
+        AspNetPager1.RecordCount = bllEnProducts.Count(where);
         // Same query as the search overload without the name filter; both read the current page
         // index and size from the pager.
         GridView1.DataSource = MySoft.Data.DbSession.Default.From<EnProducts>().Where(where).OrderBy(new MySoft.Data.OrderByClip(SortOrder + " " + OrderDire)).ToListPage(pageSize, pageIndex).DataSource;

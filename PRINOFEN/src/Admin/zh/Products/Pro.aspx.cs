@@ -202,6 +202,7 @@ public partial class Admin_zh_Products_Pro : AdminPage
         {
             where = Products._.ProClassId == ClassId;
         }
+        AspNetPager1.RecordCount = bllProducts.Count(where & Products._.ProShortName.Contains(Title));
         GridView1.DataSource = DbSession.Default.From<Products>()
             .Where(where)
             .OrderBy(new OrderByClip(SortOrder + " " + OrderDire))
@@ -221,6 +222,7 @@ public partial class Admin_zh_Products_Pro : AdminPage
         {
             where = Products._.ProClassId == ClassId;
         }
+        AspNetPager1.RecordCount = bllProducts.Count(where);
         GridView1.DataSource = DbSession.Default.From<Products>()
             .Where(where)
             .OrderBy(new OrderByClip(SortOrder + " " + OrderDire))
