@@ -92,9 +92,9 @@ namespace GALVATRA.Common
 
         public static CResult CurrentThreadAbort()
         {
-            if (HttpContext.Current.Application["WebThread_" + HttpContext.Current.Request.UserHostAddress] != null)
+            if (HttpContext.Current.Application["WebThread_" + BrowserDep.GetBrowserIP()] != null)
             {
-                CThread ConThread = (CThread)HttpContext.Current.Application["WebThread_" + HttpContext.Current.Request.UserHostAddress];
+                CThread ConThread = (CThread)HttpContext.Current.Application["WebThread_" + BrowserDep.GetBrowserIP()];
                 if (ConThread.MainThread.IsAlive)
                 {
                     try
@@ -113,11 +113,11 @@ namespace GALVATRA.Common
         {
             CResult Result;
             CThread ConThread;
-            if (HttpContext.Current.Application["WebThread_" + HttpContext.Current.Request.UserHostAddress] == null)
+            if (HttpContext.Current.Application["WebThread_" + BrowserDep.GetBrowserIP()] == null)
             { Result = new CResult(0, "可以启动新用户线程，当前没有用户线程"); }
             else
             {
-                ConThread = (CThread)HttpContext.Current.Application["WebThread_" + HttpContext.Current.Request.UserHostAddress];
+                ConThread = (CThread)HttpContext.Current.Application["WebThread_" + BrowserDep.GetBrowserIP()];
                 switch (ConThread.MainThread.ThreadState)
                 {
                     case ThreadState.Running:
@@ -146,7 +146,7 @@ namespace GALVATRA.Common
             if (Result.Result == 0)
             {
                 ConThread = new CThread(Name, CallBack);
-                HttpContext.Current.Application["WebThread_" + HttpContext.Current.Request.UserHostAddress] = ConThread;
+                HttpContext.Current.Application["WebThread_" + BrowserDep.GetBrowserIP()] = ConThread;
             }
             return Result;
         }
@@ -1264,9 +1264,9 @@ namespace GALVATRA.Common
         {
             get
             {
-                if (HttpContext.Current.Application["WebThread_" + HttpContext.Current.Request.UserHostAddress] != null)
+                if (HttpContext.Current.Application["WebThread_" + BrowserDep.GetBrowserIP()] != null)
                 {
-                    CThread ConThread = (CThread)HttpContext.Current.Application["WebThread_" + HttpContext.Current.Request.UserHostAddress];
+                    CThread ConThread = (CThread)HttpContext.Current.Application["WebThread_" + BrowserDep.GetBrowserIP()];
                     return ConThread.Argument;
                 }
                 else { return null; }
@@ -1277,9 +1277,9 @@ namespace GALVATRA.Common
         {
             get
             {
-                if (HttpContext.Current.Application["WebThread_" + HttpContext.Current.Request.UserHostAddress] != null)
+                if (HttpContext.Current.Application["WebThread_" + BrowserDep.GetBrowserIP()] != null)
                 {
-                    CThread ConThread = (CThread)HttpContext.Current.Application["WebThread_" + HttpContext.Current.Request.UserHostAddress];
+                    CThread ConThread = (CThread)HttpContext.Current.Application["WebThread_" + BrowserDep.GetBrowserIP()];
                     switch (ConThread.MainThread.ThreadState & ~ThreadState.Background)
                     {
                         case ThreadState.AbortRequested:

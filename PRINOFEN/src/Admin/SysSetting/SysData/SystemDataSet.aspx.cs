@@ -221,7 +221,7 @@ public partial class Admin_SysSetting_SysData_SystemDataSet : PRINOFEN.Web.Admin
                     returnStr.AppendLine("<pubDate>" + new1.EnAddDate + "</pubDate>");
                     returnStr.AppendLine("<dc:creator>" + Cms.WSTitle + "</dc:creator>");
                     returnStr.AppendLine("<category>");
-                    returnStr.AppendLine("<![CDATA[" + ((modelEnNewClass = bllEnNewClass.GetModel(new1.EnClassId.GetValueOrDefault())) != null ? modelEnNewClass.EnClassName : string.Empty) + "]]>");
+                    returnStr.AppendLine("<![CDATA[" + bllEnNewClass.ReturnClassName(new1.EnClassId.GetValueOrDefault()) + "]]>");
                     returnStr.AppendLine("</category>");
                     returnStr.AppendLine("<guid isPermaLink=\"true\">En/NewsInfo.aspx?Id=" + new1.ID + "</guid>");
                     returnStr.AppendLine("<description>");
